@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Network.Cmd.Facade
+{
+    public enum NetworkAckCode
+    {
+        OK = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
+{
+    public enum ShopNotifySystemMsg
+    {
+        CHANGE_SELECT_STATUS = 0,
+        UNSELECT = 1,
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+
+public class CombinMesh : MonoBehaviour
+{
+    private Matrix4x4 mTransformMatrix;
+
+    /// <summary>
+    /// 合并所有子对象
+    /// </summary>
+    private void CombineMesh(GameObject root)
+    {
+        mTransformMatrix = root.transform.worldToLocalMatrix;
+        GameObject g = root.gameObject;
+        MeshFilter[] mfs = g.GetComponentsInChildren<MeshFilter>();
+        CombineInstance[] combine = new CombineInstance[mfs.Length];
+        int i = 0;
+        //默认是第一个的材质 或者自己赋值一个 
+        Material mat = mfs[0].GetComponent<MeshRenderer>().material;
+        while (i < mfs.Length)
+        {
+            combine[i].mesh = mfs[i].mesh;
+            combine[i].transform = mTransformMatrix * mfs[i].transform.localToWorldMatrix;
+            Destroy(mfs[i].gameObject);
+            i++;
+        }
+        g.AddComponent<MeshFilter>().mesh = new Mesh();
+        //合并
+        g.GetComponent<MeshFilter>().mesh.CombineMeshes(combine, true);
+        g.AddComponent<MeshRenderer>().material = mat;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Framework.OSAbstract
+{
+    public interface IProtoDelegate
+    {
+        byte[] GenerateHeartBeatMsg();
+        uint GetHeartBeatMsgId();
+    }
+}

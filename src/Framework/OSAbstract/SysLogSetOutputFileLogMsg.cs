@@ -1,0 +1,26 @@
+namespace Framework.OSAbstract{
+    internal class SysLogSetOutputFileLogMsg : CMsgBase {
+        public SysLogSetOutputFileLogMsg(string path, string filename)
+            : base((byte)CUserClass.SysLog, (byte)SysLogSubClass.SetOutputFileLog) {
+            Path = path;
+            FileName = filename;
+        }
+
+        /// <summary>
+        /// Log文件的路径名
+        /// </summary>
+        public string Path {
+            private set;
+            get;
+        }
+
+        /// <summary>
+        /// Log文件的文件名
+        /// </summary>
+        public string FileName {
+            private set;
+            get;
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace Framework.OSAbstract{
+    internal class SysLogSetOutputUnityLogMsg : CMsgBase {
+        public SysLogSetOutputUnityLogMsg()
+            : base((byte)CUserClass.SysLog, ((byte)SysLogSubClass.SetOutputUnityLog)) {
+        }
+    }
+}

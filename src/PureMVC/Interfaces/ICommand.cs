@@ -1,0 +1,7 @@
+namespace PureMVC.Interfaces
+{
+    public interface ICommand
+    {
+        void Execute(INotification notification);
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using Framework.OSAbstract;
+using Framework;
+using Framework.Unity;
+using Assets.Scripts.Datas.ConfigDatas;
+
+public class ShareManager : Singleton<ShareManager>
+{
+    public const string LocalConfigXml = "ConfigScreenShot.xml";
+
+    public ShareManager()
+    {
+    }
+
+    //最大允许保存5张截屏
+    const int MaxScreenShotNum = 5;
+
+    /// <summary>
+    /// 分享到facebook上
+    /// </summary>
+    public void ShareToFacebook(string path, LocalScreenshotData.PictrueTypeDefine shareType)
+    {
+      
+    }
+}

@@ -1,0 +1,9 @@
+namespace UnityStandardAssets.Water
+{
+    public enum WaterQuality
+    {
+        High = 2,
+        Medium = 1,
+        Low = 0,
+    }
+}
