@@ -9,7 +9,6 @@ using Assets.Scripts.Scenes.Animation;
 using common;
 using System.Collections.Generic;
 using baccarat;
-using Framework.Common;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network.Cmd.Facade;
@@ -402,7 +401,7 @@ public class BaccaratScene : MonoBehaviour
         PlayerInfoManager.Instance.UserInfo.currencydata.coin = rsp.coin;
     }
 
-    private void refreshHostPlayerinfo(PlayerInfo playerinfo)
+    private void refreshHostPlayerinfo(baccarat.PlayerInfo playerinfo)
     {
         if (HostPlayer != null)
         {
@@ -1390,7 +1389,7 @@ public class BaccaratScene : MonoBehaviour
         ApplyHostRoot.gameObject.SetActive(true);
     }
 
-    private void initApplyPlayerInfo(GameObject obj, PlayerInfo playerInfo)
+    private void initApplyPlayerInfo(GameObject obj, baccarat.PlayerInfo playerInfo)
     {
         obj.transform.FindChild("icon/icon_panel/boy").gameObject.SetActive(playerInfo.ismale);
         obj.transform.FindChild("icon/icon_panel/girl").gameObject.SetActive(!playerInfo.ismale);

@@ -3,9 +3,7 @@ using UnityEngine;
 using Assets.Scripts.Manager.Common;
 using Framework;
 using Assets.Scripts.Network.Cmd.Facade;
-using Framework.Utility;
 using Framework.Unity;
-using Assets.Scripts.Data;
 
 public class BaccaratTrend : MonoBehaviour {
     private const int MaxCircleIcon = 216;

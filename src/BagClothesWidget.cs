@@ -1,11 +1,8 @@
 using UnityEngine;
-using common.UserInfo;
-using Framework.Log;
+using static common.UserInfo;
 using Framework;
-using Net.ServiceCommon;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network.Cmd.Facade;
-using protobuf;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Scenes.Main.PopWidget.Bag;
 using lobby;

@@ -1,9 +1,6 @@
 using UnityEngine;
-using Framework.Log;
 using lobby;
-using protobuf;
 using Assets.Scripts.Network.Cmd.Facade;
-using Assets.Scripts.Common.UI;
 using Framework;
 
 public class BagCommonManager

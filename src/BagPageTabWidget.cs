@@ -1,10 +1,8 @@
 using UnityEngine;
 using Assets.Scripts.Network.Cmd.Facade;
-using common.UserInfo;
-using Framework.Log;
+using static common.UserInfo;
 using Framework;
 using Assets.Scripts.Manager.Config;
-using protobuf;
 using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Common;
 using lobby;

@@ -2,7 +2,6 @@ using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Datas.GameDatas;
 using Assets.Scripts.Manager.Common;
 using Framework;
-using Framework.Plugin.AGUI;
 using UnityEngine;
 
 /// <summary>

@@ -77,7 +77,7 @@ public class ChangeAddressPanel : BasePanelManager {
 
     public void EditContactInfoAck(lobby.EditContactInfoAck rsp)
     {
-        ConfigTipBoxManager.Instance.DisplayTipBox(10112, (int)TipBoxType.OK, null);
+        ConfigTipBoxManager.Instance.DisplayTipBox(10112, (int)TipBoxType.CONFIRM_ONLY_TIP_BOX, null);
         if (!ChangeBut.activeSelf)
         {
             OnClickCloseButton(CloseBut);

@@ -5,7 +5,6 @@ using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network.Cmd.Facade;
 using Framework;
-using Framework.Plugin.AGUI;
 using UnityEngine;
 using Framework.UI;
 using System;
@@ -51,7 +50,7 @@ public class ChangePanel : BasePanelManager {
             }
             else
             {
-                Singleton<ConfigTipBoxManager>.Instance.DisplayTipBox(10114, (int)TipBoxType.Warning, null);
+                Singleton<ConfigTipBoxManager>.Instance.DisplayTipBox(10114, (int)TipBoxType.FLOAT_TIP_BOX, null);
             }
         }
         /// <summary>
@@ -188,7 +187,7 @@ public class ChangePanel : BasePanelManager {
     {
         Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.ticket = rsp.userticket;
         RefreshCertificationNum(rsp.userticket);
-        Singleton<ConfigTipBoxManager>.Instance.DisplayTipBox(10114, (int)TipBoxType.OK, null);
+        Singleton<ConfigTipBoxManager>.Instance.DisplayTipBox(10114, (int)TipBoxType.CONFIRM_ONLY_TIP_BOX, null);
     }
     #endregion
     #region 按钮事件

@@ -5,6 +5,7 @@ using Assets.Scripts.Scenes.Main.PopWidget.Shop;
 using lobby;
 using System.Collections.Generic;
 using UnityEngine;
+using Framework;
 
 public class ChoicenessWidget : MonoBehaviour
 {

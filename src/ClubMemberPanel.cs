@@ -12,30 +12,20 @@ using UnityEngine;
 using System.Collections.Generic;
 using club;
 using System;
-using EventSystem;
 using lobby;
 using Assets.Scripts.Network.Cmd.Facade;
 using common;
 using Assets.Scripts.Datas.ConfigDatas;
-using Assets.Scripts.Indicators;
-using Assets.Scripts.Indicators.Facades;
 using Assets.Scripts.Scenes.Global;
 using Assets.Scripts.Scenes.Game.PopWidget;
-using Framework.Player;
 using Assets.Scripts.Scenes.Main.PopWidget;
-using Assets.Scripts.Scenes.Main.PopWidget.HeroArenaTop;
-using Assets.Scripts.Panics;
 using Framework;
 using Framework.UI;
 using Framework.Unity;
-using StageController;
-using Assets.Scripts.Controllers;
-using Assets.Scripts.Controllers.Events;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Scenes.Animation;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Scenes.Main.PopWidget.Shop.ShoppingCart;
-using Framework.Unity.UGUI;
 
 public class ClubMemberPanel : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using Framework;
 using lobby;
 using Assets.Scripts.Manager;
-using Assets.Scripts.UI;
 using common;
 using System;
 using System.Text;
@@ -11,14 +10,12 @@ using System.Security.Cryptography;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Scenes.Animation;
 using Assets.Scripts.Datas.GameDatas;
-using Assets.Scripts.Manager.Scene;
 using LitJson;
 using System.Text.RegularExpressions;
 using Assets.Scripts.Manager.Config;
 using Framework.OSAbstract;
 using table;
 using Assets.Scripts.Network.Cmd.Facade;
-using Assets.Scripts.Manager.LogicManager.LoginLogic;
 using Assets.Scripts.Datas;
 using game;
 using Assets.Scripts.Manager.Android;
@@ -559,13 +556,13 @@ public class CommonFuncManager : Singleton<CommonFuncManager>
         switch (Localization.language)
         {
             case "Chinese":
-                environment.language =  (int)common.LoginLanguage.Language_Chinese;
+                environment.language =  (int)lobby.LanguageID.Language_Chinese;
                 break;
             case "Traditional":
-                environment.language =  (int)common.LoginLanguage.Language_ChineseTraditional;
+                environment.language =  (int)lobby.LanguageID.Language_Chinese_Big5;
             break;
             case "English":
-                environment.language = (int)common.LoginLanguage.Language_English;
+                environment.language = (int)lobby.LanguageID.Language_English;
                 break;
         }
         

@@ -6,9 +6,7 @@ using Framework;
 using Framework.Unity;
 using Framework.UI;
 using Assets.Scripts.Manager.Config;
-using Assets.Scripts.Manager.Hall;
 using Assets.Scripts.Manager.Common;
-using Assets.Scripts.Manager.Game;
 
 public class CrRoomListItem : MonoBehaviour
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 using Framework;
 using Assets.Scripts.Manager.Config;
+using Assets.Scripts.Datas.ConfigDatas;
 using table;
 using common;
 using lobby;

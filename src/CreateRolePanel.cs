@@ -4,7 +4,7 @@ using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network;
 using Assets.Scripts.Network.Cmd.Facade;
 using common;
-using common.UserInfo;
+using static common.UserInfo;
 using Framework;
 using Framework.Unity;
 using lobby;

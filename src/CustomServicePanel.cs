@@ -1,5 +1,4 @@
 using UnityEngine; 
-using Framework.Plugin.AGUI;
 using Framework;
 using Framework.Unity;
 using Assets.Scripts.Network.Cmd.Facade;

@@ -4,13 +4,10 @@ using Assets.Scripts.Manager.Common;
 using Framework;
 using Framework.OSAbstract;
 using Framework.Unity;
-using Framework.Utils;
 using Assets.Scripts.Network.Cmd;
 using Assets.Scripts.Network.Cmd.Facade;
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Manager.Res;
-using Framework.Unity.Engine;
 using UnityEngine;
 using DG.Tweening;
 

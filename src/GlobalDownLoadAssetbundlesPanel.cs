@@ -4,9 +4,7 @@ using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
 using Framework;
-using Framework.Asynchronous;
 using Framework.OSAbstract;
-using Framework.Plugin.AGUI;
 using Framework.Unity;
 using UnityEngine;
 

@@ -1,19 +1,16 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Framework.EntLib;
 using Assets.Scripts.Network.Cmd.Facade;
 using Framework.Unity;
 using Assets.Scripts.Scenes.Animation;
 using Framework.UI;
 using Framework;
-using Framework.Utils;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Datas.ConfigDatas;
 using DG.Tweening;
 using game;
-using Framework.Network.Facade;
 
 public class HeadsUpGameControl : MonoBehaviour
 {

@@ -1,18 +1,11 @@
-using Assets.Resources.Script.Network.Cmd.MessageRecord;
 using Assets.Scripts.Datas.ConfigDatas;
-using Assets.Scripts.Datas.EventArgs;
-using Assets.Scripts.Manager.Analysis;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network.Cmd.Facade;
-using Assets.Scripts.Uitility;
 using Framework;
 using Framework.OSAbstract;
 using Framework.Unity;
-using Framework.Utility;
-using Framework.Common;
 using UnityEngine;
-using Common;
 
 public class HeadsupLosePanel : MonoBehaviour
 {

@@ -7,7 +7,6 @@ using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Datas.ConfigDatas;
-using Framework.Common;
 using LitJson;
 
 /// <summary>

@@ -2,7 +2,6 @@ using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
 using Framework;
 using Framework.Unity;
-using Framework.Utility;
 using UnityEngine;
 
 /// <summary>

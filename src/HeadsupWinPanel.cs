@@ -5,9 +5,7 @@ using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Datas.ConfigDatas;
 using Framework;
-using Framework.Utility;
 using DG.Tweening;
-using Common;
 
 /// <summary>
 /// 挑战赢了的另一个panel

@@ -6,8 +6,6 @@
 using UnityEngine;
 using club;
 using Framework;
-using Assets.Scripts.Manager.SocketIO;
-using Assets.Scripts.Scenes.Main.PopWidget.HeroArenaTop;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Config;

@@ -4,8 +4,6 @@ using Assets.Scripts.Manager.Common;
 using common;
 using Assets.Scripts.Scenes.Common;
 using Framework;
-using Framework.Singleton;
-using Assets.Scripts.Manager.Data;
 using Framework.Unity;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Manager.Config;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Framework;
-using Framework.Singleton;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Manager.Common;

@@ -4,14 +4,11 @@ using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Android;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
-using Assets.Scripts.Manager.Data;
 using Assets.Scripts.Network;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Scenes.Common;
-using Common;
 using Framework;
 using Framework.UI;
-using Manager;
 using UnityEngine;
 using Framework.Unity;
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Framework.Singleton;
 using Assets.Scripts.Datas.ConfigDatas;
 using Framework;
 using Framework.OSAbstract;

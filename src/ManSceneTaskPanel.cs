@@ -1,19 +1,12 @@
-using Assets.Scripts.Common;
-using Assets.Scripts.Controller;
 using Assets.Scripts.Datas.ConfigDatas;
-using Assets.Scripts.Manager.BattleSystem.GamePlayer;
-using Assets.Scripts.Manager.BattleSystem.Simulator.Interface;
-using Assets.Scripts.Manager.BattleSystem.Ultility;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
-using Assets.Scripts.Manager.GameData;
 using Assets.Scripts.Network.Cmd.Facade;
 using Framework;
 using Framework.UI;
 using lobby;
 using System;
 using System.Collections.Generic;
-using UI.Effect;
 using UnityEngine;
 
 /// <summary>

@@ -12,8 +12,6 @@ using Framework.UI;
 using Framework.Unity;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Manager.Common;
-using Assets.Scripts.Controller.Cmd.Write;
-using Assets.Scripts.DebugLog;
 
 /// <summary>
 /// The Script For MemberRecommend Widget

@@ -3,7 +3,6 @@ using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Manager.Common;
 using Framework;
 using Framework.Unity;
-using Framework.Utils;
 using Assets.Scripts.Network.Cmd;
 using Assets.Scripts.Network.Cmd.Facade;
 using UnityEngine;

@@ -5,7 +5,6 @@ using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Scenes.Global;
-using Assets.Scripts.Common.Data;
 
 public class RechargePanel : MonoBehaviour
 {

@@ -4,12 +4,6 @@ using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Config;
-public enum RegisterPanelType
-{
-    REGISTER_PANEL_REGISTER = 0, //第一次注册
-    REGISTER_PANEL_REBINGDING = 1, //绑定账号
-}
-
 public class RegisterPanel : MonoBehaviour
 {
     //---------INPUT

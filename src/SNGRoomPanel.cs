@@ -6,10 +6,7 @@ using Framework;
 using Framework.Unity;
 
 using Assets.Scripts.Manager.Common;
-using Assets.Scripts.Manager.Scene;
 using Assets.Scripts.Network.Cmd.Facade;
-using Assets.Scripts.Manager.Network;
-using Assets.Scripts.Datas.UIDatas;
 
 public class SNGRoomPanel : MonoBehaviour
 {

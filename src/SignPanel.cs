@@ -6,6 +6,7 @@ using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Datas.GameDatas;
 using Assets.Scripts.Datas.ConfigDatas;
+using Framework;
 
 public class SignPanel:MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.Data;
 using Framework;
 using Assets.Scripts.Scenes.Common;
 

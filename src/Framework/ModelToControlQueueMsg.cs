@@ -10,5 +10,4 @@ namespace Framework
         RESPONSE_TIMEOUT = 5,
     }
 
-    public delegate void NotifyDelegate(Framework.OSAbstract.CMsgBase msg);
 }

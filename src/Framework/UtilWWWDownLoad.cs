@@ -11,7 +11,6 @@ namespace Framework {
 	using Framework.Unity;
 
 	using Assets.Scripts.Manager.Config;
-	using Assets.Scripts.Manager.Custom;
 
 	public class UtilWWWDownLoad : MonoSingletonAsGameObject<UtilWWWDownLoad> {
 		public int CurrentTotalDownLoad;

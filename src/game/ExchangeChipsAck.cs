@@ -33,6 +33,11 @@ namespace game {
       [global::ProtoBuf.ProtoEnum(Name=@"TOO_MUCH_CHIP", Value=4)]
       TOO_MUCH_CHIP = 4
     }
+
+    // result codes under the names GameUIControl compares result with (same numbers as Result)
+    public static class ResultType {
+      public const int Success = 0, Exchanged = 1, Failure = 2, NotSatisfied = 3, OverMax = 4;
+    }
   
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) {
           return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

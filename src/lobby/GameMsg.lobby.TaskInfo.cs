@@ -332,6 +332,11 @@ namespace lobby {
             
             [global::ProtoBuf.ProtoEnum(Name=@"NOT_SAME_FLAG", Value=4)]
             NOT_SAME_FLAG = 4,
+            [global::ProtoBuf.ProtoEnum(Name=@"SUCCESS", Value=0)] SUCCESS = 0,
+            [global::ProtoBuf.ProtoEnum(Name=@"BUYABLE", Value=0)] BUYABLE = 0,
+            [global::ProtoBuf.ProtoEnum(Name=@"UNOWNER", Value=0)] UNOWNER = 0,
+            [global::ProtoBuf.ProtoEnum(Name=@"OPENTIME", Value=0)] OPENTIME = 0,
+            [global::ProtoBuf.ProtoEnum(Name=@"NOHAVE", Value=0)] NOHAVE = 0,
         }
         
         /// <summary>
@@ -457,7 +462,9 @@ namespace lobby {
             
             [global::ProtoBuf.ProtoEnum(Name=@"USER_NOT_EXIST", Value=2)]
             USER_NOT_EXIST = 2,
+            [global::ProtoBuf.ProtoEnum(Name=@"SUCCESS", Value=0)] SUCCESS = 0,
         }
+        public static class ResultType { public const int Success = 0; }
         
         private int _result;
         private string _displayname;

@@ -16,5 +16,10 @@ namespace Framework.OSAbstract
         TIMEOUT = 2,
     }
 
+    public enum StateChartSubClass
+    {
+        CTimer = 1,
+    }
+
     public delegate void HandleMessage(CMsgBase msg);
 }

@@ -23,8 +23,8 @@ namespace Framework.OSAbstract{
         /// </summary>
         /// <param name="msg">日志消息</param>
         private void CSysLogTask_HandleMessageEvent(CMsgBase msg) {
-            if (msg.MainType == (byte)CUserClass.SysLog) {
-                if (msg.SubType == (byte)SysLogSubClass.Write) {
+            if (msg.MainType == (byte)CMsgMainType.SYSLOG) {
+                if (msg.SubType == (byte)SysLogSubType.WRITE_FILE) {
                     SysLogWriteMsg writemsg = (SysLogWriteMsg)msg;
                     string info = mLog.GetLogInfo(writemsg);
                     if (writemsg.Level != SysLogLevel.EXCEPTION) {
@@ -32,16 +32,16 @@ namespace Framework.OSAbstract{
                     } else {
                         mLog.WriteExceptionLog(Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(info)));
                     }
-                } else if (msg.SubType == (byte)SysLogSubClass.SetOutputFileLog) {
+                } else if (msg.SubType == (byte)SysLogSubType.OUTPUT_FILE) {
                     SysLogSetOutputFileLogMsg filemsg = (SysLogSetOutputFileLogMsg)msg;
                     mLog = new WriteFileLog();
                     WriteFileLogPathInfo pathinfo = new WriteFileLogPathInfo(filemsg.Path, filemsg.FileName);
                     mLog.Initial(pathinfo);
-                } else if (msg.SubType == (byte)SysLogSubClass.SetOutputUnityLog) {
+                } else if (msg.SubType == (byte)SysLogSubType.OUTPUT_UNITY_LOG) {
                     SysLogSetOutputUnityLogMsg unitymsg = (SysLogSetOutputUnityLogMsg)msg;
                     mLog = new WriteUnityLog();
                     mLog.Initial(null);
-                } else if (msg.SubType == (byte)SysLogSubClass.SetOutputUdpSocketLog) {
+                } else if (msg.SubType == (byte)SysLogSubType.OUTPUT_UDP_SOCKET_FILE) {
                     SysLogSetOutputUdpSocketLogMsg socketmsg = (SysLogSetOutputUdpSocketLogMsg)msg;
                     mLog = new WriteSocketLog();
                     WriteSocketLogInfo socketinfo = new WriteSocketLogInfo(socketmsg.RemoteServerIP, socketmsg.RemoteServerPort);

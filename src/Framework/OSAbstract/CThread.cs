@@ -10,7 +10,6 @@ using System.Threading;
 
 namespace Framework.OSAbstract
 {
-    public delegate bool HandleMessage(CMsgBase msg);//异步委托
     public class CThread
     {
         /// <summary>

@@ -1,7 +1,7 @@
 namespace Framework.OSAbstract{
     internal class SysLogSetOutputFileLogMsg : CMsgBase {
         public SysLogSetOutputFileLogMsg(string path, string filename)
-            : base((byte)CUserClass.SysLog, (byte)SysLogSubClass.SetOutputFileLog) {
+            : base((byte)CMsgMainType.SYSLOG, (byte)SysLogSubType.OUTPUT_FILE) {
             Path = path;
             FileName = filename;
         }

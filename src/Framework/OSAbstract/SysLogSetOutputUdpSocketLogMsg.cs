@@ -1,7 +1,7 @@
 namespace Framework.OSAbstract{
     internal class SysLogSetOutputUdpSocketLogMsg : CMsgBase {
         public SysLogSetOutputUdpSocketLogMsg(string remoteip, ushort remoteport)
-            : base((byte)CUserClass.SysLog, (byte)SysLogSubClass.SetOutputUdpSocketLog) {
+            : base((byte)CMsgMainType.SYSLOG, (byte)SysLogSubType.OUTPUT_UDP_SOCKET_FILE) {
             RemoteServerIP = remoteip;
             RemoteServerPort = remoteport;
         }

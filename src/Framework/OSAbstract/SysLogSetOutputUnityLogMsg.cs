@@ -1,7 +1,7 @@
 namespace Framework.OSAbstract{
     internal class SysLogSetOutputUnityLogMsg : CMsgBase {
         public SysLogSetOutputUnityLogMsg()
-            : base((byte)CUserClass.SysLog, ((byte)SysLogSubClass.SetOutputUnityLog)) {
+            : base((byte)CMsgMainType.SYSLOG, ((byte)SysLogSubType.OUTPUT_UNITY_LOG)) {
         }
     }
 }

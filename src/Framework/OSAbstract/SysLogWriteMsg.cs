@@ -3,7 +3,7 @@ namespace Framework.OSAbstract{
         public SysLogWriteMsg(SysLogLevel level, string time, string info, string threadname, 
             string threadmanageid, string threadid, string modulename, string loglevelname, 
             string file, string methodname, string line) 
-            : base((byte)CUserClass.SysLog, (byte)SysLogSubClass.Write) {
+            : base((byte)CMsgMainType.SYSLOG, (byte)SysLogSubType.WRITE_FILE) {
             Level = level;
             Time = time;
             Info = info;

@@ -7,7 +7,7 @@ namespace Framework.OSAbstract{
         /// <summary>
         /// 构造函数
         /// </summary>
-        public TimerEvent() : base((byte)CUserClass.StateChart, (byte)StateChartSubClass.CTimer){
+        public TimerEvent() : base((byte)CMsgMainType.STATEMACHINETIMER, (byte)StateChartSubClass.CTimer){
         }
     }
 }

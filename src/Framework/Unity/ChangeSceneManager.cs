@@ -4,8 +4,6 @@
  */
 using Framework.OSAbstract;
 using Assets.Scripts.Manager.Common;
-using Assets.Scripts.Tools;
-using Framework.Resource;
 using UnityEngine;
 using Assets.Scripts.EnumDefine;
 

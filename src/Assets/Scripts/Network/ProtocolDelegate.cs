@@ -29,7 +29,7 @@ namespace Assets.Scripts.Network
             int nMsgBodyLen = msgBody.Length;
 
             MsgHead msgHead = new MsgHead();
-            msgHead.SetMsgHead((uint)lobby.LobbyCmd.HEART_BEAT, (uint)nMsgBodyLen, 0u);
+            msgHead.SetMsgHead((uint)lobby.MsgID.MsgID_HeartBeatNtf, (uint)nMsgBodyLen, 0u);
 
             var nMsgHeadLen = System.Runtime.InteropServices.Marshal.SizeOf(typeof(MsgHead));
             byte[] msgHeadBuffer = UtilNet.StructToBytes<MsgHead>(msgHead);
@@ -48,7 +48,7 @@ namespace Assets.Scripts.Network
         /// <returns></returns>
         public uint GetHeartBeatMsgId()
         {
-            return (uint)(lobby.LobbyCmd.HEART_BEAT);
+            return (uint)(lobby.MsgID.MsgID_HeartBeatNtf);
         }
     }
 }

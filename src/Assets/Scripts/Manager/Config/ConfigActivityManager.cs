@@ -1,8 +1,5 @@
 using Assets.Scripts.Datas.ConfigDatas;
-using Assets.Scripts.GameLogic;
 using Framework;
-using Framework.Event;
-using Framework.Event.Enum;
 using Framework.OSAbstract;
 using Framework.Unity;
 using System;

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Timers;
 using Framework;
 using Assets.Scripts.Manager.Common;
-using Assets.Scripts.Manager.PopManager;
-using Pathfinding.Serialization.JsonFx;
 using Assets.Scripts.Network.Cmd.Facade;
 
 

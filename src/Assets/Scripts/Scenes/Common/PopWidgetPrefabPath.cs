@@ -1,4 +1,3 @@
-using Assets.Scripts.Data;
 using Assets.Scripts.Manager.Common;
 
 namespace Assets.Scripts.Scenes.Common

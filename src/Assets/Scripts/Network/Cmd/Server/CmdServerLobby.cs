@@ -6,7 +6,6 @@ using Framework.SocketMsgHandle;
 using UnityEngine;
 using System.Text;
 using System;
-using Framework.Net;
 using Assets.Scripts.Manager.Config;
 namespace Assets.Scripts.Network.Cmd.Server
 {
@@ -546,7 +545,7 @@ namespace Assets.Scripts.Network.Cmd.Server
             sbRecvMsg.AppendFormat("reason={0}", kickOutNtf.reason);
             CSysLog.Instance.Write(SysLogLevel.DEBUG, sbRecvMsg.ToString());
 
-            ConfigTipBoxManager.Instance.DisplayTipBox(msgid, (int)TipBox.TipBoxType.SureOnly, delegate() { Application.LoadLevel("LoginScene"); }, null, null);
+            ConfigTipBoxManager.Instance.DisplayTipBox(msgid, (int)TipBoxType.CONFIRM_ONLY_TIP_BOX, delegate() { Application.LoadLevel("LoginScene"); }, null, null);
         }
 
 

@@ -2,9 +2,6 @@ using System.Text;
 using Framework.SocketMsgHandle;
 using Framework;
 using Framework.OSAbstract;
-using Assets.Scripts.Common.GlobalValues;
-using Assets.Scripts.Manager.NodeManager;
-using Assets.Scripts.Manager.PersonalInfoManager;
 using Assets.Scripts.Network.Cmd.Facade;
 
 namespace Assets.Scripts.Network.Cmd.Server
@@ -17,23 +14,23 @@ namespace Assets.Scripts.Network.Cmd.Server
 
         public override void RegiterFunc()
         {
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_ENTER_RSP, new HandleMsg(HandleEnterTableRsp));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_ASSIGN_SEAT_NTF, new HandleMsg(HandleAssignSeatNtf));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_SITDOWN_ERR_RSP, new HandleMsg(HandleSitDownErrRsp));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_SITDOWN_NTF, new HandleMsg(HandleSitDownNtf));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_STANDUP_ERR_RSP, new HandleMsg(HandleStandUpErrRsp));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_STANDUP_NTF, new HandleMsg(HandleStandUpNtf));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_LEAVE_ERR_RSP, new HandleMsg(HandleLeaveTableErrRsp));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_LEAVE_NTF, new HandleMsg(HandleLeaveTableNtf));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_CHANGE_ERR_RSP, new HandleMsg(HandleChangeTableErrRsp));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_QUERY_CUSTOM_LIST_ACK, new HandleMsg(HandleQueryCustomTableListAck));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_CREATE_CUSTOM_ACK, new HandleMsg(HandleCreateCustomTableAck));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_SEARCH_CUSTOM_ACK, new HandleMsg(HandleSearchCustomTableAck));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_CHANGE_MASTER_NTF, new HandleMsg(HandleChangeTableMasterNtf));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_INVITE_USER_ACK, new HandleMsg(HandleInviteUserAck));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_INVITE_USER_NTF, new HandleMsg(HandleInviteUserNtf));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_KICKOUT_ACK, new HandleMsg(HandleKickOutUserAck));
-            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.TableCmd.TABLE_CHANGE_PASSWD_ACK, new HandleMsg(HandleChangeTablePasswordAck));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_EnterTableAck, new HandleMsg(HandleEnterTableRsp));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_AssignSeatNtf, new HandleMsg(HandleAssignSeatNtf));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_SitDownErr, new HandleMsg(HandleSitDownErrRsp));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_SitDownNtf, new HandleMsg(HandleSitDownNtf));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_StandUpErr, new HandleMsg(HandleStandUpErrRsp));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_StandUpNtf, new HandleMsg(HandleStandUpNtf));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_LeaveTableErr, new HandleMsg(HandleLeaveTableErrRsp));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_LeaveTableNtf, new HandleMsg(HandleLeaveTableNtf));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_ChangeTableErr, new HandleMsg(HandleChangeTableErrRsp));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_QueryCustomTableListAck, new HandleMsg(HandleQueryCustomTableListAck));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_CreateCustomTableAck, new HandleMsg(HandleCreateCustomTableAck));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_SearchCustomTableAck, new HandleMsg(HandleSearchCustomTableAck));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_ChangeTableMasterNtf, new HandleMsg(HandleChangeTableMasterNtf));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_InviteUserAck, new HandleMsg(HandleInviteUserAck));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_InviteUserNtf, new HandleMsg(HandleInviteUserNtf));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_KickOutUserAck, new HandleMsg(HandleKickOutUserAck));
+            CmdMsgHandleManager.Instance.AddMsgHandleFunc((uint)table.MsgID.MsgID_ChangeTablePasswordAck, new HandleMsg(HandleChangeTablePasswordAck));
         }
 
         /// <summary>

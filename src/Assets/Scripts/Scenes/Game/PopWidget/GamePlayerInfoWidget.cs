@@ -490,7 +490,7 @@ namespace Assets.Scripts.Scenes.Game.PopWidget
             preBtn.SetActive(isSelf);
             mPageControl.SetActive(isSelf);
 
-            if (EnumDefine.DefineSceneName.IsGameScene(Singleton<ChangeSceneManager>.Instance.NextSceneName))
+            if (Assets.Scripts.EnumDefine.DefineSceneName.IsGameScene(Singleton<ChangeSceneManager>.Instance.NextSceneName))
             {
                 mScrollView.GetComponent<UIScrollView>().enabled = false;
                 mShareBtn.SetActive(false);
@@ -582,14 +582,14 @@ namespace Assets.Scripts.Scenes.Game.PopWidget
 
                     if (rsp.items.Count > 1)
                     {
-                        ConfigTipBoxManager.Instance.DisplayTipBox(35, TipBoxManager.TipBoxType.TBT_OK_CANCEL, () =>
+                        ConfigTipBoxManager.Instance.DisplayTipBox(35, (int)TipBoxType.CONFIRM_CANCEL_TIP_BOX, () =>
                          {
                              TipBoxConfirmHandle(itemlist);
                          }, null);
                     }
                     else if (rsp.items.Count == 1)
                     {
-                        ConfigTipBoxManager.Instance.DisplayTipBox(52, TipBoxManager.TipBoxType.TBT_OK_CANCEL);
+                        ConfigTipBoxManager.Instance.DisplayTipBox(52, (int)TipBoxType.CONFIRM_CANCEL_TIP_BOX);
                     }
                 }
                 else
@@ -632,7 +632,7 @@ namespace Assets.Scripts.Scenes.Game.PopWidget
 
             if (rsp.result == 0)
             {
-                ConfigTipBoxManager.Instance.DisplayTipBox(10019, TipBoxManager.TipBoxType.TBT_OK);
+                ConfigTipBoxManager.Instance.DisplayTipBox(10019, (int)TipBoxType.CONFIRM_ONLY_TIP_BOX);
                 Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.coin = rsp.successdata.currencydata.coin;
                 Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.diamond = rsp.successdata.currencydata.diamond;
                 Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.ticket = rsp.successdata.currencydata.ticket;

@@ -5,7 +5,7 @@ using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Datas.ConfigDatas;
 using lobby;
-using common.UserInfo;
+using static common.UserInfo;
 
 namespace Assets.Scripts.Scenes.Main.PopWidget.Bag
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using common.UserInfo;
+using static common.UserInfo;
 using Assets.Scripts.Manager.Config;
 using Framework;
 using Framework.UI;
@@ -7,7 +7,6 @@ using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using lobby;
-using Assets.Scripts.Common.UI;
 
 namespace Assets.Scripts.Scenes.Main.PopWidget.Bag
 {

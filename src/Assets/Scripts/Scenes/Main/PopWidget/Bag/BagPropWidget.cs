@@ -1,11 +1,9 @@
 using UnityEngine;
 using Assets.Scripts.Network.Cmd.Facade;
-using protobuf;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Datas.ConfigDatas;
-using common.UserInfo;
+using static common.UserInfo;
 using System.Collections.Generic;
-using Framework.Log;
 using Framework.OSAbstract;
 using Framework;
 using Assets.Scripts.Manager.Common;

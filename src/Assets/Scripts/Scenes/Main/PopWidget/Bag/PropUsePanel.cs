@@ -1,8 +1,9 @@
 using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network.Cmd.Facade;
-using common.UserInfo;
+using static common.UserInfo;
 using Framework;
+using Framework.OSAbstract;
 using UnityEngine;
 
 namespace Assets.Scripts.Scenes.Main.PopWidget.Bag

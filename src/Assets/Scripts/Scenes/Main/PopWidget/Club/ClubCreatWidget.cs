@@ -1,12 +1,10 @@
 using UnityEngine;
 using Assets.Scripts.Manager.Config;
-using Assets.Scripts.Manager.DataManager;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Datas.ConfigDatas;
 using Framework.Unity;
 using Framework;
 using Assets.Scripts.Network.Cmd.Facade;
-using Assets.Scripts.Network.Cmd.Models;
 
 namespace Assets.Scripts.Scenes.Main.PopWidget.Club
 {

@@ -6,7 +6,6 @@ using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Scenes.Global;
 using Framework;
 using Assets.Scripts.Network.Cmd.Facade;
-using Assets.Scripts.Network.Cmd.Models;
 
 namespace Assets.Scripts.Scenes.Main.PopWidget.Club
 {

@@ -85,9 +85,9 @@ public class ClubWidget : MonoBehaviour {
         mSearchContentLabel.text = searchContent;
         SearchClubReq search = new SearchClubReq();
         search.name = searchContent;
-        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting(NetworkCommand.SearchClubList, 10);
+        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting((int)club.MsgID.MsgID_SearchClubReq, 10);
         NetworkAccessFacade.Instance.SendSearchClubListReq(search);
-        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting(NetworkCommand.SearchClub, 10);
+        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting((int)club.MsgID.MsgID_SearchClubReq, 10);
         mPageDataManager.ResetToBeginning();
 
     }
@@ -129,7 +129,7 @@ public class ClubWidget : MonoBehaviour {
         req.count = pageItemCount;
         req.beginpos = pageIndex * pageItemCount + 1;//0 1 骗服务器用
         NetworkAccessFacade.Instance.SendQueryClubListReq(req);
-        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting(NetworkCommand.QueryClubList, 10);
+        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting((int)club.MsgID.MsgID_GetClubListReq, 10);
         currentPos = currentPos + 4;
     }
 
@@ -137,8 +137,8 @@ public class ClubWidget : MonoBehaviour {
         ApplyJoinClubReq req = new ApplyJoinClubReq();
         req.clubid = mLastSeletedClubItem.id;
         NetworkAccessFacade.Instance.SendApplyJoinClubReq(req);
-        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting(NetworkCommand.ApplyJoinClub, 10);
-        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting(NetworkCommand.Status, 10);
+        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting((int)club.MsgID.MsgID_ApplyJoinClubReq, 10);
+        MonoSingleton<GlobalWaitingNetwork>.Instance.StartWaiting((int)club.MsgID.MsgID_ApplyJoinClubReq, 10);
     }
 
     //向pagedataManager传送获取数据的函数指针
@@ -369,8 +369,8 @@ public class ClubWidget : MonoBehaviour {
         mPageDataManager.AddData(ack.clubs);
 
         MonoSingleton<GlobalWaitingNetwork>.Instance.StopWaiting();
-        ConfigTipBoxManager.Instance.DisplayTipBox(NetworkCommand.QueryClubListAck, ack.result, null, null, msg => {
-            TipBoxData tipData = ConfigTipBoxManager.Instance.GetTipBox(NetworkCommand.QueryClubListAck, ack.result);
+        ConfigTipBoxManager.Instance.DisplayTipBox((int)club.MsgID.MsgID_GetClubListAck, ack.result, null, null, msg => {
+            TipBoxData tipData = ConfigTipBoxManager.Instance.GetTipBox((int)club.MsgID.MsgID_GetClubListAck, ack.result);
             return string.Format(tipData.Message, "\r\n");
         });
     }
@@ -404,8 +404,8 @@ public class ClubWidget : MonoBehaviour {
             mApplyBtn.GetComponent<UIButton>().isEnabled = false;
         }
         MonoSingleton<GlobalWaitingNetwork>.Instance.StopWaiting();
-        ConfigTipBoxManager.Instance.DisplayTipBox(NetworkCommand.ApplyJoinClubAck, ack.result, null, null, msg => {
-            TipBoxData tipData = ConfigTipBoxManager.Instance.GetTipBox(NetworkCommand.ApplyJoinClubAck, ack.result);
+        ConfigTipBoxManager.Instance.DisplayTipBox((int)club.MsgID.MsgID_ApplyJoinClubAck, ack.result, null, null, msg => {
+            TipBoxData tipData = ConfigTipBoxManager.Instance.GetTipBox((int)club.MsgID.MsgID_ApplyJoinClubAck, ack.result);
             return string.Format(tipData.Message, "\r\n");
         });
     }

@@ -4,7 +4,6 @@ using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Scenes.Main.PopWidget.Common;
-using Assets.Scripts.Utils;
 using UnityEngine;
 using Assets.Scripts.Manager.Common;
 using Framework;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Scenes.Main.PopWidget.Common;
-using Assets.Scripts.Utils;
 using UnityEngine;
 using lobby;
 

@@ -1,11 +1,8 @@
 #region using directives
 
-using Assets.Scripts.Common;
 using Assets.Scripts.Datas.ConfigDatas;
-using Assets.Scripts.Facade;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
-using Assets.Scripts.Manager.GlobalVariable;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Scenes.Main.PopWidget.Common;
 using Framework;

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using lobby;
 using Assets.Scripts.Scenes.Main.PopWidget.Common;
-using Assets.Scripts.Scenes.Main.PopWidget.UserInfo.UserBags;
 using Assets.Scripts.Scenes.Main.PopWidget;
 using Assets.Scripts.Network.Cmd.Facade;
 

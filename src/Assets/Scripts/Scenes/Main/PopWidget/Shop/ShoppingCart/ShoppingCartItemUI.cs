@@ -7,7 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 
 using Framework;
 using Framework.OSAbstract;
-using Framework.HttpModule;
 using Framework.UI;
 
 using UnityEngine;
@@ -15,7 +14,6 @@ using UnityEngine;
 using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Manager.Common;
-using Assets.Scripts.Manager.Scenes.GameManagers;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Scenes.Main.PopWidget.Common;
 using Assets.Scripts.Scenes.Common;

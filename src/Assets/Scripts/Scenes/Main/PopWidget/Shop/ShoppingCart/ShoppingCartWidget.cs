@@ -5,22 +5,20 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
+using Framework;
+using Assets.Scripts.Datas.ConfigDatas;
 using Framework.OSAbstract;
-using Framework.HttpModule;
 using Framework.UI;
 
 using UnityEngine;
 
-using Assets.Scripts.Manager.DataManager;
 using Assets.Scripts.Scenes.Common;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Network.Cmd.Facade;
 using Assets.Scripts.Scenes.Main.PopWidget;
-using Assets.Scripts.Scenes.Main.PopWidget.UserInfo.UserBags;
 using Assets.Scripts.Scenes.Game.PopWidget;
 using System.Xml.Serialization;
-using Assets.Scripts.Common;
 using System.Runtime.InteropServices;
 
 namespace Assets.Scripts.Scenes.Main.PopWidget.Shop.ShoppingCart
