@@ -157,7 +157,7 @@ public class ActivityPanel : MonoBehaviour {
     /// <param name="go"></param>
     private void OnFirstExitButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundType.Close);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
         DestroyImmediate(this.gameObject);
     }
     /// <summary>
@@ -166,7 +166,7 @@ public class ActivityPanel : MonoBehaviour {
     /// <param name="go"></param>
     private void OnSecondExitButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundType.Close);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
         SmallWidget.SetActive(true);
         BigWidget.SetActive(false);
         DestroyImmediate(BigItem);
@@ -178,7 +178,7 @@ public class ActivityPanel : MonoBehaviour {
     /// <param name="go"></param>
     private void OnNoticeButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundType.Bigger);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         mMainScene.SwitchAnnouncementPanel();
         DestroyImmediate(this.gameObject);
     }
@@ -188,7 +188,7 @@ public class ActivityPanel : MonoBehaviour {
     /// <param name="go"></param>
     private void OnCheckButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundType.Bigger);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         OpenBigActivity(go.name);
     }
     /// <summary>

@@ -101,7 +101,7 @@ public class AnnouncementPanel : MonoBehaviour {
     /// <param name="go"></param>
     private void OnExitButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundType.Close);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
         if (GameInfoManager.Instance.NewEnterLobby)
         {
             mMainScene.CheckSignToday();
@@ -115,7 +115,7 @@ public class AnnouncementPanel : MonoBehaviour {
     private void OnActiveButtonClick(GameObject go)
     {
         ActivityPanel.GuangGaoEnter = true;
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundType.Bigger);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         mMainScene.SwitchActivityPanel();
         DestroyImmediate(this.gameObject);
     }

@@ -100,7 +100,7 @@ public class BindPhonePanel : MonoBehaviour
     void OnExitButtonClick(GameObject go)
     {
       
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((int)SystemSoundEnum.COMMON_CLOSE);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
     
         mMainScene.FromRegisterPanelSwitchToMainPanel();
         DestroyImmediate(this.gameObject);
@@ -109,7 +109,7 @@ public class BindPhonePanel : MonoBehaviour
     void OnReSendGetTanzgengmaButtonClick(GameObject go)
     {
         //添加事件
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((int)SystemSoundEnum.COMMON_CONFIRM);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
 
         GetVerifyCodeReq req = new GetVerifyCodeReq();
         req.mobile = AccountInput.value;
@@ -165,7 +165,7 @@ public class BindPhonePanel : MonoBehaviour
 
         passwdStr = PasswdInput.value;
 
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((int)SystemSoundEnum.COMMON_CONFIRM);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
 
         BindUserReq bindUserReq = new BindUserReq()
         {

@@ -26,7 +26,7 @@ public class BuyCoinsPanel : MonoBehaviour {
 
     void OnExitButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.Close);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
         DestroyImmediate(gameObject);
     }
 

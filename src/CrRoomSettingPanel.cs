@@ -8,6 +8,8 @@ using table;
 using common;
 using lobby;
 using Assets.Scripts.Network.Cmd.Facade;
+using Assets.Scripts.Scenes.Global;
+using Framework.UI;
 
 public class CrRoomSettingPanel : MonoBehaviour
 {

@@ -111,14 +111,14 @@ public class FindPasswdPanel : MonoBehaviour
 
     private void OnExitButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.EnumCommonSoundEffectId.ButtonClick);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         LoginScene.SwitchLoginPanel();
         DestroyImmediate(gameObject);
     }
 
     private void OnReSendGetTanzgengmaButtonClick(GameObject go)
     {
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.EnumCommonSoundEffectId.ButtonClick2);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
 
         var req = new GetVerifyCodeReq();
         req.mobile = AccountLabel.text;
@@ -150,7 +150,7 @@ public class FindPasswdPanel : MonoBehaviour
             PasswdNotTheSameLanel.transform.GetComponent<UILabel>().text = Singleton<ConfigTxtManager>.Instance.getTxtById(504);
             return;
         }
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.EnumCommonSoundEffectId.ButtonClick2);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         var req = new ModifyPasswordReq();
         req.loginname = AccountLabel.text;
         string str = CommonFuncManager.Instance.RC4EncryptEx(Singleton<SystemSettingManager>.Instance.ChannelStr, CommonFuncManager.Instance.EncodeMD5(PasswdInput.value));

@@ -177,7 +177,7 @@ public class GameSceneControl : MonoBehaviour {
             for (int i = 0; i < dealPokerList.Count; i++)
             {
                 //播放发牌的音效
-                MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((uint)SoundName.FAPAI_SOUND);
+                MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(24);
 
                 //产生发牌的牌
                 GameObject goTemp = (GameObject)Instantiate(this.DealPokerBeginPoint);
@@ -244,7 +244,7 @@ public class GameSceneControl : MonoBehaviour {
         for (int i = 0; i < cardList.Count; i++)
         {
             //播放翻牌的音效
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((uint)SoundName.FANPAI_SOUND);
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(24);
 
             Object obj = Resources.Load("Prefab/pokermesh");
             GameObject PokerGoTemp = Instantiate(obj) as GameObject;
@@ -623,7 +623,7 @@ public class GameSceneControl : MonoBehaviour {
         //先产生筹码
         List<GameObject> chipsList = AddGameSnapshotNtfTotalChipsToCenter(coinNum);
         //播放下筹音效
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((uint)SoundName.XIAZHU_SOUND);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(15);
         foreach (var item in chipsList)
         {
             item.transform.localPosition = new Vector3(0, item.transform.localPosition.y + 0.5f, 0);//添加筹码偏移位置，看起来隔三四个渲染在产生筹码，

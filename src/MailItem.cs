@@ -5,6 +5,7 @@ using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using Framework.UI;
+using Assets.Scripts.Scenes.Common;
 
 public class MailItem : MonoBehaviour {
 
@@ -71,7 +72,7 @@ public class MailItem : MonoBehaviour {
         NewIcon.SetActive(mailData.IsNew);
     }
     void Instance_EvtMailAck(lobby.MailAck rsp) {
-        if(rsp.result!=(int)ErrorCode.ERR_SUCCEED){return;}
+        if(rsp.result!=0){return;}
         //只会影响该Item.
         if(rsp.mail.header.ID!=MailData.Id){return;}
         //判定回来的mail是否有Atta,为空的话修改new图标.
@@ -87,7 +88,7 @@ public class MailItem : MonoBehaviour {
         MailData.Content=rsp.mail.content;
         MailData.Attachments=rsp.mail.attachments;
         //显示邮件详细信息.
-        GameObject mailDetailPrefab=PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}",FileManager.PATH_PREFAB_POPWIDGET_LOBBY,Values.POPWIDGET_MAILDETAIL),Values.POPWIDGET_MAILDETAIL,mMailPanel.Pop_panel);
+        GameObject mailDetailPrefab=PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}",PopWidgetPrefabPath.LobbyUIPrefabPath,"mail_detail_widget"),"mail_detail_widget",mMailPanel.Pop_panel);
         mailDetailPrefab.GetComponent<MailDetailWidget>().ShowMailDetail(this);
  }
 }

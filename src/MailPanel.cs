@@ -9,6 +9,7 @@ using Assets.Scripts.Datas.ConfigDatas;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using Framework.UI;
+using Assets.Scripts.Scenes.Common;
 
 public class MailPanel:MonoBehaviour {
 	public UIGrid MailGrid;//邮箱Grid
@@ -65,10 +66,10 @@ public class MailPanel:MonoBehaviour {
 	}
     void OnButtonClick(GameObject sender){
         if(sender.Equals(ExitButton)){
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.UI_BACK_BTN_CLICK);
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
             DestroyImmediate(gameObject);
         }else if(sender.Equals(ClearButton)){
-           MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.BTN_SMALL_CLICK);
+           MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
            if (timer>0.5f){
                timer = 0;
                ClearOldMailItem();
@@ -100,7 +101,7 @@ public class MailPanel:MonoBehaviour {
     }
     void CreateMailItem(List<MailDetailData> dataList){
         for (int i = 0; i < dataList.Count; i++) {
-            GameObject mailItem = PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}", FileManager.PATH_PREFAB_POPWIDGET_LOBBY_ITEM, Values.POPWIDGET_MAILITEM), Values.POPWIDGET_MAILITEM, MailGrid.gameObject);
+            GameObject mailItem = PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}", PopWidgetPrefabPath.LobbyUIItemPrefabPath, "mail_item"), "mail_item", MailGrid.gameObject);
             mailItem.GetComponent<MailItem>(). SetMailItemInfo(dataList[i]);
         }
         mScrollView = MailGrid.transform.parent.GetComponent<UIScrollView>();
@@ -134,7 +135,7 @@ public class MailPanel:MonoBehaviour {
         mail.UserName = newmail_tmp.from;
         mail.Title = newmail_tmp.title;
         mail.IsNew = (newmail_tmp.isRead == true) ? false: true;
-        GameObject mailItem = PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}", FileManager.PATH_PREFAB_POPWIDGET_LOBBY_ITEM, Values.POPWIDGET_MAILITEM), Values.POPWIDGET_MAILITEM, MailGrid.gameObject);
+        GameObject mailItem = PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}", PopWidgetPrefabPath.LobbyUIItemPrefabPath, "mail_item"), "mail_item", MailGrid.gameObject);
         mailItem.GetComponent<MailItem>().SetMailItemInfo(mail);
         MailGrid.Reposition();
     }

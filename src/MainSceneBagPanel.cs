@@ -81,7 +81,7 @@ public class MainSceneBagPanel : MonoBehaviour
     private void OnShopBtnClick(GameObject sender)
     {
         //添加该场景的按钮声音
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((int)SystemSoundEnum.COMMON_CONFIRM);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
 
         CheckSendChangeWearClothes();
 
@@ -94,7 +94,7 @@ public class MainSceneBagPanel : MonoBehaviour
     private void OnCloseBtnClick(GameObject sender)
     {
         //添加事件
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((int)SystemSoundEnum.COMMON_CLOSE);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
 
         CheckSendChangeWearClothes();
         mMainScene.FromBagSwitchToMainPanel();
@@ -233,7 +233,7 @@ public class MainSceneBagPanel : MonoBehaviour
     private void OnChangeItemTypeClick(GameObject sender)
     {
         //添加事件
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((int)SystemSoundEnum.COMMON_OPEN);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
 
         GameObject dressUpFeel = dressBtn.transform.FindChild("up_sprite").gameObject;
         GameObject dressDownFeel = dressBtn.transform.FindChild("down_sprite").gameObject;
@@ -276,7 +276,7 @@ public class MainSceneBagPanel : MonoBehaviour
     public void CloseBagPanel()
     {
         //添加事件
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect((int)SystemSoundEnum.COMMON_CLOSE);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
 
         DestroyImmediate(gameObject);
     }

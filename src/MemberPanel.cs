@@ -8,6 +8,7 @@ using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
 using Framework.UI;
+using Assets.Scripts.Scenes.Common;
 
 public class MemberPanel:MonoBehaviour {
     public GameObject ExitButton;
@@ -86,11 +87,11 @@ public class MemberPanel:MonoBehaviour {
     }
     
     void OnExitButtonClick(GameObject go){
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.UI_BACK_BTN_CLICK);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);
         DestroyImmediate(gameObject);
     }
     void OnRechargeDiamondButtonClick(GameObject go){
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.BTN_SMALL_CLICK);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         //调用mMainScene里的方法.
         mMainScene.SwitchRechargePanel();
     }
@@ -130,7 +131,7 @@ public class MemberPanel:MonoBehaviour {
         mVIPLevel = level;
     }
     void ReceiveTodayAwardEvent(TakeVipEveryDayAwardAck rsp) {
-        if (rsp.result == (int)ErrorCode.ERR_SUCCEED){
+        if (rsp.result == (int)TakeVipEveryDayAwardAck.Result.OK){
             List<AwardData> tempAwardList = new List<AwardData>();
             AwardData itemAward = new AwardData();
             itemAward.AwardType = TaskAward.TaskAwardObjType.COIN;
@@ -138,7 +139,7 @@ public class MemberPanel:MonoBehaviour {
             tempAwardList.Add(itemAward);
             MonoSingleton<GlobalEffectTootManager>.Instance.BeginIconEffect();
             Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.coin = rsp.totalcoin;
-            GameObject  receiveAwardPanel=PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}",FileManager.PATH_PREFAB_POPWIDGET_LOBBY,Values.POPWIDGET_RECEIVEAWARDPANEL),Values.POPWIDGET_RECEIVEAWARDPANEL,Pop_panel);
+            GameObject  receiveAwardPanel=PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}",PopWidgetPrefabPath.LobbyUIPrefabPath,"receive_award_panel"),"receive_award_panel",Pop_panel);
             receiveAwardPanel.GetComponent<ReceiveAwardPanel>().InitAwardItemListData(tempAwardList);
             EventBindingManager.Instance.DoGlobalUserInfoChanged();
             SetReceivOvereAwardStatue(true);
@@ -150,7 +151,7 @@ public class MemberPanel:MonoBehaviour {
     /// 切换VIP推荐界面.
     /// </summary>
     public void SwitchMemberPanelToVipRecommend() {
-        GameObject vip_Recommend_Widget = PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}", FileManager.PATH_PREFAB_POPWIDGET_LOBBY_ITEM, Values.POPWIDGET_VIPRECOMMEND), Values.POPWIDGET_VIPRECOMMEND, Pop_panel);
+        GameObject vip_Recommend_Widget = PopPanelManager.AddPopWidgetToPopPanel(string.Format("{0}{1}", PopWidgetPrefabPath.LobbyUIItemPrefabPath, "member_recommend_widget"), "member_recommend_widget", Pop_panel);
     }
     void SetReceivOvereAwardStatue(bool isReceive){
         ReceiveTodayAwardButton.SetActive(!isReceive);
@@ -166,7 +167,7 @@ public class MemberPanel:MonoBehaviour {
     }
 
     public void ResetReceiveTodayAwardBtn(){
-        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.BTN_SMALL_CLICK);
+        MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         SetReceivOvereAwardStatue(false);
     }
 

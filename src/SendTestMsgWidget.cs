@@ -166,7 +166,7 @@ public class SendTestMsgWidget : MonoBehaviour {
             loginReq.env.packagename = "com.calderia.texaspoker";
             loginReq.env.channel = "udd";
             loginReq.env.version = "0.0.5";
-            loginReq.env.language = (int)Language.LANGUAGE_EN;
+            loginReq.env.language = (int)LanguageID.Language_English;
             loginReq.cert = new LoginReq.Cert();
             loginReq.cert.type = (int)LoginReq.CertType.CERTTYPE_UDD;
             loginReq.cert.content = "udd.testCert";

@@ -84,7 +84,7 @@ public class TaskAwardItem : MonoBehaviour
     private void OnReceiveAwardButtonClick(GameObject reder)
     {
         //请求领取任务奖励。
-        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.SysSoundNames.ui_button_click);
+        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         TakeTaskAwardReq req = new TakeTaskAwardReq();
         ManSceneTaskPanel.WhickPanel = Type;
         req.taskid = mTaskData.taskid;

@@ -44,30 +44,30 @@ public class TexaspokerSelectPanel : MonoBehaviour
     #region 按钮事件
     private void OnExitButtonClick(GameObject go)
     {
-        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.SysSoundNames.ui_button_click);
+        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         DestroyImmediate(gameObject);
     }
     private void OnPlayNowButtonClick(GameObject go)
     {
-        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.SysSoundNames.ui_button_click);
+        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         Framework.Singleton<CommonFuncManager>.Instance.QucikEnterRoom();
     }
     
     private void OnSimpleTexasButtonClick(GameObject go)
     {
-        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.SysSoundNames.ui_button_click);
+        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         mMainScene.SwitchLobbyPanel();
         DestroyImmediate(gameObject);
     }
     private void OnSngButtonClick(GameObject go)
     {
-        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.SysSoundNames.ui_button_click);
+        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         mMainScene.SwitchSNGPanel();
         DestroyImmediate(gameObject);
     }
     private void OnClubButtonClick(GameObject go)
     {
-        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SystemSoundManager.SysSoundNames.ui_button_click);
+        Framework.MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         mMainScene.SwitchClubPanel();
         DestroyImmediate(gameObject);
     }

@@ -1270,6 +1270,12 @@ namespace lobby
             private string _photo_url = "";
             [ProtoMember(4, IsRequired = false, Name=@"photo_url", DataFormat = DataFormat.Default)]
             public string photo_url { get { return _photo_url; } set { _photo_url = value; } }
+            private int _value;
+            [ProtoMember(5, IsRequired = false, Name=@"value", DataFormat = DataFormat.TwosComplement)]
+            public int value { get { return _value; } set { _value = value; } }
+            private string _expiredtime = "";
+            [ProtoMember(6, IsRequired = false, Name=@"expiredtime", DataFormat = DataFormat.Default)]
+            public string expiredtime { get { return _expiredtime; } set { _expiredtime = value; } }
             private IExtension extensionObject;
             IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
         }

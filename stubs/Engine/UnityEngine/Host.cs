@@ -29,6 +29,7 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         public static void RegisterScene(string name, params Type[] rootScripts) { scenes[name] = rootScripts; }
+        public static void RegisterPrefab(string name, params Type[] scripts) { Resources.prefabScripts[name] = scripts; }
 
         public static void LoadScene(string name)
         {

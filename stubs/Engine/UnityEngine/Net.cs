@@ -77,6 +77,7 @@ namespace UnityEngine
                         "fb_" + DeviceId() + "," + Secret("facebook") + ",Player" + DeviceId().Substring(8));
                     return null;
                 case "StartJunmengLogin":
+                case "StartTorrorelLogin": // the SDK sign-in: answered like the Junmeng SDK
                     EngineHost.SendMessage("AndroidCallBack", "onJunmengLoginSuccess",
                         "{\"unid\":\"jm_" + DeviceId() + "\",\"token\":\"" + Secret("junmeng") + "\"}");
                     return null;

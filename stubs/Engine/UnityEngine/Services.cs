@@ -10,6 +10,7 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, Type> scripts = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+        internal static readonly Dictionary<string, Type[]> prefabScripts = new Dictionary<string, Type[]>(StringComparer.OrdinalIgnoreCase);
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -34,12 +35,14 @@ namespace UnityEngine
             return prefab;
         }
 
-        // A blank, not live object named `name`, carrying the project script of that name if there is one.
+        // A blank, not live object named `name`, carrying the scripts the host registered for it, else the
+        // project script of that name (case and underscores aside: "login_panel" carries LoginPanel) if there is one.
         internal static GameObject Prefab(string name)
         {
             var prefab = new GameObject(name, false);
-            var script = Script(name);
-            if (script != null) prefab.AddComponent(script);
+            Type[] registered;
+            if (prefabScripts.TryGetValue(name, out registered)) foreach (var t in registered) prefab.AddComponent(t);
+            else if (Script(name) != null) prefab.AddComponent(Script(name));
             return prefab;
         }
 
@@ -75,7 +78,7 @@ namespace UnityEngine
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
                 found = Array.Find(types, t => t != null && !t.IsAbstract && t.IsSubclassOf(typeof(MonoBehaviour))
-                    && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
+                    && string.Equals(t.Name, name.Replace("_", ""), StringComparison.OrdinalIgnoreCase));
                 if (found != null) break;
             }
             return scripts[name] = found;
@@ -140,6 +143,7 @@ namespace UnityEngine
     public class Input
     {
         public static Vector3 mousePosition { get { return Vector3.zero; } }
+        public static bool GetMouseButtonDown(int button) { return false; } // the terminal player has no pointer
     }
 
     public enum AnisotropicFiltering { Disable, Enable, ForceEnable }

@@ -9,6 +9,13 @@ namespace Assets.Scripts.Datas.GameDatas
 {
     public class ChatData
     {
+        // values of type (game.ChatNtf.type)
+        public static class ChatType
+        {
+            public const int ChatType_QuikeChat = 1;
+            public const int ChatType_Emotional = 4;
+        }
+
         public ChatData()
         {
             ID = CommonFuncManager.Instance.GetNewID();

@@ -80,5 +80,10 @@ namespace Assets.Scripts.Manager.Android
 			AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.lanralia.texaspoker.util.SelectActivityUtil");
 			androidJavaClass.CallStatic("StartJunmengLogin", new object[0]);
 		}
+		public void StartTorrorelLogin()
+		{
+			AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.lanralia.texaspoker.util.SelectActivityUtil");
+			androidJavaClass.CallStatic("StartTorrorelLogin", new object[0]);
+		}
 	}
 }

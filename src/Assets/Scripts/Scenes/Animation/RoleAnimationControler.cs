@@ -32,7 +32,7 @@ namespace Assets.Scripts.Scenes.Animation
         /// <summary>
         /// 静止动画播放完成之后的可选项
         /// </summary>
-        public static AnimationType NextRoleActionType = AnimationType.ANIMAITON_NORMAL;
+        public static AnimationType NextRoleActionType = AnimationType.ANIMATION_IDLE;
 
         public static RoleSex NextRoleSex = RoleSex.SEX_WOMAN;
 
@@ -103,7 +103,7 @@ namespace Assets.Scripts.Scenes.Animation
             //播放秀场动画
             if (roleSex == RoleSex.SEX_WOMAN)
             {
-                if (AnimationType == AnimationType.ANIMAITON_NORMAL)
+                if (AnimationType == AnimationType.ANIMATION_IDLE)
                 {
                     mRoleAnimator.Play(ConfigPlayerActionManager.Instance.GetPlayerActionNameByID(1));
                 }
@@ -112,9 +112,9 @@ namespace Assets.Scripts.Scenes.Animation
                     mRoleAnimator.Play(ConfigPlayerActionManager.Instance.GetPlayerActionNameByID(23));
                 }
             }
-            else if (roleSex == RoleSex.SEX_MONAN)
+            else if (roleSex == RoleSex.SEX_MAN)
             {
-                if (AnimationType == AnimationType.ANIMAITON_NORMAL)
+                if (AnimationType == AnimationType.ANIMATION_IDLE)
                 {
                     mRoleAnimator.Play(ConfigPlayerActionManager.Instance.GetPlayerActionNameByID(501));
                 }
@@ -134,7 +134,7 @@ namespace Assets.Scripts.Scenes.Animation
             {
                 if (roleSex == RoleSex.SEX_WOMAN)
                 {
-                    if (AnimationType == AnimationType.ANIMAITON_NORMAL)
+                    if (AnimationType == AnimationType.ANIMATION_IDLE)
                     {
                         this.PlayWoManIdle();
                     }
@@ -143,9 +143,9 @@ namespace Assets.Scripts.Scenes.Animation
                         this.PlayWoManShow();
                     }
                 }
-                else if (roleSex == RoleSex.SEX_MONAN)
+                else if (roleSex == RoleSex.SEX_MAN)
                 {
-                    if (AnimationType == AnimationType.ANIMAITON_NORMAL)
+                    if (AnimationType == AnimationType.ANIMATION_IDLE)
                     {
                         this.PlayManIdle();
                     }

@@ -88,7 +88,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
 
         void OnConfirmBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             if (this.mClubNameLabel.text.Length > 0 && this.mClubNameLabel.text.Length <= 16)
             {
                 Debug.Log("Create");
@@ -106,19 +106,19 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
 
         void OnCancelBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             DissmisWidget();
         }
 
         void OnNextLogoBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             Singleton<ClubManager>.Instance.SetClubIcon(mClubLogoSprite, true);
         }
 
         void OnPreLogoBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             Singleton<ClubManager>.Instance.SetClubIcon(mClubLogoSprite, false);
         }
 

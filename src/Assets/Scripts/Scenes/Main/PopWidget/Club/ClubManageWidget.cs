@@ -133,7 +133,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
 
         void OnConfirmBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             club.ModifyClubInfoReq req = new club.ModifyClubInfoReq();
 
             DissmisWidget();
@@ -142,25 +142,25 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
         void OnCancelBtnClick(GameObject sender)
         {
             Debug.Log("Cancel touched");
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             DissmisWidget();
         }
 
         void OnConfirmEditClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             ClubManageModfyRequest();
         }
 
         void OnNextLogoBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             Singleton<ClubManager>.Instance.SetClubIcon(mNClubLogoSprite, true);
         }
 
         void OnPreLogoBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             Singleton<ClubManager>.Instance.SetClubIcon(mNClubLogoSprite, false);
         }
 
@@ -178,7 +178,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
 
         void OnExitClubBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.Close);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(506);;
             Singleton<ConfigTipBoxManager>.Instance.DisplayTipBox(129, 1, new System.Action(ExitClub), new System.Action(DoNothing), (string msg) =>
             {
                 TipBoxData tipBox = Singleton<ConfigTipBoxManager>.Instance.GetTipBox(129, 1);
@@ -189,7 +189,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
 
         void OnDissolutionBtnClick(GameObject sender)
         {
-            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(SoundEffectType.ClickCommon);;
+            MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);;
             Singleton<ConfigTipBoxManager>.Instance.DisplayTipBox(127, 1, new System.Action(DissolutionClub), new System.Action(DoNothing), (string msg) =>
             {
                 TipBoxData tipBox = Singleton<ConfigTipBoxManager>.Instance.GetTipBox(127, 1);

@@ -100,7 +100,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
 		private void OnTabButtonClick(GameObject sender)
 		{
-			SystemSoundManager.Instance.PlaySoundEffect((int)SoundType.TYPE_BUTTON);
+			SystemSoundManager.Instance.PlaySoundEffect(503);
 
 			mPageDataManager.ResetToBeginning();
 			mTabManagerWidget.SetPageIndexData(0, 0);

@@ -108,12 +108,12 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 		#region Handle UI
 		private void OnToggleButtonClick(GameObject sender)
 		{
-			SystemSoundManager.Instance.PlaySoundEffect((int)SoundType.TYPE_BUTTON);
+			SystemSoundManager.Instance.PlaySoundEffect(503);
 		}
 
 		private void OnBagButtonClick(GameObject sender)
 		{
-			SystemSoundManager.Instance.PlaySoundEffect((int)SoundType.TYPE_MENU);
+			SystemSoundManager.Instance.PlaySoundEffect(502);
 			OnRestoreButtonClick(gameObject);
 			mMainScene.SwitchBagPanel();
 			DestroyImmediate(gameObject);
@@ -121,7 +121,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
 		private void OnCloseButtonClick(GameObject sender)
 		{
-			SystemSoundManager.Instance.PlaySoundEffect((int)SoundType.TYPE_QUIT);
+			SystemSoundManager.Instance.PlaySoundEffect(506);
 			RestoreRoleCloth();
 			mMainScene.FromShopSwitchToMainPanel();
 			DestroyImmediate(gameObject);
@@ -129,7 +129,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
 		private void OnRestoreButtonClick(GameObject sender)
 		{
-			SystemSoundManager.Instance.PlaySoundEffect((int)SoundType.TYPE_MENU);
+			SystemSoundManager.Instance.PlaySoundEffect(502);
 			RemoveAllShop();
 			RestoreRoleCloth();
 		}
@@ -162,7 +162,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
 		void OnMultiMayButtonClick(GameObject sender)
 		{
-			SystemSoundManager.Instance.PlaySoundEffect((int)SoundType.TYPE_MENU);
+			SystemSoundManager.Instance.PlaySoundEffect(502);
 
 			if (mShoppingCart.Count == 0)
 			{

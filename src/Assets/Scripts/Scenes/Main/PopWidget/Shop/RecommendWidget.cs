@@ -56,7 +56,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
 		void OnAdvButtonClick(GameObject sender)
 		{
-			SystemSoundManager.Instance.PlaySoundEffect((int)SoundType.TYPE_MENU);
+			SystemSoundManager.Instance.PlaySoundEffect(502);
 			UICenterOnChild centerOnChild = AdvGrid.GetComponent<UICenterOnChild>();
 			if (sender.Equals(AdvButtons[0].gameObject))
 			{

@@ -71,7 +71,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
         private void ShopItemNotifySystem_EvtNotify(CMsgBase msg)
         {
             //设置商品状态
-            if (msg.MainType == (int)MessageType.CLOTHES)
+            if (msg.MainType == (int)CMsgMainType.USER)
             {
                 if (msg.SubType == (int)ClothesMsgSubType.SET_SELECT_STATUS)
                 {
@@ -517,7 +517,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
     public class ChangeSelectStatusMsg : CMsgBase
     {
         public ChangeSelectStatusMsg()
-            : base((int)MessageType.CLOTHES, (int)ClothesMsgSubType.SET_SELECT_STATUS)
+            : base((int)CMsgMainType.USER, (int)ClothesMsgSubType.SET_SELECT_STATUS)
         {
         }
 
@@ -531,7 +531,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
     public class UnselectMsg : CMsgBase
     {
         public UnselectMsg()
-            : base((int)MessageType.CLOTHES, (int)ClothesMsgSubType.UNSELECT_ALL)
+            : base((int)CMsgMainType.USER, (int)ClothesMsgSubType.UNSELECT_ALL)
         { 
         }
     }
