@@ -29,14 +29,6 @@ namespace Assets.Scripts.Scenes.Global
         void Awake()
         {
             DontDestroyOnLoad(gameObject);
-            CSysLog.Instance.InitialUnityLog("TexasPoker");
-            LoadSettings();
-            LoadConfigs();
-            MonoSingletonAsGameObject<AssetBundleManager>.Instance.InitAssetBundleDatas();
-            CmdAutoInstance instance = CmdAutoInstance.Instance;
-            NetMsgManager.Instance.InitNetMsgDelegate();
-            CmdMsgHandleManager.Instance.EvtNetState += OnNetState;
-
             mGlobalUI = transform.Find("global_scene_ui");
             Keep<GlobalWaitingNetwork>();
             Keep<GlobalTopTipsMsgBox>();
@@ -44,6 +36,14 @@ namespace Assets.Scripts.Scenes.Global
             Keep<GlobalScollMsgBox>();
             Keep<AndroidCallBack>();
             Keep<AndroidManager>();
+
+            CSysLog.Instance.InitialUnityLog("TexasPoker");
+            LoadSettings();
+            LoadConfigs();
+            MonoSingletonAsGameObject<AssetBundleManager>.Instance.InitAssetBundleDatas();
+            CmdAutoInstance instance = CmdAutoInstance.Instance;
+            NetMsgManager.Instance.InitNetMsgDelegate();
+            CmdMsgHandleManager.Instance.EvtNetState += OnNetState;
         }
 
         void Start()

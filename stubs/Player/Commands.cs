@@ -1,0 +1,103 @@
+// Stand-in for a person at the Unity player: finds objects by path, clicks them, types into inputs, lists what shows.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+namespace Player
+{
+    public static class Commands
+    {
+        // The existing object at PATH: names from a root object down, "/"-separated, case-insensitive; an active one first.
+        public static GameObject Find(string path)
+        {
+            GameObject go = null;
+            IEnumerable<GameObject> level = EngineHost.Roots;
+            foreach (string part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+            {
+                go = null;
+                foreach (GameObject g in level)
+                    if (string.Equals(g.name, part, StringComparison.OrdinalIgnoreCase) && (go == null || g.activeInHierarchy && !go.activeInHierarchy))
+                        go = g;
+                if (go == null) return null;
+                level = Children(go);
+            }
+            return go;
+        }
+
+        // Calls the object's click handler; returns why it couldn't, or null.
+        public static string Click(string path)
+        {
+            GameObject go = Find(path);
+            string error = Check(go, path);
+            if (error != null) return error;
+            UIEventListener.VoidDelegate onClick = Own<UIEventListener>(go)?.onClick;
+            if (onClick == null) return "nothing happens on click: " + path;
+            try { onClick(go); }
+            catch (Exception e) { return e.ToString(); }
+            return null;
+        }
+
+        // Sets the input's value; returns why it couldn't, or null.
+        public static string Type(string path, string text)
+        {
+            GameObject go = Find(path);
+            string error = Check(go, path);
+            if (error != null) return error;
+            UIInput input = Own<UIInput>(go);
+            if (input == null) return "not an input: " + path;
+            input.value = text;
+            return null;
+        }
+
+        // The text of the active label at PATH, or null.
+        public static string Label(string path)
+        {
+            GameObject go = Find(path);
+            return go == null ? null : Own<UILabel>(go)?.text;
+        }
+
+        // The active objects of the current scene, indented, with each label's text; kept objects where a label shows text.
+        public static string Show()
+        {
+            var sb = new StringBuilder();
+            foreach (GameObject root in EngineHost.Roots)
+            {
+                var labels = new Dictionary<GameObject, UILabel>();
+                foreach (UILabel l in root.GetComponentsInChildren<UILabel>()) labels[l.gameObject] = l;
+                if (!EngineHost.IsKept(root) || labels.Values.Any(l => !string.IsNullOrEmpty(l.text)))
+                    Print(root, 0, labels, sb);
+            }
+            return sb.ToString();
+        }
+
+        static void Print(GameObject go, int depth, Dictionary<GameObject, UILabel> labels, StringBuilder sb)
+        {
+            if (!go.activeSelf) return;
+            sb.Append(' ', depth * 2).Append(go.name);
+            if (labels.TryGetValue(go, out UILabel label)) sb.Append(": \"").Append((label.text ?? "").Replace("\n", "\\n")).Append('"');
+            sb.AppendLine();
+            foreach (GameObject child in Children(go)) Print(child, depth + 1, labels, sb);
+        }
+
+        static string Check(GameObject go, string path)
+        {
+            if (go == null) return "no such object: " + path;
+            return go.activeInHierarchy ? null : "not active: " + path;
+        }
+
+        static IEnumerable<GameObject> Children(GameObject go)
+        {
+            var list = new List<GameObject>();
+            for (int i = 0; i < go.transform.childCount; i++) list.Add(go.transform.GetChild(i).gameObject);
+            return list;
+        }
+
+        // The component on the object itself, without adding one (GetComponent adds missing engine components).
+        static T Own<T>(GameObject go) where T : Component
+        {
+            return Array.Find(go.GetComponentsInChildren<T>(), c => c.gameObject == go);
+        }
+    }
+}

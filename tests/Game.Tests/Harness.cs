@@ -1,0 +1,83 @@
+// Test helper: the server stand-in in-process and the client started through the Player's scene table on a stepped
+// clock, driven as a person would through the Player's commands. The engine is static: use it from [Collection("Engine")].
+using System;
+using System.IO;
+using System.Threading;
+using Assets.Scripts.Network;
+using Framework;
+using Framework.SocketMsgHandle;
+using Player;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    [CollectionDefinition("Engine", DisableParallelization = true)]
+    public class EngineCollection { }
+
+    public sealed class Harness : IDisposable
+    {
+        public const float Dt = 0.05f;
+        public readonly GameServer.Server Server = new GameServer.Server(Path.Combine(AppContext.BaseDirectory, "Resources"));
+        public readonly string DataDir = Directory.CreateTempSubdirectory("game-client").FullName;
+
+        public Harness()
+        {
+            Quiet();
+            Server.Start(0, 0);
+            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", DataDir);
+            Environment.SetEnvironmentVariable("GAME_HTTP_PORT", Server.HttpPort.ToString());
+            Scenes.PointClientAt(Server.TcpPort);
+            Scenes.Register();
+            EngineHost.LoadScene("GlobalScene");
+        }
+
+        // Steps the clock by Dt a frame, pausing a little real time each frame for the network.
+        public void Run(float seconds)
+        {
+            for (float t = 0; t < seconds; t += Dt) Step();
+        }
+
+        public void RunUntil(Func<bool> done, float seconds = 20, string what = "the condition")
+        {
+            for (float t = 0; !done(); t += Dt)
+            {
+                if (t >= seconds) throw new TimeoutException(what + " did not happen within " + seconds + " s\n" + Commands.Show());
+                Step();
+            }
+        }
+
+        public void Click(string path) { Expect(Commands.Click(path)); }
+        public void Type(string path, string text) { Expect(Commands.Type(path, text)); }
+        public string Label(string path) { return Commands.Label(path); }
+        public bool Shows(string path) { return Commands.Find(path)?.activeInHierarchy == true; }
+
+        public void Dispose()
+        {
+            Quiet();
+            Server.Stop();
+            Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
+            Environment.SetEnvironmentVariable("GAME_HTTP_PORT", null);
+            try { Directory.Delete(DataDir, true); } catch (IOException) { }
+        }
+
+        static void Step()
+        {
+            EngineHost.Step(Dt);
+            Thread.Sleep(10);
+        }
+
+        static void Expect(string error)
+        {
+            if (error != null) throw new InvalidOperationException(error);
+        }
+
+        // Drops the client's connection and objects, and what an earlier run left queued for the main loop.
+        static void Quiet()
+        {
+            if (SystemSocket.Instance.TcpClient != null) SystemSocket.Instance.DisConnect();
+            EngineHost.Reset();
+            CmdMsgHandleManager.Instance.HandleQueueMsg();
+        }
+    }
+}
