@@ -1128,12 +1128,6 @@ namespace lobby
     [Serializable, ProtoContract(Name=@"UnlockShowGirlVideoReq")]
     public class UnlockShowGirlVideoReq : IExtensible
     {
-        private int _girl_id;
-        [ProtoMember(1, IsRequired = true, Name=@"girl_id", DataFormat = DataFormat.TwosComplement)]
-        public int girl_id { get { return _girl_id; } set { _girl_id = value; } }
-        private int _video_id;
-        [ProtoMember(2, IsRequired = true, Name=@"video_id", DataFormat = DataFormat.TwosComplement)]
-        public int video_id { get { return _video_id; } set { _video_id = value; } }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
