@@ -384,9 +384,9 @@ public class LoginScene : MonoBehaviour
                 DestroyImmediate(PopPanel.transform.FindChild("login_panel").gameObject);
             }
 
-            if (null != PopPanel.transform.FindChild("register_panel"))
+            if (null != PopPanel.transform.FindChild("register_panel_normal"))
             {
-                DestroyImmediate(PopPanel.transform.FindChild("register_panel").gameObject);
+                DestroyImmediate(PopPanel.transform.FindChild("register_panel_normal").gameObject);
             }
 
             if (null == PopPanel.transform.FindChild("create_role_panel"))

@@ -39,15 +39,13 @@ namespace Player
             return null;
         }
 
-        // Sets the input's value; returns why it couldn't, or null.
+        // Sets the input's value (a blank object gets its UIInput, as GetComponent gives the code); returns why it couldn't, or null.
         public static string Type(string path, string text)
         {
             GameObject go = Find(path);
             string error = Check(go, path);
             if (error != null) return error;
-            UIInput input = Own<UIInput>(go);
-            if (input == null) return "not an input: " + path;
-            input.value = text;
+            go.GetComponent<UIInput>().value = text;
             return null;
         }
 
