@@ -240,7 +240,7 @@ public class LoginScene : MonoBehaviour
         MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         string macAddress = UtilGetSystemInfo.GetMacAddress();
         SystemSettingManager.Instance.LoginName = macAddress;
-        SystemSettingManager.Instance.LoginType = "lanralia.tempuser";
+        SystemSettingManager.Instance.LoginType = "udd.tempuser";
         ConfigTipBoxManager.Instance.DisplayTipBox(142, 1, QucikEnter, DoNothing, (msg) =>
         {
             TipBoxData tipBoxData = ConfigTipBoxManager.Instance.GetTipBox(142, 1);

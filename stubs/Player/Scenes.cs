@@ -1,6 +1,7 @@
 // Stand-in for the Unity build's scenes and prefabs: the scripts each scene's or prefab's file would carry.
 using System.Text.RegularExpressions;
 using Assets.Scripts.Manager.Config;
+using Assets.Scripts.Scenes.Animation;
 using Assets.Scripts.Scenes.Global;
 using UnityEngine;
 
@@ -13,7 +14,7 @@ namespace Player
             EngineHost.RegisterScene("GlobalScene", typeof(GlobalScene));
             EngineHost.RegisterScene("LoadingScene", typeof(LoadingScene));
             EngineHost.RegisterScene("LoginScene", typeof(LoginScene));
-            EngineHost.RegisterScene("MainScene", typeof(MainScene));
+            EngineHost.RegisterScene("MainScene", typeof(MainScene), typeof(MainSceneLinks));
             foreach (string table in new[] { "aomen", "lasvegas", "bahamas", "hawaii" })
                 EngineHost.RegisterScene(table, typeof(GameSceneAddNodeManager));
             EngineHost.RegisterScene("baccarat", typeof(BaccaratScene));
@@ -22,6 +23,9 @@ namespace Player
             EngineHost.RegisterPrefab("game_root", typeof(GameSceneControl), typeof(GameUIControl), typeof(GameRootLinks));
             EngineHost.RegisterPrefab("headsup_game_root", typeof(HeadsUpGameControl));
             EngineHost.RegisterPrefab("download_assetbundles_panel", typeof(GlobalDownLoadAssetbundlesPanel));
+            EngineHost.RegisterPrefab("create_role_panel", typeof(CreateRolePanel), typeof(CreateRoleLinks));
+            foreach (string role in new[] { "Boy", "Girl" })
+                EngineHost.RegisterPrefab(role, typeof(GamePlayer), typeof(RoleAnimationControler), typeof(RoleEquipment), typeof(RoleStyleController));
         }
 
         // Saves the shipped server list with another port, as the client's saved ConfigServerIPData.xml.
@@ -38,6 +42,33 @@ namespace Player
         void Awake()
         {
             GetComponent<GameUIControl>().GameSceneControl = GetComponent<GameSceneControl>();
+        }
+    }
+
+    // What the create_role_panel prefab holds besides its script's fields: each mode's widgets under its widget,
+    // the role models with their equipment.
+    public class CreateRoleLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<CreateRolePanel>();
+            p.NameInput.transform.parent = p.SuijiNameButton.transform.parent = p.SureButton.transform.parent = p.create_widget.transform;
+            p.SureButton1.transform.parent = p.create_widget1.transform;
+            transform.Find("3d_role_point_boy/Boy").gameObject.AddComponent<RoleEquipment>();
+            transform.Find("3d_role_point_girl/Girl").gameObject.AddComponent<RoleEquipment>();
+        }
+    }
+
+    // The main panel inside MainScene, which the scene's script references (a project-script field) before the panel wakes.
+    public class MainSceneLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var panel = new GameObject("MainPanel");
+            panel.SetActive(false);
+            panel.transform.parent = transform;
+            GetComponent<MainScene>().MainPanelComponent = panel.AddComponent<MainPanel>();
+            panel.SetActive(true);
         }
     }
 }

@@ -30,6 +30,7 @@ public static class NGUITools
     {
         GameObject go = Object.Instantiate(prefab);
         Attach(go, parent);
+        parent.transform.holdsClones = true;
         return go;
     }
 

@@ -65,6 +65,7 @@ namespace UnityEngine
     {
         internal Transform par;
         internal readonly List<Transform> children = new List<Transform>();
+        internal bool holdsClones;   // a container NGUITools.AddChild filled: Find gives no placeholder for a missing child
 
         public Vector3 localPosition { get; set; }
         public Vector3 localEulerAngles { get; set; }
@@ -102,6 +103,7 @@ namespace UnityEngine
             foreach (var part in name.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 var next = t.children.Find(c => string.Equals(c.go.name, part, StringComparison.OrdinalIgnoreCase));
+                if (next == null && t.holdsClones) return null;
                 t = next ?? GameObject.MakeChild(t, part).transform;
             }
             return t;
@@ -314,7 +316,7 @@ namespace UnityEngine
             EngineHost.invokes.RemoveAll(i => ReferenceEquals(i.owner, m));
         }
 
-        // Fills the fields the editor would wire with a child named after the field.
+        // Fills the fields the editor would wire with a child named after the field (a material with a blank one).
         internal static void Wire(Component c)
         {
             for (var t = c.GetType(); t != null && !IsEngine(t); t = t.BaseType)
@@ -325,6 +327,7 @@ namespace UnityEngine
                     if (ft.IsArray && IsWirable(ft.GetElementType())) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsWirable(ft.GetGenericArguments()[0]))
                         f.SetValue(c, Activator.CreateInstance(ft));
+                    else if (ft == typeof(Material)) f.SetValue(c, new Material { name = f.Name });
                     else if (IsWirable(ft))
                     {
                         var child = c.transform.Find(f.Name).gameObject;

@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.Linq;
+using Framework;
+using lobby;
+using Player;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // J3 quick guest login, J4 SDK sign-in, J7 create a role: from the login buttons into the lobby.
+    [Collection("Engine")]
+    public class GuestAndRoleJobsTests
+    {
+        const string Pop = "LoginScene/PopPanel/", Role = Pop + "create_role_panel/", Alert = "AlertManager/alert(Clone)/";
+        const string Lobby = "MainScene/MainPanel";
+
+        static void ToLoginButtons(Harness game)
+        {
+            game.RunUntil(() => game.Label(Pop + "download_assetbundles_panel/mLabelDownLoadTips") == "更新游戏资源完成！", 25, "the update finishing");
+            game.RunUntil(() => !game.Shows(Pop + "download_assetbundles_panel"), 5, "the update panel closing");
+        }
+
+        static void ToLobby(Harness game)
+        {
+            game.RunUntil(() => EngineHost.CurrentScene == "MainScene" && game.Shows(Lobby), 10, "the lobby");
+        }
+
+        static List<T> Received<T>(Harness game)
+        {
+            lock (game.Server.Received) return game.Server.Received.OfType<T>().ToList();
+        }
+
+        [Fact]
+        public void QuickEnterConfirmsThenANewGuestCreatesARoleAndEntersTheLobby()
+        {
+            using (var game = new Harness())
+            {
+                ToLoginButtons(game);
+                game.Click("LoginScene/QucikEnterGameButton");
+                game.RunUntil(() => game.Shows(Alert + "OkButton"), 2, "the confirm dialog");
+                Assert.StartsWith("Play as a guest?", game.Label(Alert + "MessageLabel"));
+                game.Click(Alert + "OkButton");
+
+                game.RunUntil(() => game.Shows(Role + "create_widget1/SureButton1") && !game.Shows(Role + "create_widget"), 5, "the guest's create-role panel");
+                game.Click(Role + "create_widget1/SureButton1");
+                ToLobby(game);
+
+                string device = UtilGetSystemInfo.GetMacAddress();
+                Assert.Equal(device, Received<RegisterTempUserReq>(game).Single().loginname);
+                Assert.All(Received<LoginReq>(game), r => Assert.Equal(("udd.tempuser", device), (r.logintype, r.loginname)));
+                Assert.StartsWith("Guest", game.Label(Lobby + "/RoleNameLabel"));
+                Assert.True(game.Shows(Lobby + "/BlidingBtn"));
+            }
+        }
+
+        [Fact]
+        public void FacebookButtonSignsInThroughTheSdkAndANewIdentityGetsTheCreateRolePanel()
+        {
+            using (var game = new Harness())
+            {
+                ToLoginButtons(game);
+                game.Click("LoginScene/FacebookButton");
+                game.RunUntil(() => game.Shows(Role + "create_widget/NameInput") && !game.Shows(Role + "create_widget1"), 5, "the create-role panel");
+
+                LoginReq login = Received<LoginReq>(game).Single();
+                Assert.Equal("DREAMSKY.user", login.logintype);
+                Assert.StartsWith("jm_", login.loginname);
+                Assert.Equal(7, login.cert.type);
+            }
+        }
+
+        [Fact]
+        public void ANewRoleGetsSexAndRandomNameAndEntersTheLobbyWithThatName()
+        {
+            using (var game = new Harness())
+            {
+                ToLoginButtons(game);
+                game.Click("LoginScene/StartGameButton");
+                game.RunUntil(() => game.Shows(Role + "create_widget/SureButton") && !game.Shows(Role + "create_widget1"), 5, "the create-role panel");
+
+                game.Click(Role + "create_widget/SureButton");
+                game.RunUntil(() => game.Label(Alert + "MessageLabel") == "Please enter a name", 2, "the empty-name tip");
+                game.Click(Alert + "OkButton");
+
+                game.Click(Role + "SelectManButton");
+                game.Click(Role + "create_widget/SuijiNameButton");
+                string name = Commands.Find(Role + "create_widget/NameInput").GetComponent<UIInput>().value;
+                Assert.Contains(new[] { "Jack", "Tom", "Leo", "Max", "Sam" }, first => name.StartsWith(first));
+                game.Click(Role + "create_widget/SureButton");
+                ToLobby(game);
+
+                Assert.Equal(name, game.Label(Lobby + "/RoleNameLabel"));
+                CreateRoleReq req = Received<CreateRoleReq>(game).Single();
+                Assert.Equal((name, true, "DREAMSKY.user"), (req.displayname, req.ismale, req.logintype));
+                Assert.NotEmpty(req.imagedata.wearitems);
+            }
+        }
+    }
+}
