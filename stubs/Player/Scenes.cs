@@ -1,8 +1,8 @@
 // Stand-in for the Unity build's scenes and prefabs: the scripts each scene's or prefab's file would carry.
 using System.Text.RegularExpressions;
 using Assets.Scripts.Manager.Config;
-using Assets.Scripts.Scenes.Global;
 using Assets.Scripts.Scenes.Animation;
+using Assets.Scripts.Scenes.Global;
 using UnityEngine;
 
 namespace Player
@@ -60,14 +60,16 @@ namespace Player
         }
     }
 
-    // The main panel inside MainScene, which the scene's script references (a project-script field).
+    // The main panel inside MainScene, which the scene's script references (a project-script field) before the panel wakes.
     public class MainSceneLinks : MonoBehaviour
     {
         void Awake()
         {
             var panel = new GameObject("MainPanel");
+            panel.SetActive(false);
             panel.transform.parent = transform;
             GetComponent<MainScene>().MainPanelComponent = panel.AddComponent<MainPanel>();
+            panel.SetActive(true);
         }
     }
 }
