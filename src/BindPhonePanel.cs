@@ -130,9 +130,7 @@ public class BindPhonePanel : MonoBehaviour
             return;
         }
 
-        UILabel label = YanzhengmaWrongLabel.transform.GetComponent<UILabel>();
-
-        if (label.text.Length < 4)
+        if (YanzhengmaInput.value.Length < 4)
         {
             AcctounWrongLabel.SetActive(true);
             UILabel lab = AcctounWrongLabel.transform.GetComponent<UILabel>();

@@ -64,6 +64,12 @@ namespace GameServer
             lock (sync) sessions.ForEach(s => s.Close());
         }
 
+        // Closes every client connection, as when the server drops them.
+        public void DropClients()
+        {
+            lock (sync) sessions.ForEach(s => s.Close());
+        }
+
         void Accept()
         {
             try

@@ -25,6 +25,7 @@ namespace Player
             EngineHost.RegisterPrefab("download_assetbundles_panel", typeof(GlobalDownLoadAssetbundlesPanel));
             EngineHost.RegisterPrefab("create_role_panel", typeof(CreateRolePanel), typeof(CreateRoleLinks));
             EngineHost.RegisterPrefab("register_panel_normal", typeof(RegisterPanel));
+            EngineHost.RegisterPrefab("bind_phone_normal_panel", typeof(BindPhonePanel));
             foreach (string role in new[] { "Boy", "Girl" })
                 EngineHost.RegisterPrefab(role, typeof(GamePlayer), typeof(RoleAnimationControler), typeof(RoleEquipment), typeof(RoleStyleController));
         }

@@ -21,6 +21,7 @@ namespace Assets.Scripts.Network
         public bool Start()
         {
             ProtocolDelegate protocolDelegate = new ProtocolDelegate();
+            TcpClient?.CloseConnect();
             TcpClient = new NetTcpClient(protocolDelegate);
 
             LoginServerData serverData = Singleton<ConfigServerIPManager>.Instance.getServerAddress();
@@ -38,7 +39,6 @@ namespace Assets.Scripts.Network
 
             if (serverData != null)
             {
-                TcpClient.CloseConnect();
                 if (TcpClient.CreatSocket(serverIp, serverData.Port) != ENetError.NONE)
                 {
                     return false;

@@ -141,6 +141,11 @@ namespace Assets.Scripts.Scenes.Global
 
         private void OnNetState(ModelToControlQueueMsg state)
         {
+            // A new connection ends the quiet that a deliberate disconnect asked for.
+            if (state == ModelToControlQueueMsg.TCP_CONNECT_SUCCESS)
+            {
+                GlobalMsgBoxManager.Instance.IsDisplayDisconnectToServer = true;
+            }
             if (state == ModelToControlQueueMsg.TCP_DISCONNECT && GlobalMsgBoxManager.Instance.IsDisplayDisconnectToServer)
             {
                 ConfigTipBoxManager.Instance.DisplayTipBox(10002, 1, OnDisconnectConfirm);
