@@ -240,7 +240,7 @@ public class LoginScene : MonoBehaviour
         MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
         string macAddress = UtilGetSystemInfo.GetMacAddress();
         SystemSettingManager.Instance.LoginName = macAddress;
-        SystemSettingManager.Instance.LoginType = "lanralia.tempuser";
+        SystemSettingManager.Instance.LoginType = "udd.tempuser";
         ConfigTipBoxManager.Instance.DisplayTipBox(142, 1, QucikEnter, DoNothing, (msg) =>
         {
             TipBoxData tipBoxData = ConfigTipBoxManager.Instance.GetTipBox(142, 1);
@@ -384,9 +384,9 @@ public class LoginScene : MonoBehaviour
                 DestroyImmediate(PopPanel.transform.FindChild("login_panel").gameObject);
             }
 
-            if (null != PopPanel.transform.FindChild("register_panel"))
+            if (null != PopPanel.transform.FindChild("register_panel_normal"))
             {
-                DestroyImmediate(PopPanel.transform.FindChild("register_panel").gameObject);
+                DestroyImmediate(PopPanel.transform.FindChild("register_panel_normal").gameObject);
             }
 
             if (null == PopPanel.transform.FindChild("create_role_panel"))
