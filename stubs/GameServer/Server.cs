@@ -61,7 +61,7 @@ namespace GameServer
         {
             listener?.Stop();
             site?.Stop();
-            lock (sync) sessions.ForEach(s => s.Close());
+            DropClients();
         }
 
         // Closes every client connection, as when the server drops them.
@@ -145,12 +145,7 @@ namespace GameServer
         public void Send<T>(Enum id, T msg)
         {
             byte[] body = UtilNet.SerializeNetMsg(msg);
-            var head = new MsgHead();
-            head.SetMsgHead(Convert.ToUInt32(id), (uint)body.Length, 0);
-            head.Origin = (ushort)MsgOrigin.MSG_ORIGIN_MSG_SERVER;
-            var frame = new byte[HeadLen + body.Length];
-            Buffer.BlockCopy(UtilNet.StructToBytes(head), 0, frame, 0, HeadLen);
-            Buffer.BlockCopy(body, 0, frame, HeadLen, body.Length);
+            byte[] frame = MsgHead.Frame(Convert.ToUInt32(id), body, body.Length, MsgOrigin.MSG_ORIGIN_MSG_SERVER);
             try
             {
                 lock (this) sock.Send(frame);

@@ -17,14 +17,6 @@ namespace Framework.OSAbstract
 
         private Queue<Buffer> mQueue = new Queue<Buffer>();
 
-        public void AddBuffer(byte[] buf, int buflen, IPEndPoint remoteendpoint)
-        {
-            lock (mQueue)
-            {
-                mQueue.Enqueue(new Buffer { buf = buf, buflen = buflen, remoteendpoint = remoteendpoint });
-            }
-        }
-
         /// <summary>
         /// 取出下一条待发送消息, 队列为空时返回null
         /// </summary>

@@ -140,12 +140,7 @@ namespace Framework.OSAbstract
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("消息[{0}]过长: {1}", msgid, len));
                 return;
             }
-            MsgHead head = new MsgHead();
-            head.SetMsgHead(msgid, (uint)len, 0u);
-            byte[] msg = new byte[HeadLen + len];
-            System.Buffer.BlockCopy(UtilNet.StructToBytes(head), 0, msg, 0, HeadLen);
-            System.Buffer.BlockCopy(buf, 0, msg, HeadLen, len);
-            Send(msg);
+            Send(MsgHead.Frame(msgid, buf, len));
         }
 
         private void SendHeartBeat(object state)

@@ -161,9 +161,7 @@ namespace UnityEngine
         {
             foreach (var c in comps) if (c is T r && !c.destroyed) return r;
             var t = typeof(T);
-            if (Life.IsEngine(t) && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Component)
-                && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(Transform))
-                return (T)(object)AddComponent(t);
+            if (Life.IsEngineComponent(t) && !t.IsAbstract && t != typeof(Transform)) return (T)(object)AddComponent(t);
             return default(T);
         }
 
@@ -338,9 +336,12 @@ namespace UnityEngine
                 }
         }
 
-        static bool IsWirable(Type t)
+        static bool IsWirable(Type t) { return t == typeof(GameObject) || IsEngineComponent(t); }
+
+        // An engine or NGUI component type, not one of the bases every script derives from.
+        internal static bool IsEngineComponent(Type t)
         {
-            return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && IsEngine(t)
+            return IsEngine(t) && typeof(Component).IsAssignableFrom(t)
                 && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour);
         }
 

@@ -42,7 +42,11 @@ namespace UnityEngine
             var prefab = new GameObject(name, false);
             Type[] registered;
             if (prefabScripts.TryGetValue(name, out registered)) foreach (var t in registered) prefab.AddComponent(t);
-            else if (Script(name) != null) prefab.AddComponent(Script(name));
+            else
+            {
+                var script = Script(name);
+                if (script != null) prefab.AddComponent(script);
+            }
             return prefab;
         }
 
