@@ -9,7 +9,7 @@ namespace Game.Tests
     [Collection("Engine")]
     public class AccountJobsTests
     {
-        const string Pop = "LoginScene/PopPanel/", UpdatePanel = Pop + "download_assetbundles_panel", Login = Pop + "login_panel/",
+        const string Pop = "LoginScene/PopPanel/", Login = Pop + "login_panel/",
             Register = Pop + "register_panel_normal/", Role = Pop + "create_role_panel/create_widget/", FindPasswd = Pop + "find_passwd_panel/",
             Lobby = "MainScene/MainPanel/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel", Phone = "13800138000";
 
@@ -27,7 +27,7 @@ namespace Game.Tests
                 game.Click(Register + "SureAndLoginButton");
                 CreateRole(game, "Alice");
                 Assert.Equal("10万", game.Label(Lobby + "CoinNumLabel"));
-                Assert.Single(Received<RegisterUserReq>(game));
+                Assert.Single(game.Received<RegisterUserReq>());
             }
         }
 
@@ -56,7 +56,7 @@ namespace Game.Tests
                 OpenLoginPanel(game);
                 game.Type(Login + "AccountInput", Phone);
                 game.Click(Login + "GetPasswdButton");
-                game.RunUntil(() => Received<GetVerifyCodeReq>(game).Any(r => r.type == 3 && r.mobile == Phone), 5, "the reset code");
+                game.RunUntil(() => game.Received<GetVerifyCodeReq>().Any(r => r.type == 3 && r.mobile == Phone), 5, "the reset code");
                 Assert.Equal(Phone, game.Label(FindPasswd + "AccountLabel"));
                 game.Type(FindPasswd + "YanzhengmaInput", game.Server.LastVerifyCode(Phone));
                 game.Type(FindPasswd + "PasswdInput", "newpass");
@@ -74,8 +74,7 @@ namespace Game.Tests
         // Waits for the update check to finish and opens the login panel.
         static void OpenLoginPanel(Harness game)
         {
-            game.RunUntil(() => game.Shows(UpdatePanel), 5, "the update check");
-            game.RunUntil(() => !game.Shows(UpdatePanel), 20, "the update check finishing");
+            game.WaitForUpdate();
             game.Click("LoginScene/LoginRegisterButton");
             game.Run(Harness.Dt);
         }
@@ -121,11 +120,6 @@ namespace Game.Tests
             game.Type(Login + "AccountInput", Phone);
             game.Type(Login + "PasswdInput", password);
             game.Click(Login + "LoginButton");
-        }
-
-        static T[] Received<T>(Harness game)
-        {
-            lock (game.Server.Received) return game.Server.Received.OfType<T>().ToArray();
         }
     }
 }

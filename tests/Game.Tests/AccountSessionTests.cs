@@ -42,11 +42,8 @@ namespace Game.Tests
                 game.RunUntil(() => EngineHost.CurrentScene == "MainScene" && game.Label(Main + "RoleNameLabel") == "Lucky Joe", 10, "the lobby with the new name");
 
                 Assert.False(game.Shows(Main + "BlidingBtn"));
-                lock (game.Server.Received)
-                {
-                    Assert.Equal(Phone, game.Server.Received.OfType<BindUserReq>().Single().loginname);
-                    Assert.Equal("udd.user", game.Server.Received.OfType<LoginReq>().Last().logintype);
-                }
+                Assert.Equal(Phone, game.Received<BindUserReq>().Single().loginname);
+                Assert.Equal("udd.user", game.Received<LoginReq>().Last().logintype);
             }
         }
 
@@ -84,7 +81,7 @@ namespace Game.Tests
                 game.Server.DropClients();
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "Cannot connect to the server. Please try again.", 5, "the disconnect dialog");
                 game.Click(Alert + "OkButton");
-                game.RunUntil(() => Logins(game) == 3, 5, "the login on the new connection");
+                game.RunUntil(() => game.Received<LoginReq>().Length == 3, 5, "the login on the new connection");
                 game.Run(0.5f);
 
                 Assert.Equal("MainScene", EngineHost.CurrentScene);
@@ -108,22 +105,13 @@ namespace Game.Tests
             game.RunUntil(() => EngineHost.CurrentScene == "MainScene", 10, "the lobby");
         }
 
-        static int Logins(Harness game)
-        {
-            lock (game.Server.Received) return game.Server.Received.OfType<LoginReq>().Count();
-        }
-
         // Another device sends the same login on a second connection.
         static Socket LoginElsewhere(Harness game)
         {
-            LoginReq req;
-            lock (game.Server.Received) req = game.Server.Received.OfType<LoginReq>().Last();
-            byte[] body = UtilNet.SerializeNetMsg(req);
-            var head = new MsgHead();
-            head.SetMsgHead((uint)MsgID.MsgID_LoginReq, (uint)body.Length, 0);
+            byte[] body = UtilNet.SerializeNetMsg(game.Received<LoginReq>().Last());
             var sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             sock.Connect(IPAddress.Loopback, game.Server.TcpPort);
-            sock.Send(UtilNet.StructToBytes(head).Concat(body).ToArray());
+            sock.Send(MsgHead.Frame((uint)MsgID.MsgID_LoginReq, body, body.Length));
             return sock;
         }
     }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Framework;
 using lobby;
@@ -15,20 +14,9 @@ namespace Game.Tests
         const string Pop = "LoginScene/PopPanel/", Role = Pop + "create_role_panel/", Alert = "AlertManager/alert(Clone)/";
         const string Lobby = "MainScene/MainPanel";
 
-        static void ToLoginButtons(Harness game)
-        {
-            game.RunUntil(() => game.Label(Pop + "download_assetbundles_panel/mLabelDownLoadTips") == "更新游戏资源完成！", 25, "the update finishing");
-            game.RunUntil(() => !game.Shows(Pop + "download_assetbundles_panel"), 5, "the update panel closing");
-        }
-
         static void ToLobby(Harness game)
         {
             game.RunUntil(() => EngineHost.CurrentScene == "MainScene" && game.Shows(Lobby), 10, "the lobby");
-        }
-
-        static List<T> Received<T>(Harness game)
-        {
-            lock (game.Server.Received) return game.Server.Received.OfType<T>().ToList();
         }
 
         [Fact]
@@ -36,7 +24,7 @@ namespace Game.Tests
         {
             using (var game = new Harness())
             {
-                ToLoginButtons(game);
+                game.WaitForUpdate();
                 game.Click("LoginScene/QucikEnterGameButton");
                 game.RunUntil(() => game.Shows(Alert + "OkButton"), 2, "the confirm dialog");
                 Assert.StartsWith("Play as a guest?", game.Label(Alert + "MessageLabel"));
@@ -47,8 +35,8 @@ namespace Game.Tests
                 ToLobby(game);
 
                 string device = UtilGetSystemInfo.GetMacAddress();
-                Assert.Equal(device, Received<RegisterTempUserReq>(game).Single().loginname);
-                Assert.All(Received<LoginReq>(game), r => Assert.Equal(("udd.tempuser", device), (r.logintype, r.loginname)));
+                Assert.Equal(device, game.Received<RegisterTempUserReq>().Single().loginname);
+                Assert.All(game.Received<LoginReq>(), r => Assert.Equal(("udd.tempuser", device), (r.logintype, r.loginname)));
                 Assert.StartsWith("Guest", game.Label(Lobby + "/RoleNameLabel"));
                 Assert.True(game.Shows(Lobby + "/BlidingBtn"));
             }
@@ -59,11 +47,11 @@ namespace Game.Tests
         {
             using (var game = new Harness())
             {
-                ToLoginButtons(game);
+                game.WaitForUpdate();
                 game.Click("LoginScene/FacebookButton");
                 game.RunUntil(() => game.Shows(Role + "create_widget/NameInput") && !game.Shows(Role + "create_widget1"), 5, "the create-role panel");
 
-                LoginReq login = Received<LoginReq>(game).Single();
+                LoginReq login = game.Received<LoginReq>().Single();
                 Assert.Equal("DREAMSKY.user", login.logintype);
                 Assert.StartsWith("jm_", login.loginname);
                 Assert.Equal(7, login.cert.type);
@@ -75,7 +63,7 @@ namespace Game.Tests
         {
             using (var game = new Harness())
             {
-                ToLoginButtons(game);
+                game.WaitForUpdate();
                 game.Click("LoginScene/StartGameButton");
                 game.RunUntil(() => game.Shows(Role + "create_widget/SureButton") && !game.Shows(Role + "create_widget1"), 5, "the create-role panel");
 
@@ -91,7 +79,7 @@ namespace Game.Tests
                 ToLobby(game);
 
                 Assert.Equal(name, game.Label(Lobby + "/RoleNameLabel"));
-                CreateRoleReq req = Received<CreateRoleReq>(game).Single();
+                CreateRoleReq req = game.Received<CreateRoleReq>().Single();
                 Assert.Equal((name, true, "DREAMSKY.user"), (req.displayname, req.ismale, req.logintype));
                 Assert.NotEmpty(req.imagedata.wearitems);
             }

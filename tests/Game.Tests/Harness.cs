@@ -2,6 +2,7 @@
 // clock, driven as a person would through the Player's commands. The engine is static: use it from [Collection("Engine")].
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Assets.Scripts.Network;
 using Framework;
@@ -18,6 +19,7 @@ namespace Game.Tests
     public sealed class Harness : IDisposable
     {
         public const float Dt = 0.05f;
+        public const string UpdatePanel = "LoginScene/PopPanel/download_assetbundles_panel";
         public readonly GameServer.Server Server = new GameServer.Server(Path.Combine(AppContext.BaseDirectory, "Resources"));
         public readonly string DataDir = Directory.CreateTempSubdirectory("game-client").FullName;
 
@@ -45,6 +47,19 @@ namespace Game.Tests
                 if (t >= seconds) throw new TimeoutException(what + " did not happen within " + seconds + " s\n" + Commands.Show());
                 Step();
             }
+        }
+
+        // Waits, as a person would, for the update check at the start to report it finished and close its panel.
+        public void WaitForUpdate()
+        {
+            RunUntil(() => Label(UpdatePanel + "/mLabelDownLoadTips") == "更新游戏资源完成！", 25, "the update finishing");
+            RunUntil(() => !Shows(UpdatePanel), 5, "the update panel closing");
+        }
+
+        // The requests of one kind that the server received, in order.
+        public T[] Received<T>()
+        {
+            lock (Server.Received) return Server.Received.OfType<T>().ToArray();
         }
 
         public void Click(string path) { Expect(Commands.Click(path)); }
