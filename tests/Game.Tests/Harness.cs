@@ -56,6 +56,25 @@ namespace Game.Tests
             RunUntil(() => !Shows(UpdatePanel), 5, "the update panel closing");
         }
 
+        // A new player as a person starts: the start button's sign-in, a random name for the new role, the lobby;
+        // a first-entry announcement is closed. Returns the role's name.
+        public string EnterLobby()
+        {
+            const string Role = "LoginScene/PopPanel/create_role_panel/create_widget/", Announcement = "MainScene/PopPanel/announcement_panel";
+            WaitForUpdate();
+            Click("LoginScene/StartGameButton");
+            RunUntil(() => Shows(Role + "SureButton"), 5, "the create-role panel");
+            Run(Dt);
+            Click(Role + "SuijiNameButton");
+            string name = Commands.Find(Role + "NameInput").GetComponent<UIInput>().value;
+            Click(Role + "SureButton");
+            RunUntil(() => Label("MainScene/MainPanel/RoleNameLabel") == name, 10, "the lobby");
+            Run(Dt);
+            if (Shows(Announcement)) Click(Announcement + "/ExitButton");
+            Run(Dt);
+            return name;
+        }
+
         // The requests of one kind that the server received, in order.
         public T[] Received<T>()
         {
