@@ -34,8 +34,6 @@ namespace GameServer
             server.On<NewmailNumReq>(MsgID.MsgID_NewmailNumReq, (s, req) =>
                 s.Send(MsgID.MsgID_NewmailNumAck, new NewmailNumAck { num = Me(s).maildata.newmail }));
             server.On<QueryDiamondToCoinInfoReq>(MsgID.MsgID_QueryDiamondToCoinInfoReq, DiamondToCoinInfo);
-            server.On<GetRoomListReq>(MsgID.MsgID_GetRoomListReq, (s, req) =>
-                s.Send(MsgID.MsgID_GetRoomListAck, new GetRoomListAck { roomtype = req.roomtype }));
             server.On<QueryTaskInfoReq>(MsgID.MsgID_QueryTaskInfoReq, (s, req) =>
                 s.Send(MsgID.MsgID_QueryTaskInfoAck, new QueryTaskInfoAck { type = req.type }));
             server.On<QuerySignsReq>(MsgID.MsgID_QuerySignsReq, (s, req) =>

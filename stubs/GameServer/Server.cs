@@ -15,6 +15,7 @@ namespace GameServer
         readonly Dictionary<uint, Action<Session, byte[]>> handlers = new Dictionary<uint, Action<Session, byte[]>>();
         readonly List<Session> sessions = new List<Session>();
         readonly object sync = new object();
+        readonly List<Timer> timers = new List<Timer>();
         TcpListener listener;
         UpdateSite site;
 
@@ -25,6 +26,7 @@ namespace GameServer
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
+            new TableJobs(this);
         }
 
         public int TcpPort { get; private set; }
@@ -47,6 +49,18 @@ namespace GameServer
             };
         }
 
+        // The cards the next hand deals first (each seat's two in turn, then the board), for a test to know the hand.
+        public void StackDeck(params int[] cards)
+        {
+            lock (sync) State.StackedDeck.AddRange(cards);
+        }
+
+        // Runs the action every period, under the state lock, as the handlers run.
+        internal void Every(int milliseconds, Action action)
+        {
+            timers.Add(new Timer(_ => { lock (sync) action(); }, null, milliseconds, milliseconds));
+        }
+
         public void Start(int tcpPort, int httpPort)
         {
             listener = new TcpListener(IPAddress.Loopback, tcpPort);
@@ -61,6 +75,7 @@ namespace GameServer
         {
             listener?.Stop();
             site?.Stop();
+            timers.ForEach(t => t.Dispose());
             DropClients();
         }
 

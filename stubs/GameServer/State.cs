@@ -1,4 +1,4 @@
-// Stand-in for the game server: its in-memory state (accounts, user info, verify codes).
+// Stand-in for the game server: its in-memory state (accounts, user info, verify codes, the cards a test stacks).
 using System.Collections.Generic;
 using common;
 
@@ -10,12 +10,15 @@ namespace GameServer
         public string Md5;        // password hash of a "udd.user" account, as its registration sent it
         public UserInfo Info;     // null until the role is created
         public Session Session;   // the connection logged in as this account
+        public bool Bot;          // a player the server plays itself
+        public Table Table;       // the table the account sits at
     }
 
     class State
     {
         public readonly List<Account> Accounts = new List<Account>();
         public readonly Dictionary<string, string> VerifyCodes = new Dictionary<string, string>();
+        public readonly List<int> StackedDeck = new List<int>();
         int lastUserId = 10000;
 
         public Account Find(string loginName, string loginType)

@@ -1,7 +1,10 @@
 // Stand-in for the Unity build's scenes and prefabs: the scripts each scene's or prefab's file would carry.
+using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Scenes.Animation;
+using Assets.Scripts.Scenes.Game.PopWidget;
 using Assets.Scripts.Scenes.Global;
 using UnityEngine;
 
@@ -16,12 +19,17 @@ namespace Player
             EngineHost.RegisterScene("LoginScene", typeof(LoginScene));
             EngineHost.RegisterScene("MainScene", typeof(MainScene), typeof(MainSceneLinks));
             foreach (string table in new[] { "aomen", "lasvegas", "bahamas", "hawaii" })
-                EngineHost.RegisterScene(table, typeof(GameSceneAddNodeManager));
+                EngineHost.RegisterScene(table, typeof(TableSceneLinks), typeof(GameSceneAddNodeManager));
             EngineHost.RegisterScene("baccarat", typeof(BaccaratScene));
 
             // Prefabs whose script is not named after them.
             EngineHost.RegisterPrefab("game_root", typeof(GameSceneControl), typeof(GameUIControl), typeof(GameRootLinks));
+            EngineHost.RegisterPrefab("pokermesh", typeof(PokerFlow), typeof(PokerMeshLinks));
+            EngineHost.RegisterPrefab("paycity_game_result_panel", typeof(PayCityGameResultPanel), typeof(PayCityResultLinks));
+            EngineHost.RegisterPrefab("game_chat_panel", typeof(GameChatWidgetNew));
+            EngineHost.RegisterPrefab("game_playerinfo_panel", typeof(GamePlayerInfoWidget));
             EngineHost.RegisterPrefab("headsup_game_root", typeof(HeadsUpGameControl));
+            EngineHost.RegisterPrefab("game_venue_panel", typeof(LobbyPanel), typeof(LobbyPanelLinks));
             EngineHost.RegisterPrefab("download_assetbundles_panel", typeof(GlobalDownLoadAssetbundlesPanel));
             EngineHost.RegisterPrefab("create_role_panel", typeof(CreateRolePanel), typeof(CreateRoleLinks));
             EngineHost.RegisterPrefab("register_panel_normal", typeof(RegisterPanel));
@@ -38,12 +46,84 @@ namespace Player
         }
     }
 
-    // The reference inside the game_root prefab that the engine doesn't wire (a project-script field).
+    // What a table scene's file holds before its script: the 3D table, the scene root's first child.
+    public class TableSceneLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            new GameObject("table").transform.parent = transform;
+        }
+    }
+
+    // The references inside the game_root prefab that the engine doesn't wire: a project-script field, the lists of
+    // seat points (one child each, in seat order from the player's own) and the widgets that the code shows or hides
+    // through a child.
     public class GameRootLinks : MonoBehaviour
     {
         void Awake()
         {
-            GetComponent<GameUIControl>().GameSceneControl = GetComponent<GameSceneControl>();
+            var ui = GetComponent<GameUIControl>();
+            var scene = ui.GameSceneControl = GetComponent<GameSceneControl>();
+            scene.SixPlayerPoint.AddRange(Held.Children(transform, "SixPlayerPoint", 6));
+            scene.SixDealPokerPoint.AddRange(Held.Children(transform, "SixDealPokerPoint", 6));
+            scene.SixBetChipsPoint.AddRange(Held.Children(transform, "SixBetChipsPoint", 6));
+            scene.SixHandPokerPoint.AddRange(Held.Children(transform, "SixHandPokerPoint", 6));
+            scene.CommonPokerList.AddRange(Held.Children(transform, "CommonPokerList", 5));
+            ui.SixZhuangjiaSprite.AddRange(Held.Children(transform, "SixZhuangjiaSprite", 6));
+            ui.SixResultPlayerPoint.AddRange(Held.Children(transform, "SixResultPlayerPoint", 6));
+            ui.FivePlayerBoxcolliderBtn.AddRange(Held.Children(transform, "FivePlayerBoxcolliderBtn", 5));
+            ui.FiveBetCoinPoint.AddRange(Held.Children(transform, "FiveBetCoinPoint", 5));
+            ui.FivePlayerInfoPoint.AddRange(Held.Children(transform, "FivePlayerInfoPoint", 5));
+            ui.SelfPaixingList.AddRange(Held.Children(transform, "SelfPaixingList", 5).Select(g => g.GetComponent<UITexture>()));
+            ui.PaixingButton.transform.parent = transform.Find("paixing_widget");
+            ui.SngExitButton.transform.parent = transform.Find("sng_widget");
+            scene.DealPokerBeginPoint.transform.parent = transform.Find("deal_poker_widget");
+            scene.DealPokerBeginPoint.transform.Find("pokermesh");
+            EngineHost.Empty(ui.PopPanel);
+            foreach (UIButton b in new[] { ui.CheckUpCardButton, ui.AllInButton, ui.LiangPaiButton, ui.SureFillingButton }) b.gameObject.SetActive(false);
+            ui.PreOperationWidget.SetActive(false);
+        }
+    }
+
+    // The five cards inside the paycity_game_result_panel prefab.
+    public class PayCityResultLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<PayCityGameResultPanel>();
+            p.FivePokerList.AddRange(Held.Children(p.FivePokerWidget.transform, "", 5).Select(g => g.GetComponent<UITexture>()));
+        }
+    }
+
+    // What a prefab holds in a list: count children named 0, 1, ... of the object at path under the parent.
+    static class Held
+    {
+        public static IEnumerable<GameObject> Children(Transform parent, string path, int count)
+        {
+            for (int i = 0; i < count; i++) yield return parent.Find(path + "/" + i).gameObject;
+        }
+    }
+
+    // The card's face inside the pokermesh prefab.
+    public class PokerMeshLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            new GameObject("poker_flow").transform.parent = transform;
+        }
+    }
+
+    // The room items inside the game_venue_panel prefab.
+    public class LobbyPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var items = GetComponent<LobbyPanel>().chuangguan_item_widget = new GameObject[3];
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i] = transform.Find("chuangguan_item_widget/" + i).gameObject;
+                items[i].AddComponent<LobbyRoomItem>();
+            }
         }
     }
 
@@ -61,16 +141,20 @@ namespace Player
         }
     }
 
-    // The main panel inside MainScene, which the scene's script references (a project-script field) before the panel wakes.
+    // The main panel inside MainScene, which the scene's script references (a project-script field) before the panel
+    // wakes, beside the pop-up panel under the UI camera's panel.
     public class MainSceneLinks : MonoBehaviour
     {
         void Awake()
         {
-            var panel = new GameObject("MainPanel");
-            panel.SetActive(false);
-            panel.transform.parent = transform;
-            GetComponent<MainScene>().MainPanelComponent = panel.AddComponent<MainPanel>();
-            panel.SetActive(true);
+            Transform ui = transform.Find("camera/panel");
+            var main = new GameObject("main_widget");
+            main.SetActive(false);
+            main.transform.parent = ui;
+            var scene = GetComponent<MainScene>();
+            scene.MainPanelComponent = main.AddComponent<MainPanel>();
+            scene.PopPanel.transform.parent = ui;
+            main.SetActive(true);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace Game.Tests
     [Collection("Engine")]
     public class AccountSessionTests
     {
-        const string Main = "MainScene/MainPanel/", Alert = "AlertManager/alert(Clone)/";
-        const string CreateRole = "LoginScene/PopPanel/create_role_panel/", Bind = "MainScene/PopPanel/bind_phone_normal_panel/";
+        const string Main = Harness.Lobby, Alert = "AlertManager/alert(Clone)/";
+        const string CreateRole = "LoginScene/PopPanel/create_role_panel/", Bind = Harness.LobbyPop + "bind_phone_normal_panel/";
         const string Phone = "13800001111";
 
         [Fact]
@@ -55,7 +55,7 @@ namespace Game.Tests
                 EnterAsGuest(game, true);
                 game.Click(Main + "SettingBtn");
                 game.Run(Harness.Dt);
-                game.Click("MainScene/PopPanel/setting_panel/ZhuxiaoButton");
+                game.Click(Harness.LobbyPop + "setting_panel/ZhuxiaoButton");
                 Assert.Equal("Log out?\nYou will go back to the login screen.", game.Label(Alert + "MessageLabel"));
                 game.Click(Alert + "OkButton");
                 game.RunUntil(() => EngineHost.CurrentScene == "LoginScene", 5, "the login screen");

@@ -12,7 +12,7 @@ namespace Game.Tests
     public class GuestAndRoleJobsTests
     {
         const string Pop = "LoginScene/PopPanel/", Role = Pop + "create_role_panel/", Alert = "AlertManager/alert(Clone)/";
-        const string Lobby = "MainScene/MainPanel";
+        const string Lobby = Harness.Lobby;
 
         static void ToLobby(Harness game)
         {
@@ -37,8 +37,8 @@ namespace Game.Tests
                 string device = UtilGetSystemInfo.GetMacAddress();
                 Assert.Equal(device, game.Received<RegisterTempUserReq>().Single().loginname);
                 Assert.All(game.Received<LoginReq>(), r => Assert.Equal(("udd.tempuser", device), (r.logintype, r.loginname)));
-                Assert.StartsWith("Guest", game.Label(Lobby + "/RoleNameLabel"));
-                Assert.True(game.Shows(Lobby + "/BlidingBtn"));
+                Assert.StartsWith("Guest", game.Label(Lobby + "RoleNameLabel"));
+                Assert.True(game.Shows(Lobby + "BlidingBtn"));
             }
         }
 
@@ -78,7 +78,7 @@ namespace Game.Tests
                 game.Click(Role + "create_widget/SureButton");
                 ToLobby(game);
 
-                Assert.Equal(name, game.Label(Lobby + "/RoleNameLabel"));
+                Assert.Equal(name, game.Label(Lobby + "RoleNameLabel"));
                 CreateRoleReq req = game.Received<CreateRoleReq>().Single();
                 Assert.Equal((name, true, "DREAMSKY.user"), (req.displayname, req.ismale, req.logintype));
                 Assert.NotEmpty(req.imagedata.wearitems);

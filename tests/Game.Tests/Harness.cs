@@ -20,6 +20,7 @@ namespace Game.Tests
     {
         public const float Dt = 0.05f;
         public const string UpdatePanel = "LoginScene/PopPanel/download_assetbundles_panel";
+        public const string Lobby = "MainScene/camera/panel/main_widget/", LobbyPop = "MainScene/camera/panel/PopPanel/";
         public readonly GameServer.Server Server = new GameServer.Server(Path.Combine(AppContext.BaseDirectory, "Resources"));
         public readonly string DataDir = Directory.CreateTempSubdirectory("game-client").FullName;
 
@@ -60,7 +61,7 @@ namespace Game.Tests
         // a first-entry announcement is closed. Returns the role's name.
         public string EnterLobby()
         {
-            const string Role = "LoginScene/PopPanel/create_role_panel/create_widget/", Announcement = "MainScene/PopPanel/announcement_panel";
+            const string Role = "LoginScene/PopPanel/create_role_panel/create_widget/", Announcement = LobbyPop + "announcement_panel";
             WaitForUpdate();
             Click("LoginScene/StartGameButton");
             RunUntil(() => Shows(Role + "SureButton"), 5, "the create-role panel");
@@ -68,7 +69,7 @@ namespace Game.Tests
             Click(Role + "SuijiNameButton");
             string name = Commands.Find(Role + "NameInput").GetComponent<UIInput>().value;
             Click(Role + "SureButton");
-            RunUntil(() => Label("MainScene/MainPanel/RoleNameLabel") == name, 10, "the lobby");
+            RunUntil(() => Label(Lobby + "RoleNameLabel") == name, 10, "the lobby");
             Run(Dt);
             if (Shows(Announcement)) Click(Announcement + "/ExitButton");
             Run(Dt);

@@ -65,7 +65,9 @@ namespace UnityEngine
     {
         internal Transform par;
         internal readonly List<Transform> children = new List<Transform>();
-        internal bool holdsClones;   // a container NGUITools.AddChild filled: Find gives no placeholder for a missing child
+        // A container NGUITools.AddChild filled, or one the host says its file leaves empty: Find gives no placeholder
+        // for a missing child.
+        internal bool holdsClones;
 
         public Vector3 localPosition { get; set; }
         public Vector3 localEulerAngles { get; set; }

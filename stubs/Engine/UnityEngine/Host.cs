@@ -30,6 +30,8 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, params Type[] rootScripts) { scenes[name] = rootScripts; }
         public static void RegisterPrefab(string name, params Type[] scripts) { Resources.prefabScripts[name] = scripts; }
+        // The object's file holds no children (a panel that pop-ups are added to at run time): Find makes none under it.
+        public static void Empty(GameObject go) { go.transform.holdsClones = true; }
 
         public static void LoadScene(string name)
         {
