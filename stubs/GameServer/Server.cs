@@ -49,6 +49,12 @@ namespace GameServer
             };
         }
 
+        // What the server holds for the player of that name, for a test to set up.
+        public common.UserInfo User(string displayName)
+        {
+            lock (sync) return State.ByDisplayName(displayName)?.Info;
+        }
+
         // The cards the next hand deals first (each seat's two in turn, then the board), for a test to know the hand.
         public void StackDeck(params int[] cards)
         {

@@ -52,6 +52,12 @@ namespace GameServer
 
         static long Coins(Account a) { return a.Info.currencydata.coin; }
 
+        // Chips taken to the table: half the room's maximum, or all the player's coins when they are fewer.
+        static long BuyIn(Account a, RoomInfo room)
+        {
+            return a.Bot ? room.basedata.maxtakechips / 2 : Math.Min(Coins(a), room.basedata.maxtakechips / 2);
+        }
+
         // Room type 0 asks for every room.
         void GetRoomList(Session s, GetRoomListReq req)
         {
@@ -83,7 +89,7 @@ namespace GameServer
             }
             else ack.roominfo = room;
             s.Send(MsgID.MsgID_EnterRoomAck, ack);
-            if (ack.result == 0) Seat(a, room, null, Math.Min(Coins(a), room.basedata.maxtakechips));
+            if (ack.result == 0) Seat(a, room, null, BuyIn(a, room));
         }
 
         // Seats the player at a table of the room with a free seat (not the one it leaves), or at a new one beside a bot.
@@ -96,7 +102,7 @@ namespace GameServer
                 var bot = new Account { LoginName = "bot" + t.Id, LoginType = "bot", Bot = true };
                 st.Accounts.Add(bot);
                 st.NewRole(bot, null, t.Id % 2 == 0, null).displayname = "Bot" + bot.Info.userid;
-                t.Sit(bot, room.basedata.maxtakechips / 2);
+                t.Sit(bot, BuyIn(bot, room));
             }
             a.Info.currencydata.coin -= chips;
             Seat seat = t.Sit(a, chips);
@@ -120,15 +126,15 @@ namespace GameServer
             return seat;
         }
 
-        // Whoever is out of chips after a hand buys in again: a bot by itself, a player from its coins when they reach the
-        // room's minimum; else the player leaves the room for want of coins.
+        // Whoever is out of chips after a hand buys in again, a player from its coins when they reach the room's minimum;
+        // else the player leaves the room for want of coins.
         void HandEnded(Table t)
         {
             RoomInfo.BaseData room = t.Room.basedata;
             foreach (Seat s in t.Occupied.Where(x => x.Chips == 0).ToList())
             {
                 Account a = s.Account;
-                long take = a.Bot ? room.maxtakechips / 2 : Math.Min(Coins(a), room.maxtakechips);
+                long take = BuyIn(a, t.Room);
                 if (take < room.mintakechips)
                 {
                     Stand(a, (int)LeaveTableNtf.Reason.LEAVE_TABLE_NOT_ENOUGH_COIN);

@@ -1,6 +1,7 @@
 // Stand-in for a person at the Unity player: finds objects by path, clicks them, types into inputs, lists what shows.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -32,6 +33,7 @@ namespace Player
             GameObject go = Find(path);
             string error = Check(go, path);
             if (error != null) return error;
+            if (Own<UIButton>(go)?.isEnabled == false) return "disabled: " + path;
             UIEventListener.VoidDelegate onClick = Own<UIEventListener>(go)?.onClick;
             if (onClick == null) return "nothing happens on click: " + path;
             try { onClick(go); }
@@ -39,13 +41,30 @@ namespace Player
             return null;
         }
 
-        // Sets the input's value (a blank object gets its UIInput, as GetComponent gives the code); returns why it couldn't, or null.
+        // Presses or releases the object (calls its UIEventListener press), as a finger held on it; returns why it couldn't, or null.
+        public static string Press(string path, bool down)
+        {
+            GameObject go = Find(path);
+            string error = Check(go, path);
+            if (error != null) return error;
+            UIEventListener.BoolDelegate onPress = Own<UIEventListener>(go)?.onPress;
+            if (onPress == null) return "nothing happens on press: " + path;
+            try { onPress(go, down); }
+            catch (Exception e) { return e.ToString(); }
+            return null;
+        }
+
+        // Sets the input's value (a blank object gets its UIInput, as GetComponent gives the code), or a slider's to a
+        // number from 0 to 1, as a drag would; returns why it couldn't, or null.
         public static string Type(string path, string text)
         {
             GameObject go = Find(path);
             string error = Check(go, path);
             if (error != null) return error;
-            go.GetComponent<UIInput>().value = text;
+            UIProgressBar slider = Own<UIProgressBar>(go);
+            if (slider == null) go.GetComponent<UIInput>().value = text;
+            else if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float value)) slider.value = value;
+            else return "not a number from 0 to 1: " + text;
             return null;
         }
 

@@ -43,10 +43,12 @@ namespace Player
                         case "": break;
                         case "click": Report(Commands.Click(arg)); break;
                         case "type": Report(Commands.Type(arg, rest)); break;
+                        case "press": Report(Commands.Press(arg, true)); break;
+                        case "release": Report(Commands.Press(arg, false)); break;
                         case "show": Console.Write(Commands.Show()); break;
                         case "wait" when double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds): waitUntil = now + seconds; break;
                         case "quit": Application.Quit(); break;
-                        default: Console.WriteLine("commands: click PATH | type PATH TEXT | show | wait SECONDS | quit"); break;
+                        default: Console.WriteLine("commands: click PATH | type PATH TEXT | press PATH | release PATH | show | wait SECONDS | quit"); break;
                     }
                 }
                 double sleep = last + FrameSeconds - clock.Elapsed.TotalSeconds;

@@ -26,8 +26,10 @@ namespace Player
             EngineHost.RegisterPrefab("game_root", typeof(GameSceneControl), typeof(GameUIControl), typeof(GameRootLinks));
             EngineHost.RegisterPrefab("pokermesh", typeof(PokerFlow), typeof(PokerMeshLinks));
             EngineHost.RegisterPrefab("paycity_game_result_panel", typeof(PayCityGameResultPanel), typeof(PayCityResultLinks));
-            EngineHost.RegisterPrefab("game_chat_panel", typeof(GameChatWidgetNew));
-            EngineHost.RegisterPrefab("game_playerinfo_panel", typeof(GamePlayerInfoWidget));
+            foreach (string effect in new[] { "All in_Note", "VIP_Eff_Grp", "emotion_fly_icon" })
+                EngineHost.RegisterPrefab(effect, typeof(DeleteSelfWithTime));
+            EngineHost.RegisterPrefab("game_chat_panel", typeof(GameChatWidgetNew), typeof(ChatPanelLinks));
+            EngineHost.RegisterPrefab("game_playerinfo_panel", typeof(GamePlayerInfoWidget), typeof(PlayerInfoLinks));
             EngineHost.RegisterPrefab("headsup_game_root", typeof(HeadsUpGameControl));
             EngineHost.RegisterPrefab("game_venue_panel", typeof(LobbyPanel), typeof(LobbyPanelLinks));
             EngineHost.RegisterPrefab("download_assetbundles_panel", typeof(GlobalDownLoadAssetbundlesPanel));
@@ -80,7 +82,9 @@ namespace Player
             scene.DealPokerBeginPoint.transform.parent = transform.Find("deal_poker_widget");
             scene.DealPokerBeginPoint.transform.Find("pokermesh");
             EngineHost.Empty(ui.PopPanel);
-            foreach (UIButton b in new[] { ui.CheckUpCardButton, ui.AllInButton, ui.LiangPaiButton, ui.SureFillingButton }) b.gameObject.SetActive(false);
+            foreach (UIButton b in new[] { ui.CoverButton, ui.CheckUpCardButton, ui.FollowButton, ui.FillingButton, ui.AllInButton, ui.LiangPaiButton, ui.SureFillingButton })
+                b.gameObject.SetActive(false);
+            ui.FillingSlider.gameObject.SetActive(false);
             ui.PreOperationWidget.SetActive(false);
         }
     }
@@ -101,6 +105,33 @@ namespace Player
         public static IEnumerable<GameObject> Children(Transform parent, string path, int count)
         {
             for (int i = 0; i < count; i++) yield return parent.Find(path + "/" + i).gameObject;
+        }
+    }
+
+    // The tabs inside the game_chat_panel prefab with their scripts (the quick phrases showing), their item templates
+    // (an emotion row holds three buttons) and what shows only later, hidden.
+    public class ChatPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<GameChatWidgetNew>();
+            var quick = p.QuickChatWidget.AddComponent<QuickChatWidget>();
+            var emo = p.EmoChatWidget.AddComponent<EmoChatWidgt>();
+            var record = p.RecordChatWidget.AddComponent<ChatRecordWidget>();
+            record.AudioChatItem.AddComponent<AudioChatItem>();
+            for (int i = 0; i < 3; i++) emo.EmoItem.transform.Find(i.ToString()).gameObject.SetActive(false);
+            foreach (GameObject hidden in new[] { quick.QuickChatItem, emo.EmoItem, record.TextChatItem, record.AudioChatItem, p.AudioQuanChatSprite, p.BottomInputWidget,
+                         p.EmoChatWidget, p.RecordChatWidget })
+                hidden.SetActive(false);
+        }
+    }
+
+    // The best hand's five cards inside the game_playerinfo_panel prefab.
+    public class PlayerInfoLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            GetComponent<GamePlayerInfoWidget>().PokerTextures.AddRange(Held.Children(transform, "PokerTextures", 5).Select(g => g.GetComponent<UITexture>()));
         }
     }
 

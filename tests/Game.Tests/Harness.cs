@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Assets.Scripts.Network;
 using Framework;
@@ -58,8 +59,8 @@ namespace Game.Tests
         }
 
         // A new player as a person starts: the start button's sign-in, a random name for the new role, the lobby;
-        // a first-entry announcement is closed. Returns the role's name.
-        public string EnterLobby()
+        // a first-entry announcement is closed unless asked not to. Returns the role's name.
+        public string EnterLobby(bool closeAnnouncement = true)
         {
             const string Role = "LoginScene/PopPanel/create_role_panel/create_widget/", Announcement = LobbyPop + "announcement_panel";
             WaitForUpdate();
@@ -71,7 +72,7 @@ namespace Game.Tests
             Click(Role + "SureButton");
             RunUntil(() => Label(Lobby + "RoleNameLabel") == name, 10, "the lobby");
             Run(Dt);
-            if (Shows(Announcement)) Click(Announcement + "/ExitButton");
+            if (closeAnnouncement && Shows(Announcement)) Click(Announcement + "/ExitButton");
             Run(Dt);
             return name;
         }
@@ -84,6 +85,7 @@ namespace Game.Tests
 
         public void Click(string path) { Expect(Commands.Click(path)); }
         public void Type(string path, string text) { Expect(Commands.Type(path, text)); }
+        public void Press(string path, bool down) { Expect(Commands.Press(path, down)); }
         public string Label(string path) { return Commands.Label(path); }
         public bool Shows(string path) { return Commands.Find(path)?.activeInHierarchy == true; }
 
@@ -107,12 +109,16 @@ namespace Game.Tests
             if (error != null) throw new InvalidOperationException(error);
         }
 
-        // Drops the client's connection and objects, and what an earlier run left queued for the main loop.
+        // Drops the client's connection and objects, and what an earlier run left queued for the main loop; the game's
+        // plain singletons are made anew, as at a new start of the program.
         static void Quiet()
         {
             if (SystemSocket.Instance.TcpClient != null) SystemSocket.Instance.DisConnect();
             EngineHost.Reset();
             CmdMsgHandleManager.Instance.HandleQueueMsg();
+            foreach (Type t in typeof(Singleton<>).Assembly.GetTypes())
+                if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>) && !t.ContainsGenericParameters)
+                    t.BaseType.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
     }
 }
