@@ -31,25 +31,14 @@ namespace GameServer
             server.On<QueryUserInfoReq>(MsgID.MsgID_QueryUserInfoReq, QueryUserInfo);
             server.On<QueryVipInfoReq>(MsgID.MsgID_QueryVipInfoReq, (s, req) =>
                 s.Send(MsgID.MsgID_QueryVipInfoAck, new QueryVipInfoAck { vipdata = Me(s).vipdata }));
-            server.On<NewmailNumReq>(MsgID.MsgID_NewmailNumReq, (s, req) =>
-                s.Send(MsgID.MsgID_NewmailNumAck, new NewmailNumAck { num = Me(s).maildata.newmail }));
             server.On<QueryDiamondToCoinInfoReq>(MsgID.MsgID_QueryDiamondToCoinInfoReq, DiamondToCoinInfo);
             server.On<GetRoomListReq>(MsgID.MsgID_GetRoomListReq, (s, req) =>
                 s.Send(MsgID.MsgID_GetRoomListAck, new GetRoomListAck { roomtype = req.roomtype }));
-            server.On<QueryTaskInfoReq>(MsgID.MsgID_QueryTaskInfoReq, (s, req) =>
-                s.Send(MsgID.MsgID_QueryTaskInfoAck, new QueryTaskInfoAck { type = req.type }));
-            server.On<QuerySignsReq>(MsgID.MsgID_QuerySignsReq, (s, req) =>
-                s.Send(MsgID.MsgID_QuerySignsAck, new QuerySignsAck { signtoday = SignedToday(Me(s)) }));
         }
 
         static UserInfo Me(Session s)
         {
             return s.Account?.Info ?? State.Blank();
-        }
-
-        static bool SignedToday(UserInfo u)
-        {
-            return u.lastsigntime > 0 && DateTimeOffset.FromUnixTimeSeconds(u.lastsigntime).LocalDateTime.Date == DateTime.Today;
         }
 
         // A cert is Base64(hex(RC4(key, text))); the client keys it with the channel when it sets a password
@@ -198,13 +187,18 @@ namespace GameServer
         {
             UserInfo u = string.IsNullOrEmpty(req.displayname) ? s.Account?.Info : st.ByDisplayName(req.displayname)?.Info;
             var ack = new QueryUserInfoAck { result = u == null ? 2 : 0, displayname = u?.displayname ?? req.displayname ?? "" };
-            if (u != null)
-                ack.playerinfo = new PlayerInfo
-                {
-                    displayname = u.displayname, ismale = u.ismale, vip = u.vipdata.vip, currencydata = u.currencydata,
-                    gamedata = u.gamedata, imagedata = u.imagedata, snggamedata = u.snggamedata, clubdata = u.clubdata,
-                };
+            if (u != null) ack.playerinfo = PlayerInfoOf(u);
             s.Send(MsgID.MsgID_QueryUserInfoAck, ack);
+        }
+
+        // What another player sees of a user.
+        internal static PlayerInfo PlayerInfoOf(UserInfo u)
+        {
+            return new PlayerInfo
+            {
+                displayname = u.displayname, ismale = u.ismale, vip = u.vipdata.vip, currencydata = u.currencydata,
+                gamedata = u.gamedata, imagedata = u.imagedata, snggamedata = u.snggamedata, clubdata = u.clubdata,
+            };
         }
 
         // The server's price list for turning diamonds into coins.

@@ -20,11 +20,13 @@ namespace GameServer
 
         internal readonly State State = new State();
         internal readonly string ResourcesDir;
+        readonly MailRankTaskJobs mailRankTask;
 
         public Server(string resourcesDir)
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
+            mailRankTask = new MailRankTaskJobs(this);
         }
 
         public int TcpPort { get; private set; }
@@ -34,6 +36,18 @@ namespace GameServer
         public string LastVerifyCode(string mobile)
         {
             lock (sync) return State.VerifyCodes.TryGetValue(mobile, out string code) ? code : null;
+        }
+
+        // Puts a mail (with coins or tickets to take) in the named player's box, as the server's own mail does.
+        public void SendMail(string displayName, string title, string content, long coins, int tickets)
+        {
+            lock (sync) mailRankTask.SendMail(State.ByDisplayName(displayName), title, content, coins, tickets);
+        }
+
+        // Moves the named player's task on, as play does.
+        public void AddTaskProgress(string displayName, int taskId, int by)
+        {
+            lock (sync) mailRankTask.AddTaskProgress(State.ByDisplayName(displayName), taskId, by);
         }
 
         // Registers the handler of one request id; handlers run one at a time, under the state lock.
