@@ -1,8 +1,8 @@
 /*
  * Takes string callbacks from the native side. The login callbacks copy the credentials into
  * SystemSettingManager and then send a LoginReq. The Google pay callback forwards the purchase
- * result in a BuyDiamondReq. FacebookName keeps the third field of the last Facebook login in a
- * public field.
+ * result in a BuyDiamondReq. The Facebook share callback reports the share as a share success.
+ * FacebookName keeps the third field of the last Facebook login in a public field.
  */
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
@@ -42,6 +42,11 @@ public class AndroidCallBack : MonoSingleton<AndroidCallBack>
 		// stored on SystemSettingManager just before it is sent.
 		LoginReq loginMsg = new LoginReq();
 		Framework.Singleton<NetMsgManager>.Instance.SendLoginReq(loginMsg);
+	}
+	public void OnFacebookShareSuccess(string bakMsgInfo)
+	{
+		// bakMsgInfo is the shared picture's type, as ShareManager.ShareToFacebook handed it over.
+		Framework.Singleton<EventBindingManager>.Instance.DoShareSuccess(int.Parse(bakMsgInfo));
 	}
 	public void OnGooglePaySuccess(string bakMsgInfo)
 	{

@@ -20,6 +20,8 @@ public class ShareManager : Singleton<ShareManager>
     /// </summary>
     public void ShareToFacebook(string path, LocalScreenshotData.PictrueTypeDefine shareType)
     {
-      
+        // The device answers through AndroidCallBack.OnFacebookShareSuccess with the picture's type.
+        AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.lanralia.texaspoker.util.SelectActivityUtil");
+        androidJavaClass.CallStatic("StartFacebookShare", new object[] { path, (int)shareType });
     }
 }

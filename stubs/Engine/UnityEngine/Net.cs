@@ -81,6 +81,9 @@ namespace UnityEngine
                     EngineHost.SendMessage("AndroidCallBack", "onJunmengLoginSuccess",
                         "{\"unid\":\"jm_" + DeviceId() + "\",\"token\":\"" + Secret("junmeng") + "\"}");
                     return null;
+                case "StartFacebookShare": // the share is done; the answer carries the picture's type
+                    EngineHost.SendMessage("AndroidCallBack", "OnFacebookShareSuccess", args[1].ToString());
+                    return null;
                 default: return null; // billing (OpenPaySelectActivity, OpenGooglePay, OpenMol*) answers unpaid: no callback
             }
         }
