@@ -121,6 +121,11 @@ public class MainScene : MonoBehaviour {
             NetworkAccessFacade.Instance.SendGetRoomListReq(roomReq);
         }
 
+        if (MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList == null)
+        {
+            MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.QueryShowGirlInfoList();
+        }
+
 
         NetMsgManager.Instance.SendQueryAllTaskInfoReq();
     }
