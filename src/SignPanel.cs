@@ -165,17 +165,17 @@ public class SignPanel:MonoBehaviour
         {
             Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.coin += rsp.signaward.awardcoin;
         }
-        else if (rsp.signaward.exps > 0)
+        else if (rsp.signaward.awardexps > 0)
         {
-            Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.gamedata.exp += rsp.signaward.exps;
+            Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.gamedata.exp += rsp.signaward.awardexps;
         }
-        else if (rsp.signaward.diamond>0)
+        else if (rsp.signaward.awardiamond>0)
         {
-            Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.diamond += rsp.signaward.diamond;
+            Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.diamond += rsp.signaward.awardiamond;
         }
-        else if (rsp.signaward.ticket > 0)
+        else if (rsp.signaward.awardticket > 0)
         {
-            Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.ticket += rsp.signaward.ticket;
+            Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.ticket += rsp.signaward.awardticket;
         }
         Framework.Singleton<EventBindingManager>.Instance.DoGlobalUserInfoChanged();
     }
