@@ -1,8 +1,11 @@
 // Stand-in for the Unity build's scenes and prefabs: the scripts each scene's or prefab's file would carry.
+using System.Linq;
 using System.Text.RegularExpressions;
 using Assets.Scripts.Manager.Config;
 using Assets.Scripts.Scenes.Animation;
+using Assets.Scripts.Scenes.Game.PopWidget;
 using Assets.Scripts.Scenes.Global;
+using Assets.Scripts.Scenes.Main.PopWidget.Rank;
 using UnityEngine;
 
 namespace Player
@@ -26,6 +29,12 @@ namespace Player
             EngineHost.RegisterPrefab("create_role_panel", typeof(CreateRolePanel), typeof(CreateRoleLinks));
             EngineHost.RegisterPrefab("register_panel_normal", typeof(RegisterPanel));
             EngineHost.RegisterPrefab("bind_phone_normal_panel", typeof(BindPhonePanel));
+            EngineHost.RegisterPrefab("game_playerinfo_panel", typeof(GamePlayerInfoWidget));
+            EngineHost.RegisterPrefab("paycity_showgirl_panel", typeof(PayCityShowGirlPanel), typeof(ShowGirlPanelLinks));
+            EngineHost.RegisterPrefab("task_panel", typeof(ManSceneTaskPanel), typeof(TaskPanelLinks));
+            EngineHost.RegisterPrefab("sign_panel", typeof(SignPanel), typeof(SignPanelLinks));
+            foreach (string rank in new[] { "rank_panel", "lastweekrank_panel" })
+                EngineHost.RegisterPrefab(rank, typeof(RankPanelLinks), typeof(RankPanel));
             foreach (string role in new[] { "Boy", "Girl" })
                 EngineHost.RegisterPrefab(role, typeof(GamePlayer), typeof(RoleAnimationControler), typeof(RoleEquipment), typeof(RoleStyleController));
         }
@@ -71,6 +80,54 @@ namespace Player
             panel.transform.parent = transform;
             GetComponent<MainScene>().MainPanelComponent = panel.AddComponent<MainPanel>();
             panel.SetActive(true);
+        }
+    }
+
+    // What the rank panels' prefab holds besides its script's fields, set before the script wakes: the paged list of
+    // rank_item rows (five a page) and the four tabs (exp, coins, diamonds bought, SNG).
+    public class RankPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<RankPanel>();
+            p.RankPageScrollViewType = transform.Find("RankPageScrollView").gameObject.AddComponent<PageScrollView>();
+            DestroyImmediate(p.RankPageScrollViewType.ItemPrefab);   // the blank the stand-in wired
+            p.RankPageScrollViewType.ItemPrefab = Resources.Load<GameObject>("Prefab/PopWidget/LobbyItem/rank_item");
+            p.RankPageScrollViewType.ItemPrefabCountPerPage = 5;
+            p.RankPageScrollViewType.ColumnLimit = 1;
+            p.RankTabGameObject = new[] { "ExpTab", "CoinTab", "DiamondTab", "SngTab" }.Select(t => transform.Find("tabs/" + t).gameObject).ToArray();
+        }
+    }
+
+    // The show-girl panel's video tile: a hidden child that the panel clones for each video.
+    public class ShowGirlPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            GameObject tile = GetComponent<PayCityShowGirlPanel>().VideoItem;
+            tile.SetActive(false);
+            tile.AddComponent<VideoItem>();
+        }
+    }
+
+    // The task panel's row prefab, which it spawns for each task.
+    public class TaskPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<ManSceneTaskPanel>();
+            DestroyImmediate(p.AwardItem);   // the blank the stand-in wired
+            p.AwardItem = Resources.Load<GameObject>("Prefab/PopWidget/LobbyItem/task_award_item");
+        }
+    }
+
+    // The sign panel's seven day cells, each an award label beside its "signed" mark.
+    public class SignPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<SignPanel>();
+            for (int day = 1; day <= 7; day++) p.AwardItemList.Add(transform.Find("days/day" + day + "/award_label").GetComponent<UILabel>());
         }
     }
 }
