@@ -24,12 +24,10 @@ namespace GameServer
 
         public PlayerInfo Info()
         {
-            UserInfo u = User;
-            return new PlayerInfo
-            {
-                displayname = u.displayname, ismale = u.ismale, vip = u.vipdata.vip, seat = No, chips = Chips, currencydata = u.currencydata,
-                gamedata = u.gamedata, imagedata = u.imagedata, snggamedata = u.snggamedata, clubdata = u.clubdata,
-            };
+            PlayerInfo p = AccountJobs.PlayerInfoOf(User);
+            p.seat = No;
+            p.chips = Chips;
+            return p;
         }
     }
 
