@@ -17,6 +17,7 @@ namespace GameServer
         readonly object sync = new object();
         TcpListener listener;
         UpdateSite site;
+        readonly GirlPrizeJobs girlPrize;
 
         internal readonly State State = new State();
         internal readonly string ResourcesDir;
@@ -25,6 +26,7 @@ namespace GameServer
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
+            girlPrize = new GirlPrizeJobs(this);
         }
 
         public int TcpPort { get; private set; }
@@ -34,6 +36,12 @@ namespace GameServer
         public string LastVerifyCode(string mobile)
         {
             lock (sync) return State.VerifyCodes.TryGetValue(mobile, out string code) ? code : null;
+        }
+
+        // Sends a notice or a reward to every logged-in player, as the server does by itself; a reward is added to each.
+        public void Push(lobby.RealTimeMessageNtf ntf)
+        {
+            lock (sync) girlPrize.Push(ntf);
         }
 
         // Registers the handler of one request id; handlers run one at a time, under the state lock.
