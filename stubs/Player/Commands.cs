@@ -1,6 +1,7 @@
 // Stand-in for a person at the Unity player: finds objects by path, clicks them, types into inputs, lists what shows.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -26,26 +27,35 @@ namespace Player
             return go;
         }
 
-        // Calls the object's click handler; returns why it couldn't, or null.
+        // Calls the object's click handler, and flips a toggle as NGUI's click does; returns why it couldn't, or null.
         public static string Click(string path)
         {
             GameObject go = Find(path);
             string error = Check(go, path);
             if (error != null) return error;
             UIEventListener.VoidDelegate onClick = Own<UIEventListener>(go)?.onClick;
-            if (onClick == null) return "nothing happens on click: " + path;
-            try { onClick(go); }
+            UIToggle toggle = Own<UIToggle>(go);
+            if (onClick == null && toggle == null) return "nothing happens on click: " + path;
+            try
+            {
+                if (toggle != null) toggle.value = !toggle.value;
+                onClick?.Invoke(go);
+            }
             catch (Exception e) { return e.ToString(); }
             return null;
         }
 
-        // Sets the input's value (a blank object gets its UIInput, as GetComponent gives the code); returns why it couldn't, or null.
+        // Sets the input's value (a blank object gets its UIInput, as GetComponent gives the code), or moves a slider
+        // to TEXT (0 to 1); returns why it couldn't, or null.
         public static string Type(string path, string text)
         {
             GameObject go = Find(path);
             string error = Check(go, path);
             if (error != null) return error;
-            go.GetComponent<UIInput>().value = text;
+            UISlider slider = Own<UISlider>(go);
+            if (slider == null) go.GetComponent<UIInput>().value = text;
+            else if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float value)) slider.value = value;
+            else return "a slider takes a number from 0 to 1: " + text;
             return null;
         }
 

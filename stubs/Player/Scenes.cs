@@ -26,6 +26,10 @@ namespace Player
             EngineHost.RegisterPrefab("create_role_panel", typeof(CreateRolePanel), typeof(CreateRoleLinks));
             EngineHost.RegisterPrefab("register_panel_normal", typeof(RegisterPanel));
             EngineHost.RegisterPrefab("bind_phone_normal_panel", typeof(BindPhonePanel));
+            EngineHost.RegisterPrefab("kefu_panel", typeof(CustomServicePanel));
+            // Prefabs holding items besides their script's fields: the links wake first, so that the panel finds the items.
+            EngineHost.RegisterPrefab("girl_rank_panel", typeof(GirlRankLinks), typeof(GirlRankPanel));
+            EngineHost.RegisterPrefab("girl_photos_panel", typeof(GirlPhotosLinks), typeof(GirlPhotosPanel));
             foreach (string role in new[] { "Boy", "Girl" })
                 EngineHost.RegisterPrefab(role, typeof(GamePlayer), typeof(RoleAnimationControler), typeof(RoleEquipment), typeof(RoleStyleController));
         }
@@ -71,6 +75,36 @@ namespace Player
             panel.transform.parent = transform;
             GetComponent<MainScene>().MainPanelComponent = panel.AddComponent<MainPanel>();
             panel.SetActive(true);
+            // The lobby's button to the girls' heart ranking, which calls the scene's script itself.
+            var girlRank = new GameObject("GirlRankButton");
+            girlRank.transform.parent = panel.transform;
+            UIEventListener.Get(girlRank).onClick = go => GetComponent<MainScene>().SwitchGirlRankPanel();
+        }
+    }
+
+    // The girl_rank_panel prefab's girl items: the first three places and the empty item that the panel copies for more.
+    public class GirlRankLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            Items(GetComponent<GirlRankPanel>().GirlContainer, "girl1", "girl2", "girl3", "empty");
+        }
+
+        // Makes the named items under the container, as the prefab holds them.
+        public static void Items(Transform container, params string[] names)
+        {
+            foreach (string name in names) new GameObject(name).transform.parent = container;
+        }
+    }
+
+    // The girl_photos_panel prefab's photo item and its donor rows (the first three places and the empty row).
+    public class GirlPhotosLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<GirlPhotosPanel>();
+            GirlRankLinks.Items(p.PhotoContainer, "photo");
+            GirlRankLinks.Items(p.RankContainer, "rank1", "rank2", "rank3", "empty");
         }
     }
 }

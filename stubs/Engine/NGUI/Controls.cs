@@ -103,6 +103,17 @@ public class UIPopupList : UIWidgetContainer
 
 public class UIInput : MonoBehaviour
 {
-    public string value { get; set; } = "";
+    string mValue = "";
+
+    // What is typed shows in the input's label, here a label on the input's own object.
+    public string value
+    {
+        get { return mValue; }
+        set
+        {
+            mValue = value;
+            foreach (UILabel l in GetComponentsInChildren<UILabel>()) if (l.gameObject == gameObject) l.text = value;
+        }
+    }
     public bool isSelected { get; set; }
 }
