@@ -1,5 +1,6 @@
 // Stand-in for the game's update server over HTTP on loopback: the asset-bundle config list, the config files
-// from Resources/Configs (ConfigServerIP with the server's real TCP port), and a blank PNG for any other path.
+// from Resources/Configs (ConfigServerIP with the server's real TCP port), and a blank PNG for any other path
+// (pictures and the activities' asset bundles).
 using System;
 using System.IO;
 using System.Net;
@@ -92,14 +93,24 @@ namespace GameServer
             for (int useType = 1; useType < ConfigsByUseType.Length; useType++)
             {
                 string id = ConfigsByUseType[useType];
-                if (!File.Exists(Path.Combine(configs, id + ".xml"))) continue;
-                root.Add(new XElement("AssetBundleData",
-                    new XAttribute("ID", id), new XAttribute("FileName", id + ".xml"), new XAttribute("Version", 1),
-                    new XAttribute("Type", 2), new XAttribute("UseType", useType),
-                    new XAttribute("ServerUrl", $"http://127.0.0.1:{server.HttpPort}/Configs/"),
-                    new XAttribute("ExtendedData", ""), new XAttribute("Explain", "")));
+                if (File.Exists(Path.Combine(configs, id + ".xml"))) root.Add(Entry(id, id + ".xml", 2, useType));
             }
+            // The activities' pictures: an asset bundle each (a blank one), named in the activity config.
+            string activities = Path.Combine(configs, "ConfigActivityListData.xml");
+            if (File.Exists(activities))
+                foreach (XElement a in XDocument.Load(activities).Root.Elements())
+                    foreach (string id in new[] { (string)a.Attribute("ServerResID"), (string)a.Attribute("BigItemServerResID") })
+                        root.Add(Entry(id, id + ".assetbundle", 1, 0));
             return Encoding.UTF8.GetBytes(root.ToString());
+        }
+
+        XElement Entry(string id, string fileName, int type, int useType)
+        {
+            return new XElement("AssetBundleData",
+                new XAttribute("ID", id), new XAttribute("FileName", fileName), new XAttribute("Version", 1),
+                new XAttribute("Type", type), new XAttribute("UseType", useType),
+                new XAttribute("ServerUrl", $"http://127.0.0.1:{server.HttpPort}/Configs/"),
+                new XAttribute("ExtendedData", ""), new XAttribute("Explain", ""));
         }
 
         byte[] ServerIP(string path)
