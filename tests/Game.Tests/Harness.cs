@@ -75,6 +75,14 @@ namespace Game.Tests
             return name;
         }
 
+        // Starts the client again from GlobalScene, as the player's next start would, on the same data folder; the server
+        // goes on. The game's singletons live on in the process.
+        public void Restart()
+        {
+            Quiet();
+            EngineHost.LoadScene("GlobalScene");
+        }
+
         // The requests of one kind that the server received, in order.
         public T[] Received<T>()
         {
