@@ -58,7 +58,6 @@ namespace GameServer
             server.On<ClearOldMailReq>(MsgID.MsgID_ClearOldMailReq, ClearOldMail);
             server.On<NewmailNumReq>(MsgID.MsgID_NewmailNumReq, (s, req) =>
                 s.Send(MsgID.MsgID_NewmailNumAck, new NewmailNumAck { num = s.Account == null ? 0 : NewMail(s.Account) }));
-            server.On<GetRankListReq>(MsgID.MsgID_GetRankListReq, RankList);
             server.On<GetRankListUserInfoReq>(MsgID.MsgID_GetRankListUserInfoReq, RankUser);
             server.On<QuerySignsReq>(MsgID.MsgID_QuerySignsReq, (s, req) => s.Send(MsgID.MsgID_QuerySignsAck, new QuerySignsAck
             {
@@ -211,7 +210,7 @@ namespace GameServer
                 .OrderByDescending(u => RankValue(u, type).Value).ThenBy(u => u.userid).ToList();
         }
 
-        void RankList(Session s, GetRankListReq req)
+        internal void RankList(Session s, GetRankListReq req)
         {
             var ack = new GetRankListAck { type = req.type, beginpos = req.beginpos };
             if (RankValue(State.Blank(), req.type) == null) ack.result = (int)GetRankListAck.Result.INVALID_TYPE;
@@ -364,6 +363,7 @@ namespace GameServer
                     girl_id = g.Id, name = g.Name, age = g.Age, nationality = g.Nationality, description = g.Description,
                     photo_url = site + $"girl_{g.Id}.png", nb_videos = g.Videos.Length, share_photo_url = site + $"girl_{g.Id}_share.png",
                     sitting_photo_url = site + $"girl_{g.Id}_sitting.png",
+                    albums_url = { site + $"girl_{g.Id}_album1.png", site + $"girl_{g.Id}_album2.png" },
                 });
             return ack;
         }

@@ -18,6 +18,7 @@ namespace GameServer
         readonly List<Timer> timers = new List<Timer>();
         TcpListener listener;
         UpdateSite site;
+        readonly GirlPrizeJobs girlPrize;
 
         internal readonly State State = new State();
         internal readonly string ResourcesDir;
@@ -29,6 +30,7 @@ namespace GameServer
             new AccountJobs(this);
             new TableJobs(this);
             mailRankTask = new MailRankTaskJobs(this);
+            girlPrize = new GirlPrizeJobs(this, mailRankTask);
         }
 
         public int TcpPort { get; private set; }
@@ -50,6 +52,12 @@ namespace GameServer
         public void AddTaskProgress(string displayName, int taskId, int by)
         {
             lock (sync) mailRankTask.AddTaskProgress(State.ByDisplayName(displayName), taskId, by);
+        }
+
+        // Sends a notice or a reward to every logged-in player, as the server does by itself; a reward is added to each.
+        public void Push(lobby.RealTimeMessageNtf ntf)
+        {
+            lock (sync) girlPrize.Push(ntf);
         }
 
         // Registers the handler of one request id; handlers run one at a time, under the state lock.

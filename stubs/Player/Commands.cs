@@ -27,7 +27,7 @@ namespace Player
             return go;
         }
 
-        // Calls the object's click handler; returns why it couldn't, or null.
+        // Calls the object's click handler, and flips a toggle as NGUI's click does; returns why it couldn't, or null.
         public static string Click(string path)
         {
             GameObject go = Find(path);
@@ -35,8 +35,13 @@ namespace Player
             if (error != null) return error;
             if (Own<UIButton>(go)?.isEnabled == false) return "disabled: " + path;
             UIEventListener.VoidDelegate onClick = Own<UIEventListener>(go)?.onClick;
-            if (onClick == null) return "nothing happens on click: " + path;
-            try { onClick(go); }
+            UIToggle toggle = Own<UIToggle>(go);
+            if (onClick == null && toggle == null) return "nothing happens on click: " + path;
+            try
+            {
+                if (toggle != null) toggle.value = !toggle.value;
+                onClick?.Invoke(go);
+            }
             catch (Exception e) { return e.ToString(); }
             return null;
         }

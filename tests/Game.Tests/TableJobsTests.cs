@@ -102,8 +102,8 @@ namespace Game.Tests
                 Assert.Equal(("12.34万", "5", "3"), (game.Label(Lobby + "CoinNumLabel"), game.Label(Lobby + "CouponNumLabel"), game.Label(Lobby + "LevelLabel")));
                 Assert.True(game.Shows(Lobby + "VIPSprite"));
                 Assert.Equal("4", game.Label(Lobby + "MailBtn/num_sprite/num_label"));
-                // The announcement was seen and no activity is open: the sign-in check opens the sign panel.
-                game.RunUntil(() => game.Shows(Pop + "sign_panel"), 5, "the sign panel");
+                // The announcement was seen and an activity is open: the activity panel opens.
+                game.RunUntil(() => game.Shows(Pop + "activity_panel"), 5, "the activity panel");
                 Assert.False(game.Shows(Pop + "announcement_panel"));
             }
         }
