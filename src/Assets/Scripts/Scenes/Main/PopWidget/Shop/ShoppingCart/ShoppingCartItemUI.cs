@@ -111,7 +111,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop.ShoppingCart
             } else if (2 == shopListData.CoinType) {
                 MoneyTypeSprite.spriteName = "public_icon_quan";
                 mMoneyType = MoneyTypeEnum.TICKET;
-            } else if (2 == shopListData.CoinType) {
+            } else if (0 == shopListData.CoinType) {
                 MoneyTypeSprite.spriteName = "public_icon_jinbib";
                 mMoneyType = MoneyTypeEnum.GOLDEN;
             }
