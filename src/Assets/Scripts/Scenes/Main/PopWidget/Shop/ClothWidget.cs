@@ -30,6 +30,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 		void Awake()
 		{
 			mTabManagerWidget = NGUITools.FindInParents<TabManagerWidget>(transform);
+			AddNetEvent();
 		}
 
 		void OnEnable()
@@ -74,7 +75,6 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 		void Start()
 		{
 			InitComponent();
-			AddNetEvent();
 			AddEvent();
 		}
 
