@@ -73,6 +73,7 @@ public class NetMsgManager : Singleton<NetMsgManager>
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtAddBlindsByTimeNtf -= Instance_EvtAddBlindsByTimeNtf;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtBuyItemAck -= EvtBuyItemAck;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtKickoutClubMemberNtf -= OnKickoutClubMemberNtf;
+        Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtAcceptClubMemberNtf -= OnAcceptJoinClubNtf;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtQuitClubNtf -= OnQuitClubNtf;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtDismissClubNtf -= OnDismissClubNtf;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtUserShareAck -= OnUserShareAck;
@@ -84,6 +85,8 @@ public class NetMsgManager : Singleton<NetMsgManager>
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtChangeTableMasterNtf -= Instacne_EvtChangeTableMasterNtf;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtQueryShowGirlIDAck -= OnQueryShowGirlIDAck;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtUserLeaveMessageAck -= Instance_EvtUserLeaveMessageAck;
+        Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtQueryDiamondToCoinInfoAck -= OnQueryDiamondToCoinInfoAck;
+        Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtConvertDiamondIntoCoinAck -= OnConvertDiamondIntoCoinAck;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtRealTimeMessageAck -= HandleServerNoticeAck;
         Framework.Singleton<Assets.Scripts.Network.Cmd.Facade.NetworkAccessFacade>.Instance.EvtLogoutNtfAck -= HandleLogoutNtfAck;
     }
