@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -9,16 +10,19 @@ namespace Player
 {
     public static class Commands
     {
-        // The existing object at PATH: names from a root object down, "/"-separated, case-insensitive; an active one first.
+        // The existing object at PATH: names from a root object down, "/"-separated, case-insensitive; an active one first,
+        // or with "[n]" after the name the n-th of that name (from 0), as in a list of clones.
         public static GameObject Find(string path)
         {
             GameObject go = null;
             IEnumerable<GameObject> level = EngineHost.Roots;
-            foreach (string part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+            foreach (string step in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
             {
+                int open = step.EndsWith("]") ? step.LastIndexOf('[') : -1, nth = open < 0 ? -1 : int.Parse(step.Substring(open + 1, step.Length - open - 2));
+                string part = open < 0 ? step : step.Substring(0, open);
                 go = null;
                 foreach (GameObject g in level)
-                    if (string.Equals(g.name, part, StringComparison.OrdinalIgnoreCase) && (go == null || g.activeInHierarchy && !go.activeInHierarchy))
+                    if (string.Equals(g.name, part, StringComparison.OrdinalIgnoreCase) && (nth < 0 ? go == null || g.activeInHierarchy && !go.activeInHierarchy : nth-- == 0))
                         go = g;
                 if (go == null) return null;
                 level = Children(go);
@@ -32,9 +36,18 @@ namespace Player
             GameObject go = Find(path);
             string error = Check(go, path);
             if (error != null) return error;
+            if (Own<UIButton>(go)?.isEnabled == false || Own<Collider>(go)?.enabled == false) return "disabled: " + path;
             UIEventListener.VoidDelegate onClick = Own<UIEventListener>(go)?.onClick;
-            if (onClick == null) return "nothing happens on click: " + path;
-            try { onClick(go); }
+            // UICamera also sends OnClick to the object's own scripts (a toggle switches).
+            var receivers = go.GetComponentsInChildren<MonoBehaviour>().Where(c => c.gameObject == go)
+                .Select(c => (c, m: c.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null)))
+                .Where(r => r.m != null).ToList();
+            if (onClick == null && receivers.Count == 0) return "nothing happens on click: " + path;
+            try
+            {
+                onClick?.Invoke(go);
+                foreach (var r in receivers) r.m.Invoke(r.c, null);
+            }
             catch (Exception e) { return e.ToString(); }
             return null;
         }

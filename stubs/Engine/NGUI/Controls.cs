@@ -57,21 +57,43 @@ public class UIScrollBar : UISlider
 
 public class UIToggle : UIWidgetContainer
 {
+    static readonly List<UIToggle> list = new List<UIToggle>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    bool mValue;
+    public int group;
+    public bool startsActive;
+    bool mValue, mStarted;
 
+    // Before it starts, a toggle holds the value it starts with; starting sets it and fires onChange.
     public bool value
     {
-        get { return mValue; }
-        set { Set(value); }
+        get { return mStarted ? mValue : startsActive; }
+        set { if (!mStarted) startsActive = value; else Set(value); }
     }
 
+    // Turning one toggle of a group on turns the others off.
     public void Set(bool state)
     {
         if (state == mValue) return;
+        if (state && group != 0)
+            foreach (UIToggle other in list.ToArray())
+                if (other != this && other.group == group) other.Set(false);
         mValue = state;
         EventDelegate.Execute(onChange);
     }
+
+    void OnEnable() { list.Add(this); }
+    void OnDisable() { list.Remove(this); }
+
+    void Start()
+    {
+        if (mStarted) return;
+        mValue = !startsActive;
+        mStarted = true;
+        Set(startsActive);
+    }
+
+    // The click that UICamera sends: a toggle of a group turns on, one alone flips.
+    void OnClick() { value = group != 0 || !value; }
 }
 
 public class UIPopupList : UIWidgetContainer
@@ -94,6 +116,12 @@ public class UIPopupList : UIWidgetContainer
     public void AddItem(string text)
     {
         mItems.Add(text);
+    }
+
+    // Nothing chosen: the first item is.
+    void Start()
+    {
+        if (mValue == null && mItems.Count > 0) value = mItems[0];
     }
 
     public void Show()

@@ -61,6 +61,19 @@ public class UICenterOnChild : MonoBehaviour
         centeredObject = target.gameObject;
         onCenter?.Invoke(centeredObject);
     }
+
+    // On start it centers on the active child nearest its own position.
+    void Start()
+    {
+        Transform nearest = null;
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            Transform t = transform.GetChild(i);
+            if (t.gameObject.activeInHierarchy && (nearest == null || Vector3.Distance(t.localPosition, Vector3.zero) < Vector3.Distance(nearest.localPosition, Vector3.zero)))
+                nearest = t;
+        }
+        if (nearest != null) CenterOn(nearest);
+    }
 }
 
 public class SpringPanel : MonoBehaviour
