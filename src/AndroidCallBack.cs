@@ -1,8 +1,8 @@
 /*
  * Takes string callbacks from the native side. The login callbacks copy the credentials into
  * SystemSettingManager and then send a LoginReq. The Google pay callback forwards the purchase
- * result in a BuyDiamondReq. FacebookName keeps the third field of the last Facebook login in a
- * public field.
+ * result in a BuyDiamondReq; the rewarded-video callback raises the watched event with its type.
+ * FacebookName keeps the third field of the last Facebook login in a public field.
  */
 using Assets.Scripts.Manager.Common;
 using Assets.Scripts.Network.Cmd.Facade;
@@ -50,6 +50,10 @@ public class AndroidCallBack : MonoSingleton<AndroidCallBack>
 		// The native payload string is passed unchanged as payresult.
 		buyDiamondMsg.payresult = bakMsgInfo;
 		Framework.Singleton<NetworkAccessFacade>.Instance.SendBuyDiamondReq(buyDiamondMsg);
+	}
+	public void OnShowRewardVideoSuccess(string type)
+	{
+		Framework.Singleton<EventBindingManager>.Instance.DoShowRewardVideoSuccess(int.Parse(type));
 	}
 	public void onJunmengLoginSuccess(string bakMsgInfo)
 	{

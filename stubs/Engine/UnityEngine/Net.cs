@@ -1,11 +1,13 @@
 // Stand-in for UnityEngine's WWW, AssetBundle and the Android bridge (AndroidJavaClass -> AndroidDevice).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -81,8 +83,18 @@ namespace UnityEngine
                     EngineHost.SendMessage("AndroidCallBack", "onJunmengLoginSuccess",
                         "{\"unid\":\"jm_" + DeviceId() + "\",\"token\":\"" + Secret("junmeng") + "\"}");
                     return null;
+                case "OpenGooglePay" when Free(args):   // the ad pack: the rewarded video plays and answers watched
+                    EngineHost.SendMessage("AndroidCallBack", "OnShowRewardVideoSuccess", "101");
+                    return null;
                 default: return null; // billing (OpenPaySelectActivity, OpenGooglePay, OpenMol*) answers unpaid: no callback
             }
+        }
+
+        // An order ({"price": ...}) of no money.
+        static bool Free(object[] args)
+        {
+            try { return int.Parse(JsonDocument.Parse((string)args[0]).RootElement.GetProperty("price").GetString()) == 0; }
+            catch (Exception e) when (e is JsonException || e is KeyNotFoundException || e is FormatException || e is InvalidCastException) { return false; }
         }
 
         static string Mac()
