@@ -29,11 +29,8 @@ namespace GameServer
             server.On<BindUserReq>(MsgID.MsgID_BindUserReq, BindUser);
             server.On<UserChangeNameReq>(MsgID.MsgID_UserChangeNameReq, ChangeName);
             server.On<QueryUserInfoReq>(MsgID.MsgID_QueryUserInfoReq, QueryUserInfo);
-            server.On<QueryVipInfoReq>(MsgID.MsgID_QueryVipInfoReq, (s, req) =>
-                s.Send(MsgID.MsgID_QueryVipInfoAck, new QueryVipInfoAck { vipdata = Me(s).vipdata }));
             server.On<NewmailNumReq>(MsgID.MsgID_NewmailNumReq, (s, req) =>
                 s.Send(MsgID.MsgID_NewmailNumAck, new NewmailNumAck { num = Me(s).maildata.newmail }));
-            server.On<QueryDiamondToCoinInfoReq>(MsgID.MsgID_QueryDiamondToCoinInfoReq, DiamondToCoinInfo);
             server.On<GetRoomListReq>(MsgID.MsgID_GetRoomListReq, (s, req) =>
                 s.Send(MsgID.MsgID_GetRoomListAck, new GetRoomListAck { roomtype = req.roomtype }));
             server.On<QueryTaskInfoReq>(MsgID.MsgID_QueryTaskInfoReq, (s, req) =>
@@ -205,15 +202,6 @@ namespace GameServer
                     gamedata = u.gamedata, imagedata = u.imagedata, snggamedata = u.snggamedata, clubdata = u.clubdata,
                 };
             s.Send(MsgID.MsgID_QueryUserInfoAck, ack);
-        }
-
-        // The server's price list for turning diamonds into coins.
-        void DiamondToCoinInfo(Session s, QueryDiamondToCoinInfoReq req)
-        {
-            var ack = new QueryDiamondToCoinInfoAck();
-            foreach (int diamond in new[] { 10, 50, 100 })
-                ack.info.Add(new QueryDiamondToCoinInfoAck.DiamondToCoinInfo { diamond = diamond, coin = diamond * 1000 });
-            s.Send(MsgID.MsgID_QueryDiamondToCoinInfoAck, ack);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace GameServer
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
+            new ShopJobs(this);
         }
 
         public int TcpPort { get; private set; }
