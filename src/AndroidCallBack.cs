@@ -1,7 +1,8 @@
 /*
  * Takes string callbacks from the native side. The login callbacks copy the credentials into
  * SystemSettingManager and then send a LoginReq. The Google pay callback forwards the purchase
- * result in a BuyDiamondReq. The Facebook share callback reports the share as a share success.
+ * result in a BuyDiamondReq; the rewarded-video callback raises the watched event with its type. The Facebook share
+ * callback reports the share as a share success.
  * FacebookName keeps the third field of the last Facebook login in a public field.
  */
 using Assets.Scripts.Manager.Common;
@@ -55,6 +56,10 @@ public class AndroidCallBack : MonoSingleton<AndroidCallBack>
 		// The native payload string is passed unchanged as payresult.
 		buyDiamondMsg.payresult = bakMsgInfo;
 		Framework.Singleton<NetworkAccessFacade>.Instance.SendBuyDiamondReq(buyDiamondMsg);
+	}
+	public void OnShowRewardVideoSuccess(string type)
+	{
+		Framework.Singleton<EventBindingManager>.Instance.DoShowRewardVideoSuccess(int.Parse(type));
 	}
 	public void onJunmengLoginSuccess(string bakMsgInfo)
 	{

@@ -29,9 +29,6 @@ namespace GameServer
             server.On<BindUserReq>(MsgID.MsgID_BindUserReq, BindUser);
             server.On<UserChangeNameReq>(MsgID.MsgID_UserChangeNameReq, ChangeName);
             server.On<QueryUserInfoReq>(MsgID.MsgID_QueryUserInfoReq, QueryUserInfo);
-            server.On<QueryVipInfoReq>(MsgID.MsgID_QueryVipInfoReq, (s, req) =>
-                s.Send(MsgID.MsgID_QueryVipInfoAck, new QueryVipInfoAck { vipdata = Me(s).vipdata }));
-            server.On<QueryDiamondToCoinInfoReq>(MsgID.MsgID_QueryDiamondToCoinInfoReq, DiamondToCoinInfo);
         }
 
         static UserInfo Me(Session s)
@@ -199,13 +196,5 @@ namespace GameServer
             };
         }
 
-        // The server's price list for turning diamonds into coins.
-        void DiamondToCoinInfo(Session s, QueryDiamondToCoinInfoReq req)
-        {
-            var ack = new QueryDiamondToCoinInfoAck();
-            foreach (int diamond in new[] { 10, 50, 100 })
-                ack.info.Add(new QueryDiamondToCoinInfoAck.DiamondToCoinInfo { diamond = diamond, coin = diamond * 1000 });
-            s.Send(MsgID.MsgID_QueryDiamondToCoinInfoAck, ack);
-        }
     }
 }

@@ -29,6 +29,7 @@ namespace GameServer
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
             new TableJobs(this);
+            new ShopJobs(this);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
         }
