@@ -41,6 +41,7 @@ namespace GameServer
         public readonly RoomInfo Room;
         public readonly Seat[] Seats = new Seat[MaxSeats];
         public long Sb, Bb;
+        public int Scene;                 // the table scene the client shows: 1 aomen, 2 lasvegas
         public Action<Table> HandEnded;   // after a hand's result has played out
         public bool Playing { get; private set; }
 

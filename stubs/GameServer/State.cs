@@ -12,6 +12,7 @@ namespace GameServer
         public Session Session;   // the connection logged in as this account
         public bool Bot;          // a player the server plays itself
         public Table Table;       // the table the account sits at
+        public common.RoomInfo Room;   // the room the account is in
     }
 
     class State

@@ -17,9 +17,14 @@ namespace GameServer
     {
         const int NotEnoughCoin = 7, Failed = 1, NoSuchRoom = 3;   // EmotionErr 7 has its own tip box; 1: failed
         readonly State st;
-        readonly List<RoomInfo> rooms = new List<RoomInfo>();
         readonly List<Table> tables = new List<Table>();
         int lastTableId;
+
+        // Every room of every game, by type and level; the ring rooms are this file's. Another game's room type is
+        // entered and left through its entry in Entries and Leaves; a ring room's player sits at a table.
+        internal readonly List<RoomInfo> Rooms = new List<RoomInfo>();
+        internal readonly Dictionary<int, Action<Session, EnterRoomReq, RoomInfo>> Entries = new Dictionary<int, Action<Session, EnterRoomReq, RoomInfo>>();
+        internal readonly Dictionary<int, Action<Session>> Leaves = new Dictionary<int, Action<Session>>();
 
         public TableJobs(Server server)
         {
@@ -27,7 +32,7 @@ namespace GameServer
             // Beginner, intermediate and advanced rooms (EnumRoomType 1-3), three levels each: blinds and buy-in range.
             long[] blinds = { 10, 25, 50, 100, 250, 500, 1000, 2500, 5000 };
             for (int i = 0; i < blinds.Length; i++)
-                rooms.Add(new RoomInfo
+                Rooms.Add(new RoomInfo
                 {
                     basedata = new RoomInfo.BaseData
                     {
@@ -50,7 +55,7 @@ namespace GameServer
             server.Every(100, () => tables.ToList().ForEach(t => t.Tick()));
         }
 
-        static long Coins(Account a) { return a.Info.currencydata.coin; }
+        internal static long Coins(Account a) { return a.Info.currencydata.coin; }
 
         // Chips taken to the table: half the room's maximum, or all the player's coins when they are fewer.
         static long BuyIn(Account a, RoomInfo room)
@@ -62,9 +67,9 @@ namespace GameServer
         void GetRoomList(Session s, GetRoomListReq req)
         {
             var ack = new GetRoomListAck { roomtype = req.roomtype };
-            foreach (RoomInfo room in rooms.Where(r => req.roomtype == 0 || r.basedata.roomtype == req.roomtype))
+            foreach (RoomInfo room in Rooms.Where(r => req.roomtype == 0 || r.basedata.roomtype == req.roomtype))
             {
-                room.dynamicdata.usercount = tables.Where(t => t.Room == room).Sum(t => t.Occupied.Count());
+                room.dynamicdata.usercount = st.Accounts.Count(x => x.Room == room);
                 ack.roomlist.Add(room);
             }
             s.Send(MsgID.MsgID_GetRoomListAck, ack);
@@ -76,12 +81,18 @@ namespace GameServer
             Account a = s.Account;
             if (a?.Info == null) return;
             var ack = new EnterRoomAck();
+            List<RoomInfo> ring = Rooms.Where(r => r.basedata.roomtype <= 3).ToList();
             RoomInfo room = req.roomtype == 0
-                ? rooms.FirstOrDefault(r => r.basedata.mintakechips <= Coins(a) && Coins(a) <= r.basedata.maxtakechips)
-                    ?? rooms.Last(r => r.basedata.mintakechips <= Coins(a) || r == rooms[0])
-                : rooms.FirstOrDefault(r => r.basedata.roomtype == req.roomtype && r.basedata.roomlevel == req.roomlevel);
+                ? ring.FirstOrDefault(r => r.basedata.mintakechips <= Coins(a) && Coins(a) <= r.basedata.maxtakechips)
+                    ?? ring.Last(r => r.basedata.mintakechips <= Coins(a) || r == ring[0])
+                : Rooms.FirstOrDefault(r => r.basedata.roomtype == req.roomtype && r.basedata.roomlevel == req.roomlevel);
             if (room == null) ack.result = NoSuchRoom;
-            else if (a.Table != null) ack.result = (int)EnterRoomAck.Result.DUPLICATE_ENTERROOM;
+            else if (a.Room != null) ack.result = (int)EnterRoomAck.Result.DUPLICATE_ENTERROOM;
+            else if (Entries.TryGetValue(room.basedata.roomtype, out var enter))
+            {
+                enter(s, req, room);
+                return;
+            }
             else if (Coins(a) < room.basedata.mintakechips)
             {
                 ack.result = (int)EnterRoomAck.Result.NOT_ENOUGH_COIN;
@@ -96,30 +107,50 @@ namespace GameServer
         void Seat(Account a, RoomInfo room, Table leaving, long chips)
         {
             Table t = tables.FirstOrDefault(x => x.Room == room && x != leaving && !x.Full);
-            if (t == null)
-            {
-                tables.Add(t = new Table(++lastTableId, room, st.StackedDeck) { HandEnded = HandEnded });
-                var bot = new Account { LoginName = "bot" + t.Id, LoginType = "bot", Bot = true };
-                st.Accounts.Add(bot);
-                st.NewRole(bot, null, t.Id % 2 == 0, null).displayname = "Bot" + bot.Info.userid;
-                t.Sit(bot, BuyIn(bot, room));
-            }
+            if (t == null) NewBot(t = NewTable(room, room.basedata.roomtype == 2 ? 2 : 1), room.basedata.maxtakechips / 2);
+            SitDown(t, a, chips);
+        }
+
+        // A table the server runs (its hands, and the buy-ins after them), in the scene the client shows it in.
+        internal Table NewTable(RoomInfo room, int scene)
+        {
+            var t = new Table(++lastTableId, room, st.StackedDeck) { HandEnded = HandEnded, Scene = scene };
+            tables.Add(t);
+            return t;
+        }
+
+        // A player the server plays itself, seated at the table with the chips.
+        internal Account NewBot(Table t, long chips)
+        {
+            var bot = new Account { LoginName = "bot" + (st.Accounts.Count + 1), LoginType = "bot", Bot = true };
+            st.Accounts.Add(bot);
+            st.NewRole(bot, null, st.Accounts.Count % 2 == 0, null).displayname = "Bot" + bot.Info.userid;
+            bot.Room = t.Room;
+            t.Sit(bot, chips);
+            return bot;
+        }
+
+        // The player sits at the table with chips from its coins: it is told its seat and who sits there, the others see it.
+        internal void SitDown(Table t, Account a, long chips)
+        {
             a.Info.currencydata.coin -= chips;
+            a.Room = t.Room;
             Seat seat = t.Sit(a, chips);
             var mine = new SitDownNtf();
             mine.playerlist.AddRange(t.Occupied.Select(x => x.Info()));
             var others = new SitDownNtf();
             others.playerlist.Add(seat.Info());
             foreach (Seat x in t.Occupied.Where(x => x != seat)) x.Account.Session?.Send(TableMsgID.MsgID_SitDownNtf, others);
-            a.Session.Send(TableMsgID.MsgID_AssignSeatNtf, new AssignSeat { seat = seat.No, asplayer = true, scene = room.basedata.roomtype == 2 ? 2 : 1 });
+            a.Session.Send(TableMsgID.MsgID_AssignSeatNtf, new AssignSeat { seat = seat.No, asplayer = true, scene = t.Scene });
             a.Session.Send(TableMsgID.MsgID_SitDownNtf, mine);
         }
 
         // The player stands up with its chips back in its coins; the others see it leave. A table with no players left closes.
-        Seat Stand(Account a, int reason)
+        internal Seat Stand(Account a, int reason)
         {
             Table t = a.Table;
             Seat seat = t.Stand(a);
+            a.Room = null;
             a.Info.currencydata.coin += seat.Chips;
             t.Send(TableMsgID.MsgID_LeaveTableNtf, new LeaveTableNtf { displayname = a.Info.displayname, reason = reason });
             if (t.Occupied.All(x => x.Account.Bot)) tables.Remove(t);
@@ -152,6 +183,11 @@ namespace GameServer
         void LeaveRoom(Session s, LeaveRoomReq req)
         {
             Account a = s.Account;
+            if (a?.Room != null && Leaves.TryGetValue(a.Room.basedata.roomtype, out var leave))
+            {
+                leave(s);
+                return;
+            }
             if (a?.Table == null) return;
             RoomInfo room = a.Table.Room;
             Stand(a, (int)LeaveTableNtf.Reason.LEAVE_TABLE_NORMAL);
