@@ -2,11 +2,14 @@
 // clock, driven as a person would through the Player's commands. The engine is static: use it from [Collection("Engine")].
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Assets.Scripts.Network;
 using Framework;
+using Framework.OSAbstract;
 using Framework.SocketMsgHandle;
 using Player;
 using UnityEngine;
@@ -128,5 +131,59 @@ namespace Game.Tests
                 if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>) && !t.ContainsGenericParameters)
                     t.BaseType.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
+    }
+}
+
+namespace Game.Tests
+{
+    // Another player on a connection of its own, as its client would speak to the server: a new guest logged in, who
+    // sends requests and reads the replies and notices the server sends it.
+    public sealed class Peer : IDisposable
+    {
+        readonly Socket sock = new Socket(SocketType.Stream, ProtocolType.Tcp);
+
+        public Peer(Harness game, string device)
+        {
+            sock.Connect(IPAddress.Loopback, game.Server.TcpPort);
+            sock.ReceiveTimeout = 10000;
+            Send(lobby.MsgID.MsgID_RegisterTempUserReq, new lobby.RegisterTempUserReq { loginname = device, ismale = true });
+            Next<lobby.RegisterTempUserAck>(lobby.MsgID.MsgID_RegisterTempUserAck);
+            Send(lobby.MsgID.MsgID_LoginReq, new lobby.LoginReq { loginname = device, logintype = "udd.tempuser" });
+            Name = Next<lobby.LoginAck>(lobby.MsgID.MsgID_LoginAck).userinfo.displayname;
+        }
+
+        public string Name { get; }
+
+        public void Send<T>(Enum id, T msg)
+        {
+            byte[] body = UtilNet.SerializeNetMsg(msg);
+            sock.Send(MsgHead.Frame(Convert.ToUInt32(id), body, body.Length));
+        }
+
+        // The next message of that id the server sends this player, skipping others.
+        public T Next<T>(Enum id)
+        {
+            var head = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(MsgHead))];
+            while (true)
+            {
+                Read(head);
+                MsgHead h = UtilNet.BytesToStruct<MsgHead>(head);
+                var body = new byte[h.MsgLen];
+                Read(body);
+                if (h.MsgId == Convert.ToUInt32(id)) return UtilNet.DeserializeNetMsg<T>(body);
+            }
+        }
+
+        void Read(byte[] buf)
+        {
+            for (int n = 0; n < buf.Length; )
+            {
+                int got = sock.Receive(buf, n, buf.Length - n, SocketFlags.None);
+                if (got <= 0) throw new EndOfStreamException("the server closed the connection");
+                n += got;
+            }
+        }
+
+        public void Dispose() { sock.Close(); }
     }
 }

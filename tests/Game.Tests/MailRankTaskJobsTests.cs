@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Framework;
 using Framework.OSAbstract;
 using lobby;
@@ -241,20 +239,11 @@ namespace Game.Tests
         }
 
         // Another player on a connection of its own: a new guest, who signs in today if asked.
-        static Socket OtherPlayer(Harness game, string device, bool signs)
+        static Peer OtherPlayer(Harness game, string device, bool signs)
         {
-            var sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            sock.Connect(IPAddress.Loopback, game.Server.TcpPort);
-            void Send<T>(MsgID id, T msg)
-            {
-                byte[] body = UtilNet.SerializeNetMsg(msg);
-                sock.Send(MsgHead.Frame((uint)id, body, body.Length));
-            }
-            Send(MsgID.MsgID_RegisterTempUserReq, new RegisterTempUserReq { loginname = device, ismale = true });
-            sock.Receive(new byte[1]);   // the role is made: the next player's number is higher
-            Send(MsgID.MsgID_LoginReq, new LoginReq { loginname = device, logintype = "udd.tempuser" });
-            if (signs) Send(MsgID.MsgID_UserSignReq, new UserSignReq());
-            return sock;
+            var peer = new Peer(game, device);
+            if (signs) peer.Send(MsgID.MsgID_UserSignReq, new UserSignReq());
+            return peer;
         }
 
         static string Row(int i) { return Rank + "RankPageScrollView/page_panel/page_000/page_0_item_" + i + "/"; }
