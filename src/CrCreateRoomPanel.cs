@@ -208,7 +208,7 @@ public class CrCreateRoomPanel : MonoBehaviour {
     void OnLeftSelectBlindsMaxChipsButtonClick(GameObject go) {
         BlindsMaxChipsIndex--;
         if (BlindsMaxChipsIndex < 1) {
-            BlindsMaxChipsIndex = ConfigCustomRoomManager.Instance.CustomRoomDataList.Count-1 ;
+            BlindsMaxChipsIndex = ConfigCustomRoomManager.Instance.CustomRoomDataList.Count ;
         }
 
         BlindsMaxChipsLabel.text = this.GetBlindsByID(BlindsMaxChipsIndex);

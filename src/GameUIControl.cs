@@ -1789,7 +1789,7 @@ public class GameUIControl : MonoBehaviour {
             private void OnRoomSettingButtonClick(GameObject go)
             {
                 MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
-                GameObject popPanelGo = AddPopWidgetToPopPanel("Prefab/PopWidget/lobby/cr_room_setting_panel");
+                GameObject popPanelGo = AddPopWidgetToPopPanel("Prefab/PopWidget/Lobby/cr_room_setting_panel");
                 popPanelGo.GetComponent<CrRoomSettingPanel>().GameControl = this;
                 SetPopPanelBoxColliderWidgetActive(true);     
             }

@@ -28,7 +28,8 @@ namespace GameServer
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
-            new TableJobs(this);
+            var tables = new TableJobs(this);
+            new CustomTableJobs(this, tables);
             new ShopJobs(this);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);

@@ -60,6 +60,10 @@ namespace Player
             EngineHost.RegisterPrefab("member_panel", typeof(MemberPanel), typeof(MemberLinks));
             EngineHost.RegisterPrefab("member_recommend_widget", typeof(MemberRecommendWidget), typeof(VipTiersLinks));
             EngineHost.RegisterPrefab("bag_panel", typeof(MainSceneBagPanel), typeof(BagLinks));
+            EngineHost.RegisterPrefab("cr_room_list_panel", typeof(CrRoomListLinks), typeof(CrRoomListPanel));
+            EngineHost.RegisterPrefab("cr_create_room_panel", typeof(CrCreateRoomLinks), typeof(CrCreateRoomPanel));
+            EngineHost.RegisterPrefab("cr_room_setting_panel", typeof(CrRoomSettingLinks), typeof(CrRoomSettingPanel));
+            EngineHost.RegisterPrefab("msg_box_panel", typeof(MsgBoxLinks), typeof(MsgBoxPanel));
             foreach (string role in new[] { "Boy", "Girl" })
                 EngineHost.RegisterPrefab(role, typeof(GamePlayer), typeof(RoleAnimationControler), typeof(RoleEquipment), typeof(RoleStyleController));
         }
@@ -408,6 +412,52 @@ namespace Player
             clothes.bagPageScrollView = Prefabs.Pager(clothes, "bag_clothes_item", BagCommonManager.ClothItemCountPerPage);
             var props = bag.PropWidget.AddComponent<BagPropWidget>();
             props.bagPageScrollView = Prefabs.Pager(props, "bag_prop_item", BagCommonManager.PropertyItemCountPerPage);
+        }
+    }
+
+    // cr_room_list_panel: the pager of room rows (five a page) and the search widget's script.
+    public class CrRoomListLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<CrRoomListPanel>();
+            p.mRoomPageScrollView = Prefabs.Pager(p, "cr_room_list_item", 5);
+            p.RoomSearchWidget.AddComponent<CrRoomSearchWidget>();
+        }
+    }
+
+    // cr_create_room_panel: the seat count's starting text, the most seats.
+    public class CrCreateRoomLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            GetComponent<CrCreateRoomPanel>().PlayerCountLabel.text = "6";
+        }
+    }
+
+    // cr_room_setting_panel: the five other seats' rows; the password input's own label.
+    public class CrRoomSettingLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<CrRoomSettingPanel>();
+            p.FiveOtherPlayerList.AddRange(Held.Children(transform, "FiveOtherPlayerList", 5));
+            DestroyImmediate(p.PasswdLabel.gameObject);   // the blank the stand-in wired
+            p.PasswdLabel = p.PasswdInput.GetComponent<UILabel>();
+        }
+    }
+
+    // msg_box_panel: the invitations' widget inside its scroll view, with the hidden row it copies for each invitation.
+    public class MsgBoxLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<MsgBoxPanel>();
+            var widget = new GameObject("invite_widget");
+            widget.transform.parent = p.InvateScrollView.transform;
+            p.InviteWidget = widget.AddComponent<MbInviteWidget>();
+            p.InviteWidget.InviteItem.AddComponent<InviteItem>();
+            p.InviteWidget.InviteItem.SetActive(false);
         }
     }
 }

@@ -40,6 +40,7 @@ namespace Assets.Scripts.Scenes.Global
             CSysLog.Instance.InitialUnityLog("TexasPoker");
             LoadSettings();
             LoadConfigs();
+            MBMessageManager.Instance.InitManager();
             MonoSingletonAsGameObject<AssetBundleManager>.Instance.InitAssetBundleDatas();
             CmdAutoInstance instance = CmdAutoInstance.Instance;
             NetMsgManager.Instance.InitNetMsgDelegate();
