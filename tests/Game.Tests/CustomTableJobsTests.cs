@@ -11,7 +11,10 @@ namespace Game.Tests
     public class CustomTableJobsTests
     {
         const string Lobby = Harness.Lobby, Pop = Harness.LobbyPop, Venue = Pop + "game_venue_panel/", List = Pop + "cr_room_list_panel/",
+            CreatePanel = List + "PopPanel/cr_create_room_panel/",
             Aomen = "aomen/game_root/", Setting = Aomen + "PopPanel/cr_room_setting_panel/", Alert = "AlertManager/alert(Clone)/",
+            InvitePanel = Aomen + "PopPanel/cr_invite_player_panel/",
+            Invitation = Pop + "msg_box_panel/InvateScrollView/invite_widget/GridParentGo/InviteItem(Clone)/",
             TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel";
 
         static string Row(int i) { return List + "scroll_view/page_panel/page_000/page_0_item_" + i + "/"; }
@@ -34,6 +37,13 @@ namespace Game.Tests
             game.Run(Harness.Dt);
         }
 
+        // Another player, at its table, invites the named player.
+        static void Invite(Peer p, string name)
+        {
+            p.Send(TableMsgID.MsgID_InviteUserReq, new InviteUserReq { displayname = name });
+            Assert.Equal(0, p.Next<InviteUserAck>(TableMsgID.MsgID_InviteUserAck).result);
+        }
+
         // Another player makes a table (the config's first blinds and chip limits, six seats) and sits at it.
         static void Create(Peer p, string table, string password)
         {
@@ -43,6 +53,34 @@ namespace Game.Tests
             });
             Assert.Equal(0, p.Next<CreateCustomTableAck>(TableMsgID.MsgID_CreateCustomTableAck).result);
             p.Next<SitDownNtf>(TableMsgID.MsgID_SitDownNtf);
+        }
+
+        static int Enter(Peer p, string tableId, string password)
+        {
+            p.Send(TableMsgID.MsgID_EnterTableReq, new EnterTableReq { tableid = tableId, password = password });
+            return p.Next<EnterTableAck>(TableMsgID.MsgID_EnterTableAck).result;
+        }
+
+        // Creates a table from the room list as its owner would: its name and password, the config's first blinds, six seats.
+        static void CreateRoom(Harness game, string table, string password)
+        {
+            OpenRoomList(game);
+            game.Click(List + "CreateButton");
+            game.Run(Harness.Dt);
+            game.Type(CreatePanel + "RoomNameLabel", table);
+            game.Type(CreatePanel + "RoomPasswdLabel", password);
+            game.Click(CreatePanel + "ConfirmButton");
+        }
+
+        // The owner's invite panel for players by name, from the room settings.
+        static void OpenInvitePanel(Harness game)
+        {
+            game.Click(Aomen + "RoomSettingButton");
+            game.Run(Harness.Dt);
+            game.Click(Setting + "InviteButton");
+            game.Run(Harness.Dt);
+            game.Click(Aomen + "PopPanel/cr_invite_select_panel/PlayersButoon");
+            game.Run(Harness.Dt);
         }
 
         [Fact]
@@ -87,6 +125,124 @@ namespace Game.Tests
                 Seated(game, name);
                 Assert.False(game.Shows(Aomen + "RoomSettingButton"));
                 Assert.Equal(name, pirate.Next<SitDownNtf>(TableMsgID.MsgID_SitDownNtf).playerlist.Single().displayname);
+            }
+        }
+    
+        [Fact]
+        public void J35_CreateARoom_TheServerMakesTheTableAndSeatsItsCreatorAsOwner()
+        {
+            using (var game = new Harness())
+            using (var other = new Peer(game, "device-other"))
+            {
+                string name = game.EnterLobby();
+                OpenRoomList(game);
+                game.Click(List + "CreateButton");
+                game.Run(Harness.Dt);
+                Assert.Equal((name, "50/100(2万)"), (game.Label(CreatePanel + "RoomNameLabel"), game.Label(CreatePanel + "BlindsMaxChipsLabel")));
+                game.Type(CreatePanel + "RoomNameLabel", "High rollers");
+                game.Type(CreatePanel + "RoomPasswdLabel", "2468");
+                // Back from the first blinds to the last of the config, its second minimum, three seats.
+                game.Click(CreatePanel + "LeftSelectBlindsMaxChipsButton");
+                Assert.Equal("500/1000(20万)", game.Label(CreatePanel + "BlindsMaxChipsLabel"));
+                game.Click(CreatePanel + "RightSelectMinChipsButton");
+                Assert.Equal("5万", game.Label(CreatePanel + "MinChipsLabel"));
+                game.Click(CreatePanel + "RightSelectPlayersButton");
+                game.Click(CreatePanel + "RightSelectPlayersButton");
+                game.Click(CreatePanel + "ConfirmButton");
+                Seated(game, name);
+                Assert.True(game.Shows(Aomen + "RoomSettingButton"));
+                Assert.False(game.Shows(CreatePanel));
+
+                CreateCustomTableReq req = game.Received<CreateCustomTableReq>().Single();
+                Assert.Equal(("High rollers", "2468", 3, 500, 1000, 50000, 200000, 1), (req.tablename, req.password, req.maxuser, req.sbchips, req.bbchips, req.minhold, req.maxhold, req.sence));
+                other.Send(TableMsgID.MsgID_QueryCustomTableListReq, new QueryCustomTableListReq());
+                common.CustomTableInfo row = other.Next<QueryCustomTableListAck>(TableMsgID.MsgID_QueryCustomTableListAck).tables.Single();
+                Assert.Equal(("High rollers", name, true, 1, 3), (row.tablename, row.master, row.haspassword, row.curuser, row.maxuser));
+                Assert.Equal("", row.password);
+            }
+        }
+    
+        [Fact]
+        public void J36_TheOwnerChangesThePasswordForTheNextJoiner_AndKicksAPlayer()
+        {
+            using (var game = new Harness())
+            using (var guest = new Peer(game, "device-guest"))
+            {
+                string name = game.EnterLobby();
+                CreateRoom(game, "Home game", "");
+                Seated(game, name);
+                Assert.Equal(0, Enter(guest, "1", ""));
+                game.RunUntil(() => game.Shows(Aomen + "FivePlayerBoxcolliderBtn/" + guest.Name), 10, "the guest at the table");
+                game.Click(Aomen + "RoomSettingButton");
+                game.Run(Harness.Dt);
+                Assert.Equal(guest.Name, game.Label(Setting + "FiveOtherPlayerList/0/name_label"));
+
+                game.Type(Setting + "PasswdInput", "8642");
+                game.Click(Setting + "PasswdSubmitButton");
+                game.RunUntil(() => game.Label(TopTip) == "Password set", 5, "the password set");
+                game.Click(Setting + "FiveOtherPlayerList/0/handle_btn");
+                game.Run(Harness.Dt);
+                Assert.Equal("Kick " + guest.Name + " out of the table?", game.Label(Alert + "MessageLabel"));
+                game.Click(Alert + "OkButton");
+                LeaveTableNtf kicked = guest.Next<LeaveTableNtf>(TableMsgID.MsgID_LeaveTableNtf);
+                Assert.Equal((guest.Name, 4), (kicked.displayname, kicked.reason));
+                game.RunUntil(() => !game.Shows(Setting + "FiveOtherPlayerList/0/handle_btn"), 5, "the guest's row gone");
+                Assert.Equal(guest.Name, game.Received<KickOutUserReq>().Single().kickout_displayname);
+
+                Assert.Equal(4, Enter(guest, "1", ""));
+                Assert.Equal(0, Enter(guest, "1", "8642"));
+            }
+        }
+    
+        [Fact]
+        public void J37_TheOwnerInvitesAPlayerByName_TheInvitationReachesThem()
+        {
+            using (var game = new Harness())
+            using (var friend = new Peer(game, "device-friend"))
+            {
+                string name = game.EnterLobby();
+                CreateRoom(game, "Friday game", "1357");
+                Seated(game, name);
+                OpenInvitePanel(game);
+                game.Type(InvitePanel + "Namelabel", friend.Name);
+                game.Click(InvitePanel + "ConfirmButton");
+                game.RunUntil(() => game.Label(TopTip) == "Invitation sent", 5, "the invitation sent");
+                Assert.False(game.Shows(InvitePanel));
+
+                InviteUserNtf ntf = friend.Next<InviteUserNtf>(TableMsgID.MsgID_InviteUserNtf);
+                Assert.Equal(("Friday game", name, true, "1"), (ntf.table.tablename, ntf.table.master, ntf.table.haspassword, ntf.table.tableid));
+                Assert.Equal(friend.Name, game.Received<InviteUserReq>().Single().displayname);
+            }
+        }
+    
+        [Fact]
+        public void J38_AnInvitationShowsInTheMessageBox_JoinAsksForThePasswordAndSeatsThePlayer()
+        {
+            using (var game = new Harness())
+            using (var host = new Peer(game, "device-host"))
+            {
+                string name = game.EnterLobby();
+                Create(host, "Poker night", "9753");
+                Assert.False(game.Shows(Lobby + "MessageBoxButton/new_sprite"));
+                Invite(host, name);
+                game.RunUntil(() => game.Shows(Lobby + "MessageBoxButton/new_sprite"), 5, "the red dot");
+                game.Click(Lobby + "MessageBoxButton");
+                game.Run(Harness.Dt);
+                Assert.False(game.Shows(Lobby + "MessageBoxButton/new_sprite"));
+                Assert.Equal(("Poker night", host.Name, "50/100", "2000"), (game.Label(Invitation + "RoomNameLabel"), game.Label(Invitation + "PlayerNameLabel"),
+                    game.Label(Invitation + "BlindsLabel"), game.Label(Invitation + "MinChipsLabel")));
+
+                game.Run(Harness.Dt);
+                game.Click(Invitation + "JoinButton");
+                // The game starts with a room of its own (GameInfoManager's first RoomInfo), so it asks first.
+                Assert.Equal("You are at a table. Leave it and join this one?", game.Label(Alert + "MessageLabel"));
+                game.Click(Alert + "OkButton");
+                game.Run(Harness.Dt);
+                game.Type(Pop + "cr_password_panel/PasswordLabel", "9753");
+                game.Click(Pop + "cr_password_panel/ConfirmButton");
+                Seated(game, name);
+                Assert.Equal(name, host.Next<SitDownNtf>(TableMsgID.MsgID_SitDownNtf).playerlist.Single().displayname);
+                Assert.Equal(("1", "9753"), (game.Received<EnterTableReq>().Single().tableid, game.Received<EnterTableReq>().Single().password));
             }
         }
     }
