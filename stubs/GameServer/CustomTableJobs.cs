@@ -35,7 +35,7 @@ namespace GameServer
             st = server.State;
             this.tables = tables;
             // The custom rooms' lobby, where the player chooses a table.
-            RoomInfo lobby = Room(RoomLevel, "Custom rooms", 0, 0, 0, 0);
+            RoomInfo lobby = Room("Custom rooms", 0, 0, 0, 0);
             tables.Rooms.Add(lobby);
             tables.Entries[RoomType] = (s, req, room) =>
             {
@@ -79,11 +79,11 @@ namespace GameServer
             server.On<InviteUserReq>(TableMsgID.MsgID_InviteUserReq, Invite);
         }
 
-        static RoomInfo Room(int level, string name, long sb, long bb, long min, long max)
+        static RoomInfo Room(string name, long sb, long bb, long min, long max)
         {
             return new RoomInfo
             {
-                basedata = new RoomInfo.BaseData { roomtype = RoomType, roomlevel = level, roomname = name, sbchips = (int)sb, bbchips = (int)bb, mintakechips = min, maxtakechips = max },
+                basedata = new RoomInfo.BaseData { roomtype = RoomType, roomlevel = RoomLevel, roomname = name, sbchips = (int)sb, bbchips = (int)bb, mintakechips = min, maxtakechips = max },
                 dynamicdata = new RoomInfo.DynamicData(),
             };
         }
@@ -126,18 +126,17 @@ namespace GameServer
                 s.Account.Session?.Send(TableMsgID.MsgID_ChangeTableMasterNtf, new ChangeTableMasterNtf { table = Info(c, s.Account == c.Master) });
         }
 
-        // The creator must hold the minimum chips; it leaves any table it sits at and sits at the new one as its owner.
+        // The creator, at no table yet, must bring the minimum chips; it sits at the new table as its owner.
         void Create(Session s, CreateCustomTableReq req)
         {
             Account a = s.Account;
-            bool ok = a?.Info != null && req.tablename != "" && ValidPassword(req.password) && req.maxuser >= 2 && req.maxuser <= Table.MaxSeats
+            bool ok = a?.Info != null && a.Table == null && req.tablename != "" && ValidPassword(req.password) && req.maxuser >= 2 && req.maxuser <= Table.MaxSeats
                 && req.sence >= 1 && req.sence <= 2 && req.sbchips > 0 && req.bbchips >= req.sbchips && req.minhold <= req.maxhold
                 && Math.Min(TableJobs.Coins(a), req.maxhold / 2) >= req.minhold;
             s.Send(TableMsgID.MsgID_CreateCustomTableAck, new CreateCustomTableAck { result = ok ? 0 : Failed });
             if (!ok) return;
-            if (a.Table != null) Leave(a, Normal);
             var c = new Custom { No = ++lastNo, MaxUser = req.maxuser, Name = req.tablename, Password = req.password, Master = a };
-            c.Table = tables.NewTable(Room(RoomLevel, req.tablename, req.sbchips, req.bbchips, req.minhold, req.maxhold), req.sence);
+            c.Table = tables.NewTable(Room(req.tablename, req.sbchips, req.bbchips, req.minhold, req.maxhold), req.sence);
             customs.Add(c);
             tables.SitDown(c.Table, a, BuyIn(a, c));
             TellMaster(c);

@@ -1,6 +1,6 @@
 using System.Linq;
-using Player;
 using table;
+using UnityEngine;
 using Xunit;
 using TableMsgID = table.MsgID;
 
@@ -127,7 +127,7 @@ namespace Game.Tests
                 Assert.Equal(name, pirate.Next<SitDownNtf>(TableMsgID.MsgID_SitDownNtf).playerlist.Single().displayname);
             }
         }
-    
+
         [Fact]
         public void J35_CreateARoom_TheServerMakesTheTableAndSeatsItsCreatorAsOwner()
         {
@@ -161,7 +161,7 @@ namespace Game.Tests
                 Assert.Equal("", row.password);
             }
         }
-    
+
         [Fact]
         public void J36_TheOwnerChangesThePasswordForTheNextJoiner_AndKicksAPlayer()
         {
@@ -193,7 +193,7 @@ namespace Game.Tests
                 Assert.Equal(0, Enter(guest, "1", "8642"));
             }
         }
-    
+
         [Fact]
         public void J37_TheOwnerInvitesAPlayerByName_TheInvitationReachesThem()
         {
@@ -214,7 +214,7 @@ namespace Game.Tests
                 Assert.Equal(friend.Name, game.Received<InviteUserReq>().Single().displayname);
             }
         }
-    
+
         [Fact]
         public void J38_AnInvitationShowsInTheMessageBox_JoinAsksForThePasswordAndSeatsThePlayer()
         {
@@ -243,6 +243,77 @@ namespace Game.Tests
                 Seated(game, name);
                 Assert.Equal(name, host.Next<SitDownNtf>(TableMsgID.MsgID_SitDownNtf).playerlist.Single().displayname);
                 Assert.Equal(("1", "9753"), (game.Received<EnterTableReq>().Single().tableid, game.Received<EnterTableReq>().Single().password));
+            }
+        }
+
+        // The invite panel's refusals: oneself (the panel's own check), and the server's: no such player, one already at this
+        // table, one offline.
+        [Fact]
+        public void AnInvitationIsRefusedWithItsReason()
+        {
+            using (var game = new Harness())
+            using (var guest = new Peer(game, "device-guest"))
+            {
+                string name = game.EnterLobby();
+                string gone;
+                using (var away = new Peer(game, "device-away")) gone = away.Name;
+                CreateRoom(game, "Refusals", "");
+                Seated(game, name);
+                Assert.Equal(0, Enter(guest, "1", ""));
+                OpenInvitePanel(game);
+                foreach (var (who, why) in new[] { (name, "You cannot invite yourself"), ("Nobody", "The player does not exist"),
+                             (guest.Name, "The player is already at a table"), (gone, "The player is offline") })
+                {
+                    game.Type(InvitePanel + "Namelabel", who);
+                    game.Click(InvitePanel + "ConfirmButton");
+                    game.RunUntil(() => game.Label(InvitePanel + "WrongTipLabel") == why, 5, "the refusal for " + who);
+                }
+                Assert.Equal(3, game.Received<InviteUserReq>().Length);
+            }
+        }
+
+        // With the setting that refuses invitations, an invitation doesn't reach the message box.
+        [Fact]
+        public void ARefusedInvitationStaysOutOfTheMessageBox()
+        {
+            using (var game = new Harness())
+            using (var host = new Peer(game, "device-host"))
+            {
+                string name = game.EnterLobby();
+                Assets.Scripts.Manager.Common.SystemSettingManager.Instance.RefuseInvitation = true;
+                Create(host, "Not tonight", "");
+                Invite(host, name);
+                game.Run(0.5f);
+                game.Click(Lobby + "MessageBoxButton");
+                game.Run(2 * Harness.Dt);
+                Assert.True(game.Shows(Pop + "msg_box_panel/InvateScrollView/invite_widget/GridParentGo"));
+                Assert.False(game.Shows(Invitation));
+            }
+        }
+
+        // A kicked player goes back to the lobby, where the custom room list opens again; when the owner leaves, the next
+        // player owns the table and gets its settings button.
+        [Fact]
+        public void AKickedPlayerReturnsToTheLobby_TheOwnerLeavingPassesTheTableOn()
+        {
+            using (var game = new Harness())
+            using (var host = new Peer(game, "device-host"))
+            {
+                string name = game.EnterLobby();
+                Create(host, "Strict host", "");
+                OpenRoomList(game);
+                game.Click(Row(0) + "JoinButton");
+                Seated(game, name);
+                host.Send(TableMsgID.MsgID_KickOutUserReq, new KickOutUserReq { kickout_displayname = name });
+                Assert.Equal(0, host.Next<KickOutUserAck>(TableMsgID.MsgID_KickOutUserAck).result);
+                game.RunUntil(() => EngineHost.CurrentScene == "MainScene" && game.Label(Row(0) + "RoomNameLabel") == "Strict host", 10, "the custom room list again");
+                game.Run(Harness.Dt);
+
+                game.Click(Row(0) + "JoinButton");
+                Seated(game, name);
+                Assert.False(game.Shows(Aomen + "RoomSettingButton"));
+                host.Send(TableMsgID.MsgID_LeaveTableReq, new LeaveTableReq());
+                game.RunUntil(() => game.Shows(Aomen + "RoomSettingButton"), 5, "the settings button");
             }
         }
     }

@@ -1,8 +1,8 @@
 /*
  * Script of the first scene, kept across scenes: starts the log, loads the settings and every
- * config (the shipped copy where none is saved yet), registers the message handlers, keeps the
- * global widgets, hands received messages to their handlers each frame, offers a reconnect when the
- * server drops the connection, and then opens the login scene.
+ * config (the shipped copy where none is saved yet), starts the message box, registers the message
+ * handlers, keeps the global widgets, hands received messages to their handlers each frame, offers
+ * a reconnect when the server drops the connection, and then opens the login scene.
  */
 using System;
 using System.IO;
