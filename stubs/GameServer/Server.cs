@@ -23,6 +23,7 @@ namespace GameServer
         internal readonly State State = new State();
         internal readonly string ResourcesDir;
         readonly MailRankTaskJobs mailRankTask;
+        internal readonly ClubJobs Clubs;
 
         public Server(string resourcesDir)
         {
@@ -32,6 +33,7 @@ namespace GameServer
             new ShopJobs(this);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
+            Clubs = new ClubJobs(this);
         }
 
         public int TcpPort { get; private set; }
