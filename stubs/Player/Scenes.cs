@@ -8,6 +8,7 @@ using Assets.Scripts.Scenes.Game.PopWidget;
 using Assets.Scripts.Scenes.Global;
 using Assets.Scripts.Scenes.Main.PopWidget.Rank;
 using Assets.Scripts.Scenes.Main.PopWidget.Bag;
+using Assets.Scripts.Scenes.Main.PopWidget.Club;
 using Assets.Scripts.Scenes.Main.PopWidget.Shop;
 using Assets.Scripts.Scenes.Main.PopWidget.Shop.ShoppingCart;
 using UnityEngine;
@@ -60,6 +61,13 @@ namespace Player
             EngineHost.RegisterPrefab("member_panel", typeof(MemberPanel), typeof(MemberLinks));
             EngineHost.RegisterPrefab("member_recommend_widget", typeof(MemberRecommendWidget), typeof(VipTiersLinks));
             EngineHost.RegisterPrefab("bag_panel", typeof(MainSceneBagPanel), typeof(BagLinks));
+            EngineHost.RegisterPrefab("club_panel", typeof(ClubPanelLinks), typeof(ClubPanel));
+            EngineHost.RegisterPrefab("member_list_item", typeof(ClubMemberItem));
+            foreach (string manage in new[] { "club_manage_manager_widget", "club_manage_normal_widget" })
+                EngineHost.RegisterPrefab(manage, typeof(ClubManageWidget));
+            foreach (string list in new[] { "club_member_apply_list", "club_member_manager_widget" })
+                EngineHost.RegisterPrefab(list, typeof(ClubMemberManagePanel));
+            EngineHost.RegisterPrefab("club_kick_panel", typeof(KickOffClubMember));
             foreach (string role in new[] { "Boy", "Girl" })
                 EngineHost.RegisterPrefab(role, typeof(GamePlayer), typeof(RoleAnimationControler), typeof(RoleEquipment), typeof(RoleStyleController));
         }
@@ -328,6 +336,12 @@ namespace Player
         {
             var pager = new GameObject("scroll_view").AddComponent<PageScrollView>();
             pager.transform.parent = tab.transform;
+            return Items(pager, itemPrefab, perPage);
+        }
+
+        // The pager's pages hold perPage clones of the LobbyItem prefab.
+        public static PageScrollView Items(PageScrollView pager, string itemPrefab, int perPage)
+        {
             Object.DestroyImmediate(pager.ItemPrefab);
             pager.ItemPrefab = (GameObject)Resources.Load("Prefab/PopWidget/LobbyItem/" + itemPrefab);
             pager.ItemPrefabCountPerPage = perPage;
@@ -408,6 +422,24 @@ namespace Player
             clothes.bagPageScrollView = Prefabs.Pager(clothes, "bag_clothes_item", BagCommonManager.ClothItemCountPerPage);
             var props = bag.PropWidget.AddComponent<BagPropWidget>();
             props.bagPageScrollView = Prefabs.Pager(props, "bag_prop_item", BagCommonManager.PropertyItemCountPerPage);
+        }
+    }
+
+    // club_panel: the club list (shown) with its pager of club items, the search, my club and the members (hidden until the
+    // panel switches to them), whose pop-up panels hold nothing. The search's script is there before the list, which listens to it.
+    public class ClubPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            foreach (string widget in new[] { "club_search_widget", "club_mine_widget", "club_memeber_widget" })
+                transform.Find(widget).gameObject.SetActive(false);
+            transform.Find("club_search_widget").gameObject.AddComponent<ClubSearchWidget>();
+            transform.Find("club_mine_widget").gameObject.AddComponent<ClubMineWidget>();
+            transform.Find("club_memeber_widget").gameObject.AddComponent<ClubMemberPanel>();
+            foreach (string pop in new[] { "club_widget/pop_panel", "club_mine_widget/pop_panel", "club_memeber_widget/pop_panel" })
+                EngineHost.Empty(transform.Find(pop).gameObject);
+            Prefabs.Items(transform.Find("club_widget/center/center/Scroll View").gameObject.AddComponent<PageScrollView>(), "club_item", 4);
+            transform.Find("club_widget").gameObject.AddComponent<ClubWidget>();
         }
     }
 }
