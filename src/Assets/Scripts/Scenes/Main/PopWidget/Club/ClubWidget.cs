@@ -423,6 +423,7 @@ public class ClubWidget : MonoBehaviour {
 
     //被提出俱乐部通知
     private void OnGetKickoutNtf(KickoutClubMemberNtf ntf) {
+        if (ntf.userid != PlayerInfoManager.Instance.UserInfo.userid) return;
         PlayerInfoManager.Instance.UserInfo.clubdata = null;
         JudgePlayerjoinedClub();
 
