@@ -426,7 +426,8 @@ namespace Player
     }
 
     // club_panel: the club list (shown) with its pager of club items, the search, my club and the members (hidden until the
-    // panel switches to them), whose pop-up panels hold nothing. The search's script is there before the list, which listens to it.
+    // panel switches to them), whose pop-up panels hold nothing, and the applications' badges (hidden until applications wait).
+    // The search's script is there before the list, which listens to it.
     public class ClubPanelLinks : MonoBehaviour
     {
         void Awake()
@@ -438,6 +439,9 @@ namespace Player
             transform.Find("club_memeber_widget").gameObject.AddComponent<ClubMemberPanel>();
             foreach (string pop in new[] { "club_widget/pop_panel", "club_mine_widget/pop_panel", "club_memeber_widget/pop_panel" })
                 EngineHost.Empty(transform.Find(pop).gameObject);
+            foreach (string badge in new[] { "club_mine_widget/center/right/club_mine_member_list_btn/club_new_apply_sprite",
+                         "club_memeber_widget/right/top/club_member_apply_btn/club_member_new_sprite" })
+                transform.Find(badge).gameObject.SetActive(false);
             Prefabs.Items(transform.Find("club_widget/center/center/Scroll View").gameObject.AddComponent<PageScrollView>(), "club_item", 4);
             transform.Find("club_widget").gameObject.AddComponent<ClubWidget>();
         }

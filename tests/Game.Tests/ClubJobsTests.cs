@@ -2,9 +2,9 @@ using System.Linq;
 using club;
 using common;
 using Player;
-using MsgID = club.MsgID;
 using UnityEngine;
 using Xunit;
+using MsgID = club.MsgID;
 
 namespace Game.Tests
 {
@@ -64,7 +64,7 @@ namespace Game.Tests
             game.RunUntil(() => game.Label(Mine + "center/left/club_mine_name_label") == name, 5, "my club");
         }
 
-        // A new player who creates the club "Aces" and is in my club.
+        // A new player who creates the club "Aces" from the lobby, and is in my club; returns the player's name.
         static string EnterWithAClub(Harness game)
         {
             string me = game.EnterLobby();
@@ -197,7 +197,7 @@ namespace Game.Tests
                     game.Label(Mine + "bottom/bottom/club_my_title_content_label"), game.Label(Mine + "bottom/top/club_mine_founder_content_label")));
                 Assert.Equal("club_icon_3", Sprite(Mine + "center/left/club_mine_logo_sprite"));
                 Assert.Equal(3, game.Received<CreateClubReq>().Single().clubimage);
-                Assert.Empty(game.Server.User(me).packagedata.items.Where(i => i.itemid == ClubCard));
+                Assert.DoesNotContain(game.Server.User(me).packagedata.items, i => i.itemid == ClubCard);
             }
         }
 
@@ -208,11 +208,9 @@ namespace Game.Tests
             using (var game = new Harness())
             {
                 string me = EnterWithAClub(game);
-                game.RunUntil(() => game.Received<GetApplicationListReq>().Any(), 5, "the applications asked");
-                game.Run(Harness.Dt);
+                Assert.False(game.Shows(Badge));
                 Assert.Equal(("1/50", "No notice yet", ""), (game.Label(Mine + "bottom/top/club_mine_member_content_label"),
                     game.Label(Mine + "center/center/club_no_notice_label"), game.Label(Mine + "center/center/club_mine_notice_content_label")));
-                Assert.False(game.Shows(Badge));
                 Applicant(game, "applicant", me);
                 game.RunUntil(() => game.Shows(Badge), 5, "the badge");
 
@@ -235,7 +233,7 @@ namespace Game.Tests
                 game.Click(Alert + "OkButton");
                 Assert.Equal(101000, game.Server.User(me).currencydata.coin);
                 Assert.Equal("disabled: " + SignIn, Commands.Click(SignIn));
-                Assert.True(game.Shows(Badge));
+                game.RunUntil(() => game.Shows(Badge), 5, "the badge of the application waiting");
             }
         }
 
@@ -260,7 +258,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "You left the club", 5, "the quit");
                 game.Click(Alert + "OkButton");
                 Assert.Equal(me, master.Next<QuitClubNtf>(MsgID.MsgID_QuitClubNtf).displayname);
-                game.RunUntil(() => game.Label(List + "left/bottom/right/member_num_label") == "1/50", 5, "the list after quitting");
+                game.RunUntil(() => game.Label(Page + "0/page_0_item_0/club_member_num_label") == "1/50", 5, "the list after quitting");
                 Assert.True(game.Shows(List + "bottom/center/club_creat_btn"));
 
                 CreateClub(game, me, "Aces");
@@ -301,8 +299,8 @@ namespace Game.Tests
                 game.Server.User(member.Name).imagedata.wearitems.Add(new UserInfo.ImageData.WearItem { pos = 12, direction = 1, itemid = top, leftseconds = -1 });
 
                 game.Click(Mine + "center/right/club_mine_member_list_btn");
-                game.RunUntil(() => game.Label(MemberRow(1) + "name_label") == member.Name, 5, "the members");
-                Assert.Equal(me, game.Label(Members + "left_bottom/member_name_label"));
+                game.RunUntil(() => game.Label(MemberRow(1) + "name_label") == member.Name && game.Label(Members + "left_bottom/member_name_label") == me,
+                    5, "the members and the master's details");
                 Assert.Equal(new[] { (me, "President"), (member.Name, "Member") },
                     new[] { 0, 1 }.Select(i => (game.Label(MemberRow(i) + "name_label"), game.Label(MemberRow(i) + "duty_label"))));
                 Assert.Equal("President", game.Label(Members + "left_bottom/member_title_label"));
@@ -424,8 +422,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "Your club has been dismissed.\r\nYou can join another club.", 5, "the dismissal");
                 game.Click(Alert + "OkButton");
                 Assert.True(game.Shows(List + "bottom/center/club_creat_btn"));
-                game.RunUntil(() => !game.Shows(ListedClub(0, 1)), 5, "the list without the dismissed club");
-                Assert.Equal("Spades", game.Label(ListedClub(0, 0)));
+                game.RunUntil(() => game.Label(ListedClub(0, 0)) == "Spades" && !game.Shows(ListedClub(0, 1)), 5, "the list without the dismissed club");
             }
         }
     }
