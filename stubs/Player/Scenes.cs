@@ -8,6 +8,7 @@ using Assets.Scripts.Scenes.Game.PopWidget;
 using Assets.Scripts.Scenes.Global;
 using Assets.Scripts.Scenes.Main.PopWidget.Rank;
 using Assets.Scripts.Scenes.Main.PopWidget.Bag;
+using Assets.Scripts.Scenes.Main.PopWidget.Club;
 using Assets.Scripts.Scenes.Main.PopWidget.Shop;
 using Assets.Scripts.Scenes.Main.PopWidget.Shop.ShoppingCart;
 using UnityEngine;
@@ -64,6 +65,13 @@ namespace Player
             EngineHost.RegisterPrefab("cr_create_room_panel", typeof(CrCreateRoomLinks), typeof(CrCreateRoomPanel));
             EngineHost.RegisterPrefab("cr_room_setting_panel", typeof(CrRoomSettingLinks), typeof(CrRoomSettingPanel));
             EngineHost.RegisterPrefab("msg_box_panel", typeof(MsgBoxLinks), typeof(MsgBoxPanel));
+            EngineHost.RegisterPrefab("club_panel", typeof(ClubPanelLinks), typeof(ClubPanel));
+            EngineHost.RegisterPrefab("member_list_item", typeof(ClubMemberItem));
+            foreach (string manage in new[] { "club_manage_manager_widget", "club_manage_normal_widget" })
+                EngineHost.RegisterPrefab(manage, typeof(ClubManageWidget));
+            foreach (string list in new[] { "club_member_apply_list", "club_member_manager_widget" })
+                EngineHost.RegisterPrefab(list, typeof(ClubMemberManagePanel));
+            EngineHost.RegisterPrefab("club_kick_panel", typeof(KickOffClubMember));
             foreach (string role in new[] { "Boy", "Girl" })
                 EngineHost.RegisterPrefab(role, typeof(GamePlayer), typeof(RoleAnimationControler), typeof(RoleEquipment), typeof(RoleStyleController));
         }
@@ -332,6 +340,12 @@ namespace Player
         {
             var pager = new GameObject("scroll_view").AddComponent<PageScrollView>();
             pager.transform.parent = tab.transform;
+            return Items(pager, itemPrefab, perPage);
+        }
+
+        // The pager's pages hold perPage clones of the LobbyItem prefab.
+        public static PageScrollView Items(PageScrollView pager, string itemPrefab, int perPage)
+        {
             Object.DestroyImmediate(pager.ItemPrefab);
             pager.ItemPrefab = (GameObject)Resources.Load("Prefab/PopWidget/LobbyItem/" + itemPrefab);
             pager.ItemPrefabCountPerPage = perPage;
@@ -458,6 +472,28 @@ namespace Player
             p.InviteWidget = widget.AddComponent<MbInviteWidget>();
             p.InviteWidget.InviteItem.AddComponent<InviteItem>();
             p.InviteWidget.InviteItem.SetActive(false);
+        }
+    }
+
+    // club_panel: the club list (shown) with its pager of club items, the search, my club and the members (hidden until the
+    // panel switches to them), whose pop-up panels hold nothing, and the applications' badges (hidden until applications wait).
+    // The search's script is there before the list, which listens to it.
+    public class ClubPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            foreach (string widget in new[] { "club_search_widget", "club_mine_widget", "club_memeber_widget" })
+                transform.Find(widget).gameObject.SetActive(false);
+            transform.Find("club_search_widget").gameObject.AddComponent<ClubSearchWidget>();
+            transform.Find("club_mine_widget").gameObject.AddComponent<ClubMineWidget>();
+            transform.Find("club_memeber_widget").gameObject.AddComponent<ClubMemberPanel>();
+            foreach (string pop in new[] { "club_widget/pop_panel", "club_mine_widget/pop_panel", "club_memeber_widget/pop_panel" })
+                EngineHost.Empty(transform.Find(pop).gameObject);
+            foreach (string badge in new[] { "club_mine_widget/center/right/club_mine_member_list_btn/club_new_apply_sprite",
+                         "club_memeber_widget/right/top/club_member_apply_btn/club_member_new_sprite" })
+                transform.Find(badge).gameObject.SetActive(false);
+            Prefabs.Items(transform.Find("club_widget/center/center/Scroll View").gameObject.AddComponent<PageScrollView>(), "club_item", 4);
+            transform.Find("club_widget").gameObject.AddComponent<ClubWidget>();
         }
     }
 }
