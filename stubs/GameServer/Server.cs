@@ -28,7 +28,8 @@ namespace GameServer
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
-            new TableJobs(this);
+            var tableJobs = new TableJobs(this);
+            new BaccaratJobs(this, tableJobs);
             new ShopJobs(this);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
