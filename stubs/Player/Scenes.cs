@@ -24,7 +24,7 @@ namespace Player
             EngineHost.RegisterScene("MainScene", typeof(MainScene), typeof(MainSceneLinks));
             foreach (string table in new[] { "aomen", "lasvegas", "bahamas", "hawaii" })
                 EngineHost.RegisterScene(table, typeof(TableSceneLinks), typeof(GameSceneAddNodeManager));
-            EngineHost.RegisterScene("baccarat", typeof(BaccaratScene));
+            EngineHost.RegisterScene("baccarat", typeof(BaccaratScene), typeof(BaccaratSceneLinks));
 
             // Prefabs whose script is not named after them.
             EngineHost.RegisterPrefab("game_root", typeof(GameSceneControl), typeof(GameUIControl), typeof(GameRootLinks));
@@ -46,6 +46,7 @@ namespace Player
             foreach (string rank in new[] { "rank_panel", "lastweekrank_panel" })
                 EngineHost.RegisterPrefab(rank, typeof(RankPanelLinks), typeof(RankPanel));
             EngineHost.RegisterPrefab("kefu_panel", typeof(CustomServicePanel));
+            EngineHost.RegisterPrefab("baccarat_room", typeof(BaccaratRoom), typeof(BaccaratRoomLinks));
             // Prefabs holding items besides their script's fields: the links wake first, so that the panel finds the items.
             EngineHost.RegisterPrefab("girl_rank_panel", typeof(GirlRankLinks), typeof(GirlRankPanel));
             EngineHost.RegisterPrefab("girl_photos_panel", typeof(GirlPhotosLinks), typeof(GirlPhotosPanel));
@@ -408,6 +409,71 @@ namespace Player
             clothes.bagPageScrollView = Prefabs.Pager(clothes, "bag_clothes_item", BagCommonManager.ClothItemCountPerPage);
             var props = bag.PropWidget.AddComponent<BagPropWidget>();
             props.bagPageScrollView = Prefabs.Pager(props, "bag_prop_item", BagCommonManager.PropertyItemCountPerPage);
+        }
+    }
+
+    // baccarat_room: the room rows' grid holds one row (its cells, ten player-count marks), which the panel copies for
+    // more rooms; the password box, hidden, holds its input and buttons.
+    public class BaccaratRoomLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<BaccaratRoom>();
+            Transform row = p.RoomRoot.transform.Find("0");
+            Held.Children(row, "player_count/green_grid", 10).ToList();
+            foreach (Component part in new Component[] { p.CancelButton.transform, p.ConfirmButton.transform, p.password })
+                part.transform.parent = p.InputPasswordRoot.transform;
+            p.InputPasswordRoot.SetActive(false);
+        }
+    }
+
+    // What the baccarat scene's file holds besides its script's fields: the trend and the result panel with their
+    // scripts, the card animations' scripts, each betting area's chip template, the positions chips fly from and to, the
+    // result titles (banker, tie, player), and the pop-ups with their contents, hidden.
+    public class BaccaratSceneLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var scene = GetComponent<BaccaratScene>();
+            scene.HomeCardAnimation.gameObject.AddComponent<TurnPokAnimationFunction>().Type = TurnPokAnimationFunction.PlayerType.Player;
+            scene.GuestCardAnimation.gameObject.AddComponent<TurnPokAnimationFunction>().Type = TurnPokAnimationFunction.PlayerType.Guest;
+            foreach (GameObject area in new[] { scene.ZhuangButton, scene.XianButton, scene.HeButton, scene.ZhuangDuiButton, scene.XianDuiButton })
+                Prefabs.Hidden(area.transform.Find("grid"), "chip");
+            foreach (List<Vector3> points in new[] { scene.SelfGoldStart, scene.PlayerGoldStart, scene.SettlePlayerPosition, scene.SettleHostPosition, scene.SettleOtherPosition })
+                points.AddRange(Enumerable.Repeat(Vector3.zero, 5));
+            scene.ResultNotice.AddRange(new[] { "Banker wins", "Tie", "Player wins" });
+            Nest(scene.BaccaratPlayerRoot, scene.PlayerGrid, scene.OnlinePlayers, scene.BaccaratPlayerCloseButton.transform, scene.BaccaratPlayerCloseButton2.transform);
+            Nest(scene.ApplyHostRoot, scene.ApplyPlayerRoot, scene.ApplyButton.transform, scene.ApplyHostCloseButton.transform, scene.BankerRule.transform);
+            Nest(scene.SetGoldRoot, scene.GoldSlider, scene.PlayerOwnGold, scene.PlayerSetGold, scene.SetGoldConfirm.transform, scene.ClostGoldPanelButton.transform);
+            Nest(scene.BackerRuleRoot, scene.BankerRuleExit.transform);
+            foreach (GameObject hidden in new[] { scene.TrendPanelRoot, scene.BaccaratPlayerRoot, scene.ApplyHostRoot, scene.SetGoldRoot, scene.BackerRuleRoot,
+                         scene.PlayerObj, scene.ApplyPlayer, scene.ShowGoldObj, scene.WaitStartTimeAnimation.gameObject, scene.PlayerPoint.gameObject, scene.GuestPoint.gameObject })
+                hidden.SetActive(false);
+
+            var trend = new GameObject("trend").AddComponent<BaccaratTrend>();
+            trend.transform.parent = transform;
+            Transform big = trend.transform.Find("root");
+            Nest(big.gameObject, trend.IconRoot, trend.IconCircleRoot, trend.PlayerNum, trend.GuestNum, trend.DrawNum, trend.PlayerPair, trend.GuestPair, trend.CloseButton.transform,
+                trend.TrendSelectButton.transform, trend.TrendRuleSelectButton.transform, trend.TrendRoot.transform, trend.RulerRoot.transform);
+            big.gameObject.SetActive(false);
+            foreach (GameObject icon in new[] { trend.PlayerIcon, trend.GuestIcon, trend.DrawIcon })
+            {
+                Prefabs.Hidden(icon.transform, "host_pair");
+                Prefabs.Hidden(icon.transform, "player_pair");
+            }
+            foreach (GameObject template in new[] { trend.PlayerIcon, trend.GuestIcon, trend.DrawIcon, trend.PlayerIconCircle, trend.GuestIconCircle, trend.DrawIconCircle, trend.IconCircleEmpty })
+                template.SetActive(false);
+
+            var result = new GameObject("result_panel").AddComponent<BaccaratResultPanel>();
+            result.transform.parent = transform;
+            Held.Children(result.PlayerList, "", 5).ToList();
+            Nest(result.root, result.CloseButton.transform, result.Player, result.Hoster, result.PlayerList);
+            result.root.SetActive(false);
+        }
+
+        static void Nest(GameObject box, params Component[] parts)
+        {
+            foreach (Component part in parts) part.transform.parent = box.transform;
         }
     }
 }
