@@ -13,11 +13,10 @@ namespace Game.Tests
         const string Lobby = Harness.Lobby, Rooms = Harness.LobbyPop + "baccarat_room/", Scene = "baccarat/",
             Alert = "AlertManager/alert(Clone)/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel", Notice = Scene + "TipBoxAnimator/text";
 
-        // Opens the baccarat rooms from the lobby and waits for the list of the first type.
-        static void OpenRooms(Harness game)
+        // Waits for the baccarat rooms' list of the first type, which the panel asks for when it opens.
+        static void RoomList(Harness game)
         {
-            game.Click(Lobby + "BaccaratButton");
-            game.RunUntil(() => game.Label(Rooms + "RoomRoot/0/name") == "Baccarat 1-1", 5, "the baccarat rooms");
+            game.RunUntil(() => game.Label(Rooms + "RoomRoot/0/name") == "Baccarat 1-1", 10, "the baccarat rooms");
         }
 
         // Enters the first (open) room of the first type.
@@ -57,7 +56,8 @@ namespace Game.Tests
             using (var game = new Harness())
             {
                 game.EnterLobby();
-                OpenRooms(game);
+                game.Click(Lobby + "BaccaratButton");
+                RoomList(game);
                 string[] Row(int i) => new[] { "name", "min", "max", "aplly_num" }.Select(c => game.Label(Rooms + "RoomRoot/" + i + "/" + c)).ToArray();
                 Assert.Equal(new[] { "Baccarat 1-1", "1000", "100万", "5万" }, Row(0));
                 Assert.False(game.Shows(Rooms + "RoomRoot/0/lock"));
@@ -98,7 +98,8 @@ namespace Game.Tests
                 // Player 2 and 3 (5) draws an 8: 3. Banker king and 4 (4) stands on a player's third 8 and wins; had it
                 // drawn, the 7 would have given it 1.
                 game.Server.StackDeck(1, 25, 2, 16, 33, 45);
-                OpenRooms(game);
+                game.Click(Lobby + "BaccaratButton");
+                RoomList(game);
                 EnterRoom(game);
                 Assert.IsType<QueryGameStateReq>(game.Received<QueryGameStateReq>().Single());
                 Betting(game);
@@ -120,6 +121,11 @@ namespace Game.Tests
                     Enter(other);
                     Bet(other, (BettingArea.GuestWin, 5000));
                     game.RunUntil(() => game.Label(Scene + "XianButton/total") == "5000", 5, "the other player's bet");
+                    // Once the countdown is over, a bet is refused before it is sent.
+                    game.RunUntil(() => game.Label(Scene + "TimeClock") == "0", 20, "the end of the betting");
+                    game.Click(Scene + "ZhuangButton");
+                    Assert.Equal("Betting is closed", game.Label(Notice));
+                    Assert.Equal(2, game.Received<BettingReq>().Length);   // the player's first and the other player's
 
                     // The deal: the banker's 4 beats the player's 3; the bet comes back doubled.
                     game.RunUntil(() => game.Shows(Scene + "result_panel/root"), 90, "the result");
@@ -137,8 +143,7 @@ namespace Game.Tests
 
                 // Back in the room, which waits for its next round, the trend shows the result history.
                 game.Click(Scene + "BackMainButton");
-                game.RunUntil(() => game.Shows(Rooms + "RoomRoot/0"), 10, "the baccarat rooms");
-                game.Run(Harness.Dt);
+                RoomList(game);
                 EnterRoom(game);
                 game.RunUntil(() => game.Shows(Scene + "WaitStartTimeAnimation"), 5, "the wait for the next round");
                 game.Click(Scene + "trend/OpenButton");
@@ -156,7 +161,8 @@ namespace Game.Tests
                 using (var other = new Peer(game, "device-baccarat"))
                 {
                     Enter(other);
-                    OpenRooms(game);
+                    game.Click(Lobby + "BaccaratButton");
+                RoomList(game);
                     EnterRoom(game);
                     Betting(game);
 
@@ -190,7 +196,7 @@ namespace Game.Tests
                     Assert.False(game.Shows(Applicant));
 
                     game.Click(Scene + "BackMainButton");
-                    game.RunUntil(() => game.Shows(Rooms + "RoomRoot/0"), 10, "the baccarat rooms");
+                    RoomList(game);
                     Assert.IsType<lobby.LeaveRoomReq>(game.Received<lobby.LeaveRoomReq>().Single());
                     other.Send(baccarat.MsgID.MsgID_QueryPlayerListReq, new QueryPlayerListReq { topn = 100 });
                     Assert.Equal(other.Name, other.Next<QueryPlayerListAck>(baccarat.MsgID.MsgID_QueryPlayerListAck).players.Single().displayname);
