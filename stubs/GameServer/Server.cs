@@ -31,6 +31,7 @@ namespace GameServer
             new AccountJobs(this);
             var tables = new TableJobs(this);
             new CustomTableJobs(this, tables);
+            new BaccaratJobs(this, tables);
             new ShopJobs(this);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
