@@ -66,6 +66,7 @@ namespace Player
             EngineHost.RegisterPrefab("cr_create_room_panel", typeof(CrCreateRoomLinks), typeof(CrCreateRoomPanel));
             EngineHost.RegisterPrefab("cr_room_setting_panel", typeof(CrRoomSettingLinks), typeof(CrRoomSettingPanel));
             EngineHost.RegisterPrefab("msg_box_panel", typeof(MsgBoxLinks), typeof(MsgBoxPanel));
+            EngineHost.RegisterPrefab("cr_invate_club_panel", typeof(CrInviteClubLinks), typeof(CrInviteClubPanel));
             EngineHost.RegisterPrefab("club_panel", typeof(ClubPanelLinks), typeof(ClubPanel));
             EngineHost.RegisterPrefab("member_list_item", typeof(ClubMemberItem));
             foreach (string manage in new[] { "club_manage_manager_widget", "club_manage_normal_widget" })
@@ -459,6 +460,19 @@ namespace Player
             p.FiveOtherPlayerList.AddRange(Held.Children(transform, "FiveOtherPlayerList", 5));
             DestroyImmediate(p.PasswdLabel.gameObject);   // the blank the stand-in wired
             p.PasswdLabel = p.PasswdInput.GetComponent<UILabel>();
+        }
+    }
+
+    // cr_invate_club_panel: the hidden member row it copies for each club member, whose invite button is its invite_btn.
+    public class CrInviteClubLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            GameObject row = GetComponent<CrInviteClubPanel>().ClubMemberItem;
+            row.SetActive(false);
+            var item = row.AddComponent<CrMemberItem>();
+            DestroyImmediate(item.InvitePlayerButton);   // the blank the stand-in wired
+            item.InvitePlayerButton = row.transform.Find("invite_btn").gameObject;
         }
     }
 

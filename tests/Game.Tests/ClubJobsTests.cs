@@ -12,7 +12,7 @@ namespace Game.Tests
     [Collection("Engine")]
     public class ClubJobsTests
     {
-        const string Lobby = Harness.Lobby, Club = Harness.LobbyPop + "club_pannel/", List = Club + "club_widget/", Mine = Club + "club_mine_widget/",
+        internal const string Lobby = Harness.Lobby, Club = Harness.LobbyPop + "club_pannel/", List = Club + "club_widget/", Mine = Club + "club_mine_widget/",
             Members = Club + "club_memeber_widget/", Alert = "AlertManager/alert(Clone)/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel",
             Create = List + "pop_panel/club_create_widget/", Page = List + "center/center/Scroll View/page_panel/page_00",
             ApplyList = Members + "pop_panel/club_member_apply_list/", Manage = Mine + "center/right/club_mine_member_manage_btn";
@@ -26,7 +26,7 @@ namespace Game.Tests
         }
 
         // Another player who creates a club with a club card the server gives.
-        static Peer Master(Harness game, string device, string club)
+        internal static Peer Master(Harness game, string device, string club)
         {
             var peer = new Peer(game, device);
             GiveClubCard(game, peer.Name);
@@ -45,7 +45,7 @@ namespace Game.Tests
         }
 
         // Opens the club list from the lobby, and waits for the first club listed, if one is named.
-        static void OpenClubs(Harness game, string first = null)
+        internal static void OpenClubs(Harness game, string first = null)
         {
             game.Click(Lobby + "WanghongButton");
             game.Run(Harness.Dt);
@@ -79,14 +79,14 @@ namespace Game.Tests
         static string ApplicantRow(int i) { return ApplyList + "scrollview_widget/grid/member_list_item(Clone)[" + i + "]/"; }
 
         // Applies to the club the list shows first.
-        static void Apply(Harness game)
+        internal static void Apply(Harness game)
         {
             game.Click(List + "bottom/left/club_apply_btn");
             game.RunUntil(() => game.Label(TopTip) == "Application sent", 5, "the application sent");
         }
 
         // The club's master accepts the player's application: the list's button to my club shows.
-        static void Accepted(Harness game, Peer master, string me)
+        internal static void Accepted(Harness game, Peer master, string me)
         {
             master.Send(MsgID.MsgID_AcceptClubMemberReq, new AcceptClubMemberReq { userid = game.Server.User(me).userid });
             game.RunUntil(() => game.Shows(List + "bottom/center/club_mine_btn"), 5, "the my-club button");

@@ -216,6 +216,39 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J37_FromTheirClubsRoomTheOwnerInvitesAClubMember_TheInvitationReachesThem()
+        {
+            using (var game = new Harness())
+            using (Peer master = ClubJobsTests.Master(game, "device-master", "Aces"))
+            {
+                string name = game.EnterLobby();
+                ClubJobsTests.OpenClubs(game, "Aces");
+                ClubJobsTests.Apply(game);
+                ClubJobsTests.Accepted(game, master, name);
+                game.Click(ClubJobsTests.List + "bottom/center/club_mine_btn");
+                game.Run(Harness.Dt);
+                string clubRooms = ClubJobsTests.Mine + "pop_panel/cr_room_list_panel(Clone)/", create = clubRooms + "PopPanel/cr_create_room_panel/";
+                game.Click(ClubJobsTests.Mine + "center/right/create_room_btn");
+                game.Run(Harness.Dt);
+                game.Click(clubRooms + "CreateButton");
+                game.Run(Harness.Dt);
+                game.Type(create + "RoomNameLabel", "Aces night");
+                game.Click(create + "ConfirmButton");
+                Seated(game, name);
+
+                game.Click(Aomen + "RoomSettingButton");
+                game.Run(Harness.Dt);
+                game.Click(Setting + "InviteButton");
+                game.Run(Harness.Dt);
+                game.Click(Aomen + "PopPanel/cr_invite_select_panel/ClubMemberButton");
+                string row = Aomen + "PopPanel/cr_invate_club_panel/ItemGridParent/ClubMemberItem(Clone)/";
+                game.RunUntil(() => game.Label(row + "NameLabel") == master.Name, 5, "the club's members");
+                game.Click(row + "invite_btn");
+                Assert.Equal("Aces night", master.Next<InviteUserNtf>(TableMsgID.MsgID_InviteUserNtf).table.tablename);
+            }
+        }
+
+        [Fact]
         public void J38_AnInvitationShowsInTheMessageBox_JoinAsksForThePasswordAndSeatsThePlayer()
         {
             using (var game = new Harness())
