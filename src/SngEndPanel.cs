@@ -30,6 +30,7 @@ public class SngEndPanel : MonoBehaviour
     {
         LeaveRoomReq leaveRoomReq = new LeaveRoomReq();
         Singleton<NetworkAccessFacade>.Instance.SendLeaveRoomReq(leaveRoomReq);
+        Singleton<ChangeSceneManager>.Instance.SaveType = Singleton<GameInfoManager>.Instance.GetChangeRoomSaveType(Singleton<GameInfoManager>.Instance.RoomInfo);
         Singleton<ChangeSceneManager>.Instance.ChangeToScene("MainScene", "LoadingScene");
     }
 }

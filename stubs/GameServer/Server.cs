@@ -28,8 +28,9 @@ namespace GameServer
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
-            new TableJobs(this);
-            new ShopJobs(this);
+            var tables = new TableJobs(this);
+            var shop = new ShopJobs(this);
+            new SngJobs(this, tables, shop);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
         }

@@ -33,6 +33,8 @@ namespace GameServer
             [1] = (10000, 0, 0, 0), [2] = (0, 10, 0, 0), [3] = (0, 0, 1, 0), [4] = (0, 0, 0, 500),
         };
         static readonly int[] DiamondToCoin = { 10, 50, 100 };
+        // Props that another job uses (the SNG ticket enters a tournament), by item id: true when the use took the prop.
+        internal readonly Dictionary<int, Func<Session, bool>> Uses = new Dictionary<int, Func<Session, bool>>();
 
         public ShopJobs(Server server)
         {
@@ -358,7 +360,8 @@ namespace GameServer
         {
             var ack = new UseItemAck { itemid = req.itemid };
             UserInfo.ItemData held = s.Account?.Info == null ? null : InBag(s.Account, req.itemid);
-            if (held == null || !items.TryGetValue(req.itemid, out Item item) || !PropEffects.TryGetValue(item.SubType, out var effect))
+            if (held == null || !items.TryGetValue(req.itemid, out Item item)
+                || !PropEffects.TryGetValue(item.SubType, out var effect) && !(Uses.TryGetValue(req.itemid, out var use) && use(s)))
             {
                 ack.result = 1;
                 s.Send(MsgID.MsgID_UseItemAck, ack);

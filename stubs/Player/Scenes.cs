@@ -34,7 +34,7 @@ namespace Player
                 EngineHost.RegisterPrefab(effect, typeof(DeleteSelfWithTime));
             EngineHost.RegisterPrefab("game_chat_panel", typeof(GameChatWidgetNew), typeof(ChatPanelLinks));
             EngineHost.RegisterPrefab("game_playerinfo_panel", typeof(GamePlayerInfoWidget), typeof(PlayerInfoLinks));
-            EngineHost.RegisterPrefab("headsup_game_root", typeof(HeadsUpGameControl));
+            EngineHost.RegisterPrefab("headsup_game_root", typeof(HeadsUpGameControl), typeof(HeadsUpRootLinks));
             EngineHost.RegisterPrefab("game_venue_panel", typeof(LobbyPanel), typeof(LobbyPanelLinks));
             EngineHost.RegisterPrefab("download_assetbundles_panel", typeof(GlobalDownLoadAssetbundlesPanel));
             EngineHost.RegisterPrefab("create_role_panel", typeof(CreateRolePanel), typeof(CreateRoleLinks));
@@ -46,9 +46,12 @@ namespace Player
             foreach (string rank in new[] { "rank_panel", "lastweekrank_panel" })
                 EngineHost.RegisterPrefab(rank, typeof(RankPanelLinks), typeof(RankPanel));
             EngineHost.RegisterPrefab("kefu_panel", typeof(CustomServicePanel));
+            EngineHost.RegisterPrefab("sng_result_Panel", typeof(SngResultPanel), typeof(SngResultLinks));
             // Prefabs holding items besides their script's fields: the links wake first, so that the panel finds the items.
             EngineHost.RegisterPrefab("girl_rank_panel", typeof(GirlRankLinks), typeof(GirlRankPanel));
             EngineHost.RegisterPrefab("girl_photos_panel", typeof(GirlPhotosLinks), typeof(GirlPhotosPanel));
+            EngineHost.RegisterPrefab("sng_panel", typeof(SngPanelLinks), typeof(SNGRoomPanel));
+            EngineHost.RegisterPrefab("sng_lobby_item", typeof(SngItemLinks), typeof(SNGItem));
             EngineHost.RegisterPrefab("shop_panel", typeof(MainSceneShopPanel), typeof(TabManagerWidget), typeof(ShopLinks));
             EngineHost.RegisterPrefab("shop_item", typeof(ShopItem), typeof(ShopItemLinks));
             EngineHost.RegisterPrefab("shopping_cart_daojuwidget", typeof(ShoppingCartWidget));
@@ -147,6 +150,47 @@ namespace Player
             foreach (GameObject hidden in new[] { quick.QuickChatItem, emo.EmoItem, record.TextChatItem, record.AudioChatItem, p.AudioQuanChatSprite, p.BottomInputWidget,
                          p.EmoChatWidget, p.RecordChatWidget })
                 hidden.SetActive(false);
+        }
+    }
+
+    // The headsup_game_root prefab's five board cards.
+    public class HeadsUpRootLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            GetComponent<HeadsUpGameControl>().FivePokerList.AddRange(Held.Children(transform, "FivePokerList", 5).Select(g => g.GetComponent<UITexture>()));
+        }
+    }
+
+    // sng_panel: its sign-up confirm panel, hidden, with the prize rows of the first two places.
+    public class SngPanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var confirm = Prefabs.Hidden(transform, "ConfirmPanel").AddComponent<SNGConfirmPanel>();
+            confirm.AwardParent = Held.Children(confirm.transform, "AwardParent", 2).ToArray();
+            GetComponent<SNGRoomPanel>().ConfirmPanel = confirm;
+        }
+    }
+
+    // An SNG list item's prize rows of the first two places.
+    public class SngItemLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            GetComponent<SNGItem>().AwardParent = Held.Children(transform, "AwardParent", 2).ToArray();
+        }
+    }
+
+    // sng_result_Panel: the place medals, hidden, and where its buttons stand when three or two show.
+    public class SngResultLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<SngResultPanel>();
+            foreach (GameObject medal in new[] { p.FristSprite, p.SecondSprite, p.ThirdSprite, p.FourthSprite, p.FifthSprite, p.SixthSprite }) medal.SetActive(false);
+            p.ThreeBtnPosList = Enumerable.Repeat(Vector3.zero, 3).ToList();
+            p.TwoBtnPosList = Enumerable.Repeat(Vector3.zero, 2).ToList();
         }
     }
 
