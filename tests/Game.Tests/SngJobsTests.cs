@@ -31,7 +31,7 @@ namespace Game.Tests
             game.Click(Lobby + "TexaspokerSelectBtn");
             game.Run(Harness.Dt);
             game.Click(Pop + "texaspoker_select_panel/SngButton");
-            game.RunUntil(() => game.Label(Item(0) + "PayCount") != null, 5, "the SNG list");
+            game.RunUntil(() => !string.IsNullOrEmpty(game.Label(Item(0) + "PayCount")), 5, "the SNG list");
         }
 
         // Signs up for the first tournament of the list.
@@ -71,7 +71,7 @@ namespace Game.Tests
             game.Click(Lobby + "TexaspokerSelectBtn");
             game.Run(Harness.Dt);
             game.Click(Pop + "texaspoker_select_panel/SimpleTexasButton");
-            game.RunUntil(() => game.Label(Pop + "game_venue_panel/chuangguan_item_widget/0/item_mangzhu_sprite/mangzhu_label") != null, 5, "the room list");
+            game.RunUntil(() => !string.IsNullOrEmpty(game.Label(Pop + "game_venue_panel/chuangguan_item_widget/0/item_mangzhu_sprite/mangzhu_label")), 5, "the room list");
             game.Click(Pop + "game_venue_panel/chuangguan_item_widget/0/item_button");
             Seated(game, name);
             MyTurn(game);
