@@ -85,7 +85,7 @@ namespace Game.Tests
             {
                 if (game.Shows(Root + "CoverButton")) game.Click(Root + "CoverButton");
                 return done();
-            }, 120, what);
+            }, 300, what);   // game time; the blinds rise by the server's clock
         }
 
         static void AllIn(Harness game)
