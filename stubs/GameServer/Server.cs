@@ -32,7 +32,8 @@ namespace GameServer
             var tables = new TableJobs(this);
             new CustomTableJobs(this, tables);
             new BaccaratJobs(this, tables);
-            new ShopJobs(this);
+            var shop = new ShopJobs(this);
+            new SngJobs(this, tables, shop);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
             Clubs = new ClubJobs(this);
