@@ -247,15 +247,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J45_TheBagListsBoughtClothes_WearingThemIsSavedAndRenewingAddsTheirTime()
+        public void J45_TheBagListsBoughtClothes_WearingThemIsSavedAndRenewingAnExpiredOneBuysItAgain()
         {
             using (var game = new Harness())
             {
-                game.EnterLobby();
+                string name = game.EnterLobby();
                 BuyTop(game, "7 days");
+                game.Server.User(name).packagedata.items.Single(i => i.itemid == Top().Id).leftseconds = 0;   // its time has run out
                 game.Click(Shop + "BagButton");
                 string item = BagItem("ClotWidget");
-                game.RunUntil(() => game.Label(item + "CountLabel") == "7 days left", 5, "the bag");
+                game.RunUntil(() => game.Label(item + "CountLabel") == "0 min left", 5, "the bag with the expired top");
                 game.Run(Harness.Dt);
                 game.Click(item + "BackGroundSprite");
                 Assert.Equal(Top().Id, Worn(EnumWearPosition.WEAR_POS_CLOTH_UP));
@@ -264,7 +265,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Shows(Bag + Cart + "SettleAccountsButton"), 5, "the renewal cart");
                 game.Run(Harness.Dt);
                 game.Click(Bag + Cart + "SettleAccountsButton");
-                game.RunUntil(() => game.Label(item + "CountLabel") == "14 days left", 5, "the renewal");
+                game.RunUntil(() => game.Label(item + "CountLabel") == "7 days left", 5, "the renewal");
                 Assert.Equal("9.60万", game.Label(Lobby + "CoinNumLabel"));
 
                 game.Click(Bag + "closeBtn");
