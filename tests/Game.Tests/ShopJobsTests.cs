@@ -168,6 +168,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AClubMembersPacksShowTheClubsExtraDiamonds()
+        {
+            using (var game = new Harness())
+            using (Peer master = ClubJobsTests.Master(game, "device-master", "Aces"))
+            {
+                string name = game.EnterLobby();
+                ClubJobsTests.OpenClubs(game, "Aces");
+                ClubJobsTests.Apply(game);
+                ClubJobsTests.Accepted(game, master, name);
+                game.Click(ClubJobsTests.List + "top/club_back_btn");
+                game.Run(Harness.Dt);
+                game.Click(Lobby + "SupplementDiamondButton");
+                game.RunUntil(() => game.Label(Recharge + "[1]/buy_right_up_corner/extra_number_label") == "+6", 5, "the club's 10% on the 60-diamond pack");
+                Assert.Single(game.Received<BuyDiamondPrivilegeReq>());
+            }
+        }
+
+        [Fact]
         public void J42_TheAdPackPlaysAnAdWhoseRewardIsClaimed_WithNoViewsLeftItIsDisabled()
         {
             using (var game = new Harness())
