@@ -45,7 +45,7 @@ namespace Game.Tests
         }
 
         // Opens the club list from the lobby, and waits for the first club listed, if one is named.
-        internal static void OpenClubs(Harness game, string first = null)
+        static void OpenClubs(Harness game, string first = null)
         {
             game.Click(Lobby + "WanghongButton");
             game.Run(Harness.Dt);
@@ -79,17 +79,27 @@ namespace Game.Tests
         static string ApplicantRow(int i) { return ApplyList + "scrollview_widget/grid/member_list_item(Clone)[" + i + "]/"; }
 
         // Applies to the club the list shows first.
-        internal static void Apply(Harness game)
+        static void Apply(Harness game)
         {
             game.Click(List + "bottom/left/club_apply_btn");
             game.RunUntil(() => game.Label(TopTip) == "Application sent", 5, "the application sent");
         }
 
         // The club's master accepts the player's application: the list's button to my club shows.
-        internal static void Accepted(Harness game, Peer master, string me)
+        static void Accepted(Harness game, Peer master, string me)
         {
             master.Send(MsgID.MsgID_AcceptClubMemberReq, new AcceptClubMemberReq { userid = game.Server.User(me).userid });
             game.RunUntil(() => game.Shows(List + "bottom/center/club_mine_btn"), 5, "the my-club button");
+        }
+
+        // A new player who applies to the first club listed, the master's, and is accepted; returns the player's name.
+        internal static string EnterAsMember(Harness game, Peer master, string club)
+        {
+            string me = game.EnterLobby();
+            OpenClubs(game, club);
+            Apply(game);
+            Accepted(game, master, me);
+            return me;
         }
 
         // From my club, the master opens the members and their applicants.
@@ -244,10 +254,7 @@ namespace Game.Tests
             using (var game = new Harness())
             {
                 Peer master = Master(game, "master", "Spades");
-                string me = game.EnterLobby();
-                OpenClubs(game, "Spades");
-                Apply(game);
-                Accepted(game, master, me);
+                string me = EnterAsMember(game, master, "Spades");
                 game.Click(Alert + "OkButton");
                 game.Click(List + "bottom/center/club_mine_btn");
                 game.RunUntil(() => game.Label(Mine + "bottom/top/club_mine_member_content_label") == "2/50", 5, "my club");

@@ -221,10 +221,7 @@ namespace Game.Tests
             using (var game = new Harness())
             using (Peer master = ClubJobsTests.Master(game, "device-master", "Aces"))
             {
-                string name = game.EnterLobby();
-                ClubJobsTests.OpenClubs(game, "Aces");
-                ClubJobsTests.Apply(game);
-                ClubJobsTests.Accepted(game, master, name);
+                string name = ClubJobsTests.EnterAsMember(game, master, "Aces");
                 game.Click(ClubJobsTests.List + "bottom/center/club_mine_btn");
                 game.Run(Harness.Dt);
                 string clubRooms = ClubJobsTests.Mine + "pop_panel/cr_room_list_panel(Clone)/", create = clubRooms + "PopPanel/cr_create_room_panel/";

@@ -173,10 +173,7 @@ namespace Game.Tests
             using (var game = new Harness())
             using (Peer master = ClubJobsTests.Master(game, "device-master", "Aces"))
             {
-                string name = game.EnterLobby();
-                ClubJobsTests.OpenClubs(game, "Aces");
-                ClubJobsTests.Apply(game);
-                ClubJobsTests.Accepted(game, master, name);
+                ClubJobsTests.EnterAsMember(game, master, "Aces");
                 game.Click(ClubJobsTests.List + "top/club_back_btn");
                 game.Run(Harness.Dt);
                 game.Click(Lobby + "SupplementDiamondButton");
