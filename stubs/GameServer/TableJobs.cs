@@ -145,7 +145,8 @@ namespace GameServer
             a.Session.Send(TableMsgID.MsgID_SitDownNtf, mine);
         }
 
-        // The player stands up with its chips back in its coins; the others see it leave. A table with no players left closes.
+        // The player stands up with its chips back in its coins; the others see it leave. A table with no players left closes,
+        // and its bots leave the room (its online count).
         internal Seat Stand(Account a, int reason)
         {
             Table t = a.Table;
@@ -153,7 +154,11 @@ namespace GameServer
             a.Room = null;
             a.Info.currencydata.coin += seat.Chips;
             t.Send(TableMsgID.MsgID_LeaveTableNtf, new LeaveTableNtf { displayname = a.Info.displayname, reason = reason });
-            if (t.Occupied.All(x => x.Account.Bot)) tables.Remove(t);
+            if (t.Occupied.All(x => x.Account.Bot))
+            {
+                tables.Remove(t);
+                foreach (Seat bot in t.Occupied) bot.Account.Room = null;
+            }
             return seat;
         }
 
