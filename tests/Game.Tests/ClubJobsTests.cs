@@ -418,6 +418,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "You were removed from the club", 5, "the kick-out");
                 game.Click(Alert + "OkButton");
                 Assert.True(game.Shows(List + "bottom/center/club_creat_btn"));
+                game.RunUntil(() => game.Label(ListedClub(0, 1)) == "Hearts", 5, "the club list again");
 
                 game.Click(Page + "0/page_0_item_1");
                 Apply(game);
