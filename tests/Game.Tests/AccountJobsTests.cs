@@ -11,7 +11,7 @@ namespace Game.Tests
     {
         const string Pop = "LoginScene/PopPanel/", Login = Pop + "login_panel/",
             Register = Pop + "register_panel_normal/", Role = Pop + "create_role_panel/create_widget/", FindPasswd = Pop + "find_passwd_panel/",
-            Lobby = Harness.Lobby, TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel", Phone = "13800138000";
+            Lobby = Harness.Lobby, TopTip = Harness.TopTip, Phone = "13800138000";
 
         [Fact]
         public void J5_RegisterWithPhoneAndSmsCodeThenEntersTheLobby()
@@ -110,7 +110,7 @@ namespace Game.Tests
             game.Click(Lobby + "SettingBtn");
             game.Run(Harness.Dt);
             game.Click(Harness.LobbyPop + "setting_panel/ZhuxiaoButton");
-            game.Click("AlertManager/alert(Clone)/OkButton");
+            game.Click(Harness.Alert + "OkButton");
             game.RunUntil(() => EngineHost.CurrentScene == "LoginScene", 5, "the login scene");
         }
 

@@ -14,7 +14,7 @@ namespace Game.Tests
     [Collection("Engine")]
     public class AccountSessionTests
     {
-        const string Main = Harness.Lobby, Alert = "AlertManager/alert(Clone)/";
+        const string Main = Harness.Lobby, Alert = Harness.Alert;
         const string CreateRole = "LoginScene/PopPanel/create_role_panel/", Bind = Harness.LobbyPop + "bind_phone_normal_panel/";
         const string Phone = "13800001111";
 

@@ -11,7 +11,7 @@ namespace Game.Tests
     public class BaccaratJobsTests
     {
         const string Lobby = Harness.Lobby, Rooms = Harness.LobbyPop + "baccarat_room/", Scene = "baccarat/",
-            Alert = "AlertManager/alert(Clone)/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel", Notice = Scene + "TipBoxAnimator/text";
+            Alert = Harness.Alert, TopTip = Harness.TopTip, Notice = Scene + "TipBoxAnimator/text";
 
         // Waits for the baccarat rooms' list of the first type, which the panel asks for when it opens.
         static void RoomList(Harness game)

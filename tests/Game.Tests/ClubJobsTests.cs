@@ -13,7 +13,7 @@ namespace Game.Tests
     public class ClubJobsTests
     {
         internal const string Lobby = Harness.Lobby, Club = Harness.LobbyPop + "club_pannel/", List = Club + "club_widget/", Mine = Club + "club_mine_widget/",
-            Members = Club + "club_memeber_widget/", Alert = "AlertManager/alert(Clone)/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel",
+            Members = Club + "club_memeber_widget/", Alert = Harness.Alert, TopTip = Harness.TopTip,
             Create = List + "pop_panel/club_create_widget/", Page = List + "center/center/Scroll View/page_panel/page_00",
             ApplyList = Members + "pop_panel/club_member_apply_list/", Manage = Mine + "center/right/club_mine_member_manage_btn";
         const int ClubCard = 6;

@@ -12,10 +12,10 @@ namespace Game.Tests
     {
         const string Lobby = Harness.Lobby, Pop = Harness.LobbyPop, Venue = Pop + "game_venue_panel/", List = Pop + "cr_room_list_panel/",
             CreatePanel = List + "PopPanel/cr_create_room_panel/",
-            Aomen = "aomen/game_root/", Setting = Aomen + "PopPanel/cr_room_setting_panel/", Alert = "AlertManager/alert(Clone)/",
+            Aomen = "aomen/game_root/", Setting = Aomen + "PopPanel/cr_room_setting_panel/", Alert = Harness.Alert,
             InvitePanel = Aomen + "PopPanel/cr_invite_player_panel/",
             Invitation = Pop + "msg_box_panel/InvateScrollView/invite_widget/GridParentGo/InviteItem(Clone)/",
-            TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel";
+            TopTip = Harness.TopTip;
 
         static string Row(int i) { return List + "scroll_view/page_panel/page_000/page_0_item_" + i + "/"; }
 

@@ -12,8 +12,8 @@ namespace Game.Tests
     [Collection("Engine")]
     public class GirlPrizeJobsTests
     {
-        const string Main = Harness.Lobby, Pop = Harness.LobbyPop, Alert = "AlertManager/alert(Clone)/",
-            TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel", ScrollTip = "GlobalScene/global_scene_ui/GlobalScollMsgBox/MsgLabel",
+        const string Main = Harness.Lobby, Pop = Harness.LobbyPop, Alert = Harness.Alert,
+            TopTip = Harness.TopTip, ScrollTip = "GlobalScene/global_scene_ui/GlobalScollMsgBox/MsgLabel",
             Rank = Pop + "girl_rank_panel/", Photos = Rank + "PopPanel/girl_photos_panel/",
             Change = Pop + "change_panel/", Address = Change + "PopPanel/change_address_panel/", Settings = Pop + "setting_panel/";
 

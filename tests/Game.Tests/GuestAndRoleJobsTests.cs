@@ -11,7 +11,7 @@ namespace Game.Tests
     [Collection("Engine")]
     public class GuestAndRoleJobsTests
     {
-        const string Pop = "LoginScene/PopPanel/", Role = Pop + "create_role_panel/", Alert = "AlertManager/alert(Clone)/";
+        const string Pop = "LoginScene/PopPanel/", Role = Pop + "create_role_panel/", Alert = Harness.Alert;
         const string Lobby = Harness.Lobby;
 
         static void ToLobby(Harness game)

@@ -25,6 +25,7 @@ namespace Game.Tests
         public const float Dt = 0.05f;
         public const string UpdatePanel = "LoginScene/PopPanel/download_assetbundles_panel";
         public const string Lobby = "MainScene/camera/panel/main_widget/", LobbyPop = "MainScene/camera/panel/PopPanel/";
+        public const string Alert = "AlertManager/alert(Clone)/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel";
         public readonly GameServer.Server Server = new GameServer.Server(Path.Combine(AppContext.BaseDirectory, "Resources"));
         public readonly string DataDir = Directory.CreateTempSubdirectory("game-client").FullName;
 

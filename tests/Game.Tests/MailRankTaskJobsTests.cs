@@ -14,8 +14,8 @@ namespace Game.Tests
     [Collection("Engine")]
     public class MailRankTaskJobsTests
     {
-        const string Main = Harness.Lobby, Pop = Harness.LobbyPop, Alert = "AlertManager/alert(Clone)/",
-            TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel",
+        const string Main = Harness.Lobby, Pop = Harness.LobbyPop, Alert = Harness.Alert,
+            TopTip = Harness.TopTip,
             Mail = Pop + "mail_panel/", Detail = Mail + "Pop_panel/mail_detail_widget/", Rank = Pop + "rank_panel/",
             Info = Rank + "PopPanel/game_playerinfo_panel/", ShareBtn = Info + "right_widget/player_info_widget/Scroll View/Grid/info_widget/share_btn",
             Share = Info + "PopPanel/share_widget/", Sign = Pop + "sign_panel/", Tasks = Pop + "task_panel/EverydayTaskScrollview/grid",

@@ -14,7 +14,7 @@ namespace Game.Tests
     public class ShopJobsTests
     {
         const string Lobby = Harness.Lobby, Pop = Harness.LobbyPop, Shop = Pop + "shop_panel/", Bag = Pop + "bag_panel/",
-            Cart = "PopPanel/shopping_cart_widget/", PropsCart = Shop + "PopPanel/shopping_cart_daojuwidget/", Alert = "AlertManager/alert(Clone)/",
+            Cart = "PopPanel/shopping_cart_widget/", PropsCart = Shop + "PopPanel/shopping_cart_daojuwidget/", Alert = Harness.Alert,
             Recharge = Pop + "recharge_panel/BuyZuanshiGrid/buy_zuanshi_item(Clone)", Member = Pop + "member_panel/";
 
         static string Tile(string tab, int i) { return Shop + tab + "/scroll_view/page_panel/page_000/page_0_item_" + i + "/"; }

@@ -13,7 +13,7 @@ namespace Game.Tests
     public class SngJobsTests
     {
         const string Lobby = Harness.Lobby, Pop = Harness.LobbyPop, Sng = Pop + "sng_panel/", Confirm = Sng + "ConfirmPanel/",
-            Alert = "AlertManager/alert(Clone)/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel",
+            Alert = Harness.Alert, TopTip = Harness.TopTip,
             Root = "aomen/game_root/", Me = "SelfPlayerInfoSprite/", Result = Root + "PopPanel/sng_result_Panel/",
             Girls = Root + "PopPanel/headsup_select_girl_panel/", HeadsUp = "aomen/headsup_game_root/PopPanel/";
         // Card ids: spades 1-13, hearts 14-26, clubs 27-39, diamonds 40-52, each from 2 to ace. The five bots sit before

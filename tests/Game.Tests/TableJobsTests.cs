@@ -14,7 +14,7 @@ namespace Game.Tests
     public class TableJobsTests
     {
         const string Lobby = Harness.Lobby, Pop = Harness.LobbyPop, Select = Pop + "texaspoker_select_panel/", Venue = Pop + "game_venue_panel/",
-            Alert = "AlertManager/alert(Clone)/", TopTip = "GlobalScene/global_scene_ui/GlobalTopTipsMsgBox/MsgLabel",
+            Alert = Harness.Alert, TopTip = Harness.TopTip,
             Aomen = "aomen/game_root/", LasVegas = "lasvegas/game_root/", Me = "SelfPlayerInfoSprite/";
         // Card ids: spades 1-13, hearts 14-26, clubs 27-39, diamonds 40-52, each from 2 to ace. Dealt in seat order (the
         // bot sits first): the bot's first card, the player's, the bot's second, the player's, then the board.
