@@ -38,13 +38,14 @@ namespace Player
                 {
                     string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
                     string arg = words.Length > 1 ? words[1] : "", rest = words.Length > 2 ? words[2] : "";
+                    string path = words.Length > 1 ? line.Trim().Substring(words[0].Length).Trim() : ""; // click, press and release: the rest of the line, spaces and all
                     switch (words.Length == 0 ? "" : words[0].ToLowerInvariant())
                     {
                         case "": break;
-                        case "click": Report(Commands.Click(arg)); break;
+                        case "click": Report(Commands.Click(path)); break;
                         case "type": Report(Commands.Type(arg, rest)); break;
-                        case "press": Report(Commands.Press(arg, true)); break;
-                        case "release": Report(Commands.Press(arg, false)); break;
+                        case "press": Report(Commands.Press(path, true)); break;
+                        case "release": Report(Commands.Press(path, false)); break;
                         case "show": Console.Write(Commands.Show()); break;
                         case "wait" when double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds): waitUntil = now + seconds; break;
                         case "quit": Application.Quit(); break;
