@@ -99,6 +99,7 @@ public class SettingPanel : MonoBehaviour
         UIEventListener.Get(PingjiaGameButton).onClick = OnPingjiaGameButtonClick;
         UIEventListener.Get(BugFankuiButton).onClick = OnBugFankuiButtonClick;
         UIEventListener.Get(ZhuxiaoButton).onClick = OnZhuxiaoButtonClick;
+        UIEventListener.Get(ExitGameButton).onClick = OnExitGameButtonClick;
 
         EventDelegate onChanging;
 
