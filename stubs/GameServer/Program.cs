@@ -1,4 +1,4 @@
-// Stand-in for the game server: the console program. TCP port from Configs/ConfigServerIP.xml, HTTP port from GAME_HTTP_PORT.
+// Stand-in for the game server: the console program. TCP port from GAME_SERVER_PORT or Configs/ConfigServerIP.xml, HTTP port from GAME_HTTP_PORT.
 using System;
 using System.IO;
 using System.Linq;
@@ -13,9 +13,9 @@ namespace GameServer
             string resources = Path.Combine(AppContext.BaseDirectory, "Resources");
             var row = XDocument.Load(Path.Combine(resources, "Configs", "ConfigServerIP.xml")).Root.Elements()
                 .First(e => (string)e.Attribute("Default") == "1");
-            string http = Environment.GetEnvironmentVariable("GAME_HTTP_PORT");
+            string http = Environment.GetEnvironmentVariable("GAME_HTTP_PORT"), tcp = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
             var server = new Server(resources);
-            server.Start((int)row.Attribute("Port"), string.IsNullOrEmpty(http) ? 18080 : int.Parse(http));
+            server.Start(string.IsNullOrEmpty(tcp) ? (int)row.Attribute("Port") : int.Parse(tcp), string.IsNullOrEmpty(http) ? 18080 : int.Parse(http));
             Console.WriteLine($"Game server stand-in: TCP 127.0.0.1:{server.TcpPort}, HTTP 127.0.0.1:{server.HttpPort}");
             string line;
             while ((line = Console.ReadLine()) != null && line.Trim() != "quit") { }
