@@ -112,6 +112,7 @@ namespace Player
             scene.SixBetChipsPoint.AddRange(Held.Children(transform, "SixBetChipsPoint", 6));
             scene.SixHandPokerPoint.AddRange(Held.Children(transform, "SixHandPokerPoint", 6));
             scene.CommonPokerList.AddRange(Held.Children(transform, "CommonPokerList", 5));
+            scene.CommonPokerList.ForEach(EngineHost.Empty);   // no card on a board slot until one is dealt there
             ui.SixZhuangjiaSprite.AddRange(Held.Children(transform, "SixZhuangjiaSprite", 6));
             ui.SixResultPlayerPoint.AddRange(Held.Children(transform, "SixResultPlayerPoint", 6));
             ui.FivePlayerBoxcolliderBtn.AddRange(Held.Children(transform, "FivePlayerBoxcolliderBtn", 5));

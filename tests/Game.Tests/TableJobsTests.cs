@@ -221,6 +221,14 @@ namespace Game.Tests
                 game.RunUntil(() => game.Shows(root + Me + "hands_poker"), 5, "the player's cards face up");
                 Assert.Equal(new[] { PlayerActionType.PlayerAction_Call, PlayerActionType.PlayerAction_Fold }, Actions(game).Skip(3));
                 Assert.Single(game.Received<ShowHandCardsReq>());
+
+                // A third player who sits down during the hand's result shows at the table once the result is over.
+                using (var third = new Peer(game, "device-third"))
+                {
+                    EnterRoomReq room = game.Received<EnterRoomReq>().Single();
+                    third.Send(lobby.MsgID.MsgID_EnterRoomReq, new EnterRoomReq { roomtype = room.roomtype, roomlevel = room.roomlevel });
+                    game.RunUntil(() => game.Shows(root + "FivePlayerBoxcolliderBtn/" + third.Name), 10, "the third player at the table");
+                }
             }
         }
 
