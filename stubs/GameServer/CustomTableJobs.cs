@@ -159,7 +159,11 @@ namespace GameServer
             }
             s.Send(TableMsgID.MsgID_EnterTableAck, ack);
             if (ack.result != 0) return;
-            if (a.Table != null) Leave(a, Normal);
+            if (a.Table != null)
+            {
+                s.Send(TableMsgID.MsgID_StandUpNtf, new StandUpNtf { seat = a.Table.Find(a).No });   // as a change of table: the client leaves its seat first
+                Leave(a, Normal);
+            }
             tables.SitDown(c.Table, a, BuyIn(a, c));
         }
 

@@ -273,6 +273,21 @@ namespace Game.Tests
                 Seated(game, name);
                 Assert.Equal(name, host.Next<SitDownNtf>(TableMsgID.MsgID_SitDownNtf).playerlist.Single().displayname);
                 Assert.Equal(("1", "9753"), (game.Received<EnterTableReq>().Single().tableid, game.Received<EnterTableReq>().Single().password));
+
+                // Seated there, an invitation to another table, joined from the table's message box: its seats show.
+                using (var other = new Peer(game, "device-other"))
+                {
+                    Create(other, "Late game", "");
+                    Invite(other, name);
+                    game.RunUntil(() => game.Shows(Aomen + "MessageBoxButton/new_sprite"), 5, "the red dot at the table");
+                    game.Click(Aomen + "MessageBoxButton");
+                    game.Run(Harness.Dt);
+                    game.Run(Harness.Dt);
+                    game.Click(Aomen + "PopPanel/msg_box_panel/InvateScrollView/invite_widget/GridParentGo/InviteItem(Clone)/JoinButton");
+                    game.Click(Alert + "OkButton");
+                    game.RunUntil(() => game.Shows(Aomen + "FivePlayerBoxcolliderBtn/" + other.Name), 10, "the other table's owner");
+                    Assert.Equal(name, game.Label(Aomen + "SelfPlayerInfoSprite/name_label"));
+                }
             }
         }
 
