@@ -225,6 +225,11 @@ namespace Game.Tests
                     game.RunUntil(() => game.Label(Main + "RoleNameLabel") == name, 10, "the lobby");
                     OpenSettings(game);
                     Assert.Equal((false, 0.5f, 0.3f, 0.6f), SettingValues());
+
+                    game.Click(Settings + "ExitGameButton");
+                    Assert.Equal("Exit the game?", game.Label(Alert + "MessageLabel"));
+                    game.Click(Alert + "OkButton");
+                    Assert.True(EngineHost.QuitRequested);
                 }
                 finally
                 {
