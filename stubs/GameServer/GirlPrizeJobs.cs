@@ -1,5 +1,5 @@
 // Stand-in for the game server: the girls' hearts and donors (J53), the prize exchange with contact addresses and
-// exchange records (J54), the notices and rewards the server pushes by itself (J56) and the customer-service messages (J57).
+// exchange records (J54), the notices and rewards the operator pushes (J56) and the customer-service messages (J57).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -117,13 +117,13 @@ namespace GameServer
         // ---- Mail (J47)
 
         // Puts a mail in the player's box and tells the client if the player is online.
-        internal void SendMail(Account a, string title, string content, long coins, int tickets)
+        internal void SendMail(Account a, string title, string content, long coins, long diamonds, long tickets)
         {
             var mail = new MailAck.Mail
             {
                 header = new MailAck.Mailhead { ID = ++lastMailId, from = "System", title = title, time = DateTime.Now.ToString("yyyy-MM-dd HH:mm") },
                 content = content,
-                attachments = coins > 0 || tickets > 0 ? new MailAck.Attachments { coins = coins, ticket = tickets } : null,
+                attachments = coins > 0 || diamonds > 0 || tickets > 0 ? new MailAck.Attachments { coins = coins, diamond = diamonds, ticket = tickets } : null,
             };
             Of(a).Mails.Add(mail);
             a.Info.maildata.newmail = NewMail(a);

@@ -1,4 +1,4 @@
-// Stand-in for the game server: the console program. TCP port from GAME_SERVER_PORT or Configs/ConfigServerIP.xml, HTTP port from GAME_HTTP_PORT.
+// Stand-in for the game server: the console program, which reads the operator's lines (Server.Operate) until "quit". TCP port from GAME_SERVER_PORT or Configs/ConfigServerIP.xml, HTTP port from GAME_HTTP_PORT.
 using System;
 using System.IO;
 using System.Linq;
@@ -18,7 +18,7 @@ namespace GameServer
             server.Start(string.IsNullOrEmpty(tcp) ? (int)row.Attribute("Port") : int.Parse(tcp), string.IsNullOrEmpty(http) ? 18080 : int.Parse(http));
             Console.WriteLine($"Game server stand-in: TCP 127.0.0.1:{server.TcpPort}, HTTP 127.0.0.1:{server.HttpPort}");
             string line;
-            while ((line = Console.ReadLine()) != null && line.Trim() != "quit") { }
+            while ((line = Console.ReadLine()) != null && line.Trim() != "quit") Console.WriteLine(server.Operate(line));
             server.Stop();
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the game server: TCP on 127.0.0.1, each frame a MsgHead and a protobuf body, a handler per message id.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
@@ -19,6 +20,7 @@ namespace GameServer
         TcpListener listener;
         UpdateSite site;
         readonly GirlPrizeJobs girlPrize;
+        const int NoticeSeconds = 5;   // a top notice's and a reward's time on screen
 
         internal readonly State State = new State();
         internal readonly string ResourcesDir;
@@ -48,22 +50,58 @@ namespace GameServer
             lock (sync) return State.VerifyCodes.TryGetValue(mobile, out string code) ? code : null;
         }
 
-        // Puts a mail (with coins or tickets to take) in the named player's box, as the server's own mail does.
-        public void SendMail(string displayName, string title, string content, long coins, int tickets)
+        // The game operator's lines, which the console (Program) reads: mail to a player by name or to all, a scrolling or a
+        // top notice and a reward (added to each player's currency) to the players online. Returns what was done.
+        public string Operate(string line)
         {
-            lock (sync) mailRankTask.SendMail(State.ByDisplayName(displayName), title, content, coins, tickets);
+            string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            string verb = words.Length > 0 ? words[0] : "", rest = words.Length > 1 ? words[1].Trim() : "";
+            string[] parts = rest.Split('|').Select(p => p.Trim()).ToArray();
+            List<lobby.TaskAward> awards = Awards(verb == "reward" ? rest : verb == "mail" && parts.Length > 3 ? parts[3] : "");
+            long Sum(lobby.TaskAward.TaskAwardObjType type) => awards.Where(w => w.type == type).Sum(w => w.count);
+            lock (sync)
+                switch (awards == null ? "" : verb)
+                {
+                    case "mail" when parts.Length >= 3:
+                        var to = State.Accounts.FindAll(a => a.Info != null && !a.Bot && (parts[0] == "all" || a.Info.displayname == parts[0]));
+                        to.ForEach(a => mailRankTask.SendMail(a, parts[1], parts[2], Sum(lobby.TaskAward.TaskAwardObjType.COIN),
+                            Sum(lobby.TaskAward.TaskAwardObjType.DIAMOND), Sum(lobby.TaskAward.TaskAwardObjType.TICKET)));
+                        return "Mail sent to " + to.Count + " player(s)";
+                    case "scroll":
+                    case "top":
+                        girlPrize.Push(new lobby.RealTimeMessageNtf
+                        {
+                            messagetype = (int)lobby.RealTimeMessageNtf.MessageType.TEXT, text = rest,
+                            showstyle = verb == "top" ? lobby.RealTimeMessageNtf.ShowStyle.TOPSTYLE : lobby.RealTimeMessageNtf.ShowStyle.TIPSTYLE,
+                            staysecond = verb == "top" ? NoticeSeconds : 1,   // a scrolling notice's: the times it runs
+                        });
+                        return "Notice sent";
+                    case "reward" when awards.Count > 0:
+                        var reward = new lobby.RealTimeMessageNtf { messagetype = (int)lobby.RealTimeMessageNtf.MessageType.REWARD, staysecond = NoticeSeconds };
+                        reward.awards.AddRange(awards);
+                        girlPrize.Push(reward);
+                        return "Reward sent";
+                }
+            return "operator: mail NAME|all | TITLE | TEXT [| 5000 coins 10 diamonds 2 tickets], scroll TEXT, top TEXT, reward 500 coins 20 tickets, quit";
+        }
+
+        // "500 coins 20 tickets": counts of coins, diamonds or tickets; null if the words aren't such pairs.
+        static List<lobby.TaskAward> Awards(string text)
+        {
+            string[] w = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var awards = new List<lobby.TaskAward>();
+            for (int i = 0; i < w.Length; i += 2)
+            {
+                if (i + 1 == w.Length || !long.TryParse(w[i], out long count) || !Enum.TryParse(w[i + 1].TrimEnd('s'), true, out lobby.TaskAward.TaskAwardObjType type)) return null;
+                awards.Add(new lobby.TaskAward { type = type, count = count });
+            }
+            return awards;
         }
 
         // Moves the named player's task on, as play does.
         public void AddTaskProgress(string displayName, int taskId, int by)
         {
             lock (sync) mailRankTask.AddTaskProgress(State.ByDisplayName(displayName), taskId, by);
-        }
-
-        // Sends a notice or a reward to every logged-in player, as the server does by itself; a reward is added to each.
-        public void Push(lobby.RealTimeMessageNtf ntf)
-        {
-            lock (sync) girlPrize.Push(ntf);
         }
 
         // Registers the handler of one request id; handlers run one at a time, under the state lock.

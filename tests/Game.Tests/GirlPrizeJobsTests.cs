@@ -49,7 +49,7 @@ namespace Game.Tests
             using (var game = new Harness())
             {
                 game.EnterLobby();
-                game.Server.Push(Reward(TaskAward.TaskAwardObjType.COIN, -99995)); // the server takes back all but 5 coins
+                game.Server.Operate("reward -99995 coins"); // the operator takes back all but 5 coins
                 game.RunUntil(() => game.Label(Main + "CoinNumLabel") == "5", 5, "the coins taken back");
                 OpenGirl(game, "1");
                 game.Click(Photos + "SendHeartButton");
@@ -68,7 +68,7 @@ namespace Game.Tests
             using (var game = new Harness())
             {
                 game.EnterLobby();
-                game.Server.Push(Reward(TaskAward.TaskAwardObjType.TICKET, 100));
+                game.Server.Operate("reward 100 tickets");
                 game.RunUntil(() => game.Label(Main + "CouponNumLabel") == "100", 5, "the tickets");
                 OpenPrizes(game);
                 Assert.Equal("100", game.Label(Change + "CertificateNumLab"));
@@ -166,18 +166,16 @@ namespace Game.Tests
                 Assert.False(game.Shows(Main + "RedSpriteGo"));
                 game.Click(Pop + "kefu_panel/ExitButton");
 
-                game.Server.Push(Notice("Tournament at 8 pm", RealTimeMessageNtf.ShowStyle.TIPSTYLE));
+                game.Server.Operate("scroll Tournament at 8 pm");
                 game.RunUntil(() => game.Label(ScrollTip) == "Tournament at 8 pm", 5, "the scrolling notice");
                 Assert.True(game.Shows(Main + "RedSpriteGo"));
-                game.Server.Push(Notice("Server restarts soon", RealTimeMessageNtf.ShowStyle.TOPSTYLE));
+                game.Server.Operate("top Server restarts soon");
                 game.RunUntil(() => game.Label(TopTip) == "Server restarts soon", 5, "the top notice");
 
-                RealTimeMessageNtf reward = Reward(TaskAward.TaskAwardObjType.COIN, 500);
-                reward.awards.Add(new TaskAward { type = TaskAward.TaskAwardObjType.TICKET, count = 20 });
-                game.Server.Push(reward);
+                game.Server.Operate("reward 500 coins 20 tickets");
                 game.RunUntil(() => game.Label(Main + "CouponNumLabel") == "20", 5, "the tickets");
                 Assert.Equal("10.05万", game.Label(Main + "CoinNumLabel"));
-                game.RunUntil(() => game.Label(TopTip) == "Reward: 500 coins", 5, "the reward's tip");
+                game.RunUntil(() => game.Label(TopTip) == "Reward: 500 coins", 10, "the reward's tip");
             }
         }
 
@@ -274,19 +272,6 @@ namespace Game.Tests
             s.VibrateInGameTip = true;
             s.CurrentQualityLevel = "Fastest";
             s.YinXiaoVolum = s.BackGroundMusicVolum = 1f;
-        }
-
-        // What the server pushes by itself: a notice, or a reward that it adds to the player's currency.
-        static RealTimeMessageNtf Notice(string text, RealTimeMessageNtf.ShowStyle style)
-        {
-            return new RealTimeMessageNtf { messagetype = (int)RealTimeMessageNtf.MessageType.TEXT, showstyle = style, staysecond = 1, text = text };
-        }
-
-        static RealTimeMessageNtf Reward(TaskAward.TaskAwardObjType type, long count)
-        {
-            var ntf = new RealTimeMessageNtf { messagetype = (int)RealTimeMessageNtf.MessageType.REWARD, showstyle = RealTimeMessageNtf.ShowStyle.TOPSTYLE, staysecond = 2 };
-            ntf.awards.Add(new TaskAward { type = type, count = count });
-            return ntf;
         }
     }
 }

@@ -28,21 +28,21 @@ namespace Game.Tests
             {
                 string me = game.EnterLobby();
                 game.Run(1);   // the lobby's own mail count comes back first
-                game.Server.SendMail(me, "Welcome", "Here are some coins", 5000, 2);
+                game.Server.Operate($"mail {me} | Welcome | Here are some coins | 5000 coins 10 diamonds 2 tickets");
                 Until(game, () => game.Label(Main + "MailBtn/num_sprite/num_label") == "1", "the mail button's count");
                 game.Click(Main + "MailBtn");
                 Until(game, () => Labels(Mail + "MailGrid", "TitleLable").Length == 1, "the mail list");
-                game.Server.SendMail(me, "Notice", "Just text", 0, 0);
+                game.Server.Operate("mail all | Notice | Just text");
                 Until(game, () => Labels(Mail + "MailGrid", "TitleLable").Length == 2, "the new mail's row");
                 Assert.Equal(new[] { "Welcome", "Notice" }, Labels(Mail + "MailGrid", "TitleLable"));
                 Assert.Equal("2", game.Label(Main + "MailBtn/num_sprite/num_label"));
 
                 game.Click(Mail + "MailGrid/mail_item");
                 Until(game, () => game.Label(Detail + "mail_widget/top_award_widget/top_widget/award_context_label") == "Here are some coins", "the mail");
-                Assert.Equal(new[] { "x5000", "x2" }, Labels(Detail + "mail_widget/top_award_widget/down_widget/award_scrollview/mail_attch_grid", "ItemCounts"));
+                Assert.Equal(new[] { "x5000", "x10", "x2" }, Labels(Detail + "mail_widget/top_award_widget/down_widget/award_scrollview/mail_attch_grid", "ItemCounts"));
                 game.Click(Detail + "GetAttachmentButton");
                 Until(game, () => game.Label(Main + "CoinNumLabel") == "10.50万", "the coins");
-                Assert.Equal("2", game.Label(Main + "CouponNumLabel"));
+                Assert.Equal(("110", "2"), (game.Label(Main + "DiamondNumLabel"), game.Label(Main + "CouponNumLabel")));
                 Until(game, () => game.Label(Main + "MailBtn/num_sprite/num_label") == "1", "one new mail left");
 
                 game.Click(Detail + "ExitButton");
@@ -199,7 +199,7 @@ namespace Game.Tests
                 ExpectTip(game, "Award already claimed");
                 game.Click(Pop + "task_panel/ExitButton");
 
-                game.Server.SendMail(me, "Welcome", "Here are some coins", 5000, 0);
+                game.Server.Operate($"mail {me} | Welcome | Here are some coins | 5000 coins");
                 Until(game, () => game.Shows(Main + "MailBtn/num_sprite"), "the new mail");
                 game.Click(Main + "MailBtn");
                 Until(game, () => game.Shows(Mail + "MailGrid/mail_item"), "the mail list");
