@@ -11,9 +11,10 @@ namespace GameServer
 {
     class GirlPrizeJobs
     {
+        // The cheapest is within a new account's first day: its 100 diamonds and three ads' 30 buy 26 ticket props at 5.
         static readonly QueryExchangePrizeAck.PrizeData[] Prizes =
         {
-            Prize(1, "Phone charger", 50), Prize(2, "Headphones", 300), Prize(3, "Tablet", 2000),
+            Prize(1, "Phone charger", 25), Prize(2, "Headphones", 300), Prize(3, "Tablet", 2000),
         };
 
         readonly State st;

@@ -73,7 +73,7 @@ namespace Game.Tests
                 OpenPrizes(game);
                 Assert.Equal("100", game.Label(Change + "CertificateNumLab"));
                 Transform tiles = Commands.Find(Change + "GiftGrid").transform;
-                Assert.Equal(new[] { "Phone charger 50", "Headphones 300", "Tablet 2000" }, Enumerable.Range(0, tiles.childCount).Select(tiles.GetChild)
+                Assert.Equal(new[] { "Phone charger 25", "Headphones 300", "Tablet 2000" }, Enumerable.Range(0, tiles.childCount).Select(tiles.GetChild)
                     .Select(t => t.Find("name_background_sprite/name_label").GetComponent<UILabel>().text + " " + t.Find("certificate_button/price").GetComponent<UILabel>().text));
 
                 game.Click(Change + "AddressBut");
@@ -92,7 +92,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Label(Address + "Name") == "Lily Brown", 5, "the address to send the prize to");
                 game.Click(Address + "ChangeBut");
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "Exchange applied. We will contact you soon.", 5, "the exchange");
-                Assert.Equal("50", game.Label(Change + "CertificateNumLab"));
+                Assert.Equal("75", game.Label(Change + "CertificateNumLab"));
                 ApplyForExchangeReq sent = game.Received<ApplyForExchangeReq>().Single();
                 Assert.Equal((1, 1, "1 Main Street"), (sent.itemid, sent.count, sent.address));
 
@@ -102,7 +102,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Label(record + "name") == "Phone charger", 5, "the exchange record");
                 Assert.True(game.Shows(record + "confirming"));
                 game.Click(Change + "CloseBut");
-                game.RunUntil(() => game.Label(Main + "CouponNumLabel") == "50", 5, "the lobby's tickets");
+                game.RunUntil(() => game.Label(Main + "CouponNumLabel") == "75", 5, "the lobby's tickets");
             }
         }
 
