@@ -24,6 +24,7 @@ namespace GameServer
         internal readonly string ResourcesDir;
         readonly MailRankTaskJobs mailRankTask;
         internal readonly ClubJobs Clubs;
+        readonly ShopJobs shop;
 
         public Server(string resourcesDir)
         {
@@ -32,7 +33,7 @@ namespace GameServer
             var tables = new TableJobs(this);
             new CustomTableJobs(this, tables);
             new BaccaratJobs(this, tables);
-            var shop = new ShopJobs(this);
+            shop = new ShopJobs(this);
             new SngJobs(this, tables, shop);
             mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
@@ -81,6 +82,12 @@ namespace GameServer
         public common.UserInfo User(string displayName)
         {
             lock (sync) return State.ByDisplayName(displayName)?.Info;
+        }
+
+        // Runs the named player's item out now, as the days it was bought for passing would, which a test can't wait.
+        public void RunOut(string displayName, int itemId)
+        {
+            lock (sync) shop.RunOut(State.ByDisplayName(displayName), itemId);
         }
 
         // The cards the next hand deals first (each seat's two in turn, then the board), for a test to know the hand.

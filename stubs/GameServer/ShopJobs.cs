@@ -27,6 +27,7 @@ namespace GameServer
         readonly List<(int Type, int Diamonds, int Rmb)> recharge = new List<(int, int, int)>();
         readonly Dictionary<string, string[]> vipPowers = new Dictionary<string, string[]>();   // row → Bronze..VIP
         readonly Dictionary<Account, Extra> extras = new Dictionary<Account, Extra>();
+        readonly Dictionary<UserInfo.ItemData, DateTime> ends = new Dictionary<UserInfo.ItemData, DateTime>();   // when clothes held for a time run out
         // What using a prop gives, by its item subtype: coins, diamonds, tickets, exp (as the item config describes them).
         static readonly Dictionary<int, (int Coin, int Diamond, int Ticket, int Exp)> PropEffects = new Dictionary<int, (int, int, int, int)>
         {
@@ -181,7 +182,7 @@ namespace GameServer
         }
 
         // Clothes hold time (validity in hours, 0 forever), added to what is left; props hold a count.
-        static UserInfo.ItemData AddToBag(Account a, int itemId, int count, int validityHours)
+        UserInfo.ItemData AddToBag(Account a, int itemId, int count, int validityHours)
         {
             UserInfo.ItemData held = InBag(a, itemId);
             if (held == null)
@@ -191,8 +192,22 @@ namespace GameServer
             }
             held.count += count;
             if (validityHours == 0) held.leftseconds = Forever;
-            else if (held.leftseconds != Forever) held.leftseconds += validityHours * 3600L;
+            else if (held.leftseconds != Forever) ends[held] = DateTime.Now.AddSeconds(Left(held).leftseconds + validityHours * 3600L);
+            return Left(held);
+        }
+
+        // Clothes held for a time have the seconds left until their end, none past it.
+        UserInfo.ItemData Left(UserInfo.ItemData held)
+        {
+            if (held != null && held.leftseconds != Forever && ends.TryGetValue(held, out DateTime end))
+                held.leftseconds = Math.Max(0, (long)(end - DateTime.Now).TotalSeconds);
             return held;
+        }
+
+        // Runs the account's item out now, as its days passing would.
+        internal void RunOut(Account a, int itemId)
+        {
+            ends[InBag(a, itemId)] = DateTime.Now;
         }
 
         // The billing's answer carries the order the client handed it ({userid, price, buydiamond}); it must match a paid pack.
@@ -325,7 +340,7 @@ namespace GameServer
             {
                 List<UserInfo.ItemData> all = s.Account.Info.packagedata.items.Where(i => Matches(i.itemid, req.type, req.subtype)).ToList();
                 ack.total = all.Count;
-                ack.items.AddRange(Page(all, req.beginpos, req.getitemcount, req.turningtype));
+                ack.items.AddRange(Page(all, req.beginpos, req.getitemcount, req.turningtype).Select(Left));
             }
             s.Send(MsgID.MsgID_GetPackageItemListAck, ack);
         }
@@ -339,7 +354,7 @@ namespace GameServer
             List<UserInfo.ImageData.WearItem> worn = u.imagedata.wearitems;
             foreach (ChangeWearItemReq.WearItem w in req.modifyitems)
             {
-                UserInfo.ItemData held = InBag(s.Account, w.itemid);
+                UserInfo.ItemData held = Left(InBag(s.Account, w.itemid));
                 if (w.itemid != 0 && (held == null || items[w.itemid].WearPos != w.wearpos))
                 {
                     ack.failedposes.Add(new ChangeWearItemAck.FailedPos { wearpos = w.wearpos, reason = 1 });

@@ -269,7 +269,7 @@ namespace Game.Tests
                 string name = game.EnterLobby();
                 BuyTop(game, "7 days");
                 game.RunUntil(() => game.Server.User(name).packagedata.items.Any(i => i.itemid == Top().Id), 5, "the top in the server's bag");
-                game.Server.User(name).packagedata.items.Single(i => i.itemid == Top().Id).leftseconds = 0;   // its time has run out
+                game.Server.RunOut(name, Top().Id);   // its 7 days have passed, which a person would wait
                 game.Click(Shop + "BagButton");
                 string item = BagItem("ClotWidget");
                 game.RunUntil(() => game.Label(item + "CountLabel") == "0 min left", 5, "the bag with the expired top");
