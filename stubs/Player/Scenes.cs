@@ -460,7 +460,8 @@ namespace Player
         }
     }
 
-    // bag_panel: the clothes tab (shown) and the props tab (hidden) with pagers of bag items, the page tabs beside them.
+    // bag_panel: the clothes tab (shown) and the props tab (hidden) with pagers of bag items (a clothes item's permanent mark
+    // hidden), the page tabs beside them.
     public class BagLinks : MonoBehaviour
     {
         void Awake()
@@ -470,6 +471,7 @@ namespace Player
             bag.PropWidget.SetActive(false);
             var clothes = bag.ClotWidget.AddComponent<BagClothesWidget>();
             clothes.bagPageScrollView = Prefabs.Pager(clothes, "bag_clothes_item", BagCommonManager.ClothItemCountPerPage);
+            clothes.bagPageScrollView.ItemPrefab.GetComponent<BagClothesItem>().YongjiuSprite.SetActive(false);
             var props = bag.PropWidget.AddComponent<BagPropWidget>();
             props.bagPageScrollView = Prefabs.Pager(props, "bag_prop_item", BagCommonManager.PropertyItemCountPerPage);
         }

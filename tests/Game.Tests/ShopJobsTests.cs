@@ -273,6 +273,7 @@ namespace Game.Tests
                 game.Click(Shop + "BagButton");
                 string item = BagItem("ClotWidget");
                 game.RunUntil(() => game.Label(item + "CountLabel") == "0 min left", 5, "the bag with the expired top");
+                Assert.False(game.Shows(item + "YongjiuSprite"));
                 game.Run(Harness.Dt);
                 game.Click(item + "BackGroundSprite");
                 Assert.Equal(Top().Id, Worn(EnumWearPosition.WEAR_POS_CLOTH_UP));
