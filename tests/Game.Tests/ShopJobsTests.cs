@@ -52,14 +52,13 @@ namespace Game.Tests
             game.RunUntil(() => !game.Shows(Shop + Cart + "SettleAccountsButton"), 5, "the purchase");
         }
 
-        // Puts the first prop, the coin bag, in the props cart, count times.
-        static void CartCoinBags(Harness game, int count)
+        // Puts the open shop's prop of that tile (0 the coin bag, 2 the exp card) in the props cart, count times.
+        static void CartProps(Harness game, int tile, int count)
         {
-            OpenShop(game);
             game.Click(Shop + "property_widget_toggle");
             game.RunUntil(() => game.Label(Tile("property_widget", 0) + "ShopName") == "Coin bag", 5, "the props");
             game.Run(Harness.Dt);
-            game.Click(Tile("property_widget", 0) + "MayButton");
+            game.Click(Tile("property_widget", tile) + "MayButton");
             game.Run(Harness.Dt);
             for (int i = 1; i < count; i++) game.Click(PropsCart + "ShoppingCartGrid/shopping_cart_item_daoju_0/IncPropCountButton");
         }
@@ -102,7 +101,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J40_BuyingClothesForeverPaysTheirCoins_TheyAreInTheBagAndBuyingThemAgainShowsTheOwnedTip()
+        public void J40_BuyingClothesForeverPaysTheirCoins_BuyingThemAgainShowsTheOwnedTip_PropsBeyondTheCoinsHeldAreRefused_TheClothesAreInTheBag()
         {
             using (var game = new Harness())
             {
@@ -116,6 +115,10 @@ namespace Game.Tests
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "You already own this item", 5, "the owned tip");
                 game.Click(Alert + "OkButton");
                 Assert.Single(game.Received<BuyItemReq>());
+                CartProps(game, 2, 17);
+                game.Click(PropsCart + "SettleAccountsButton");
+                game.RunUntil(() => game.Label(Alert + "MessageLabel") == "Not enough coins", 5, "the 85000 coins refused");
+                game.Click(Alert + "OkButton");
 
                 game.Click(Shop + "BagButton");
                 game.RunUntil(() => game.Shows(BagItem("ClotWidget") + "YongjiuSprite"), 5, "the bag");
@@ -129,7 +132,8 @@ namespace Game.Tests
             using (var game = new Harness())
             {
                 game.EnterLobby();
-                CartCoinBags(game, 11);
+                OpenShop(game);
+                CartProps(game, 0, 11);
                 Assert.Equal("110", game.Label(PropsCart + "TotalDiamond"));
                 game.Click(PropsCart + "SettleAccountsButton");
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "Not enough diamonds: 110 more needed", 5, "the failure");
@@ -305,7 +309,8 @@ namespace Game.Tests
             using (var game = new Harness())
             {
                 game.EnterLobby();
-                CartCoinBags(game, 1);
+                OpenShop(game);
+                CartProps(game, 0, 1);
                 game.Click(PropsCart + "SettleAccountsButton");
                 game.RunUntil(() => Diamonds(game) == "90", 5, "the coin bag bought");
                 game.Click(Shop + "BagButton");
