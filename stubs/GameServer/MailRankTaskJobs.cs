@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using common;
 using lobby;
@@ -279,6 +280,13 @@ namespace GameServer
             int goal = (int)task.Attribute("Goal"), before = l.TaskProgress.TryGetValue(taskId, out int p) ? p : 0;
             l.TaskProgress[taskId] = Math.Min(goal, before + by);
             if (before < goal && l.TaskProgress[taskId] == goal) a.Session?.Send(MsgID.MsgID_TaskCompletedNtf, new TaskCompletedNtf { tasks = { taskId } });
+        }
+
+        // A hand played at a table moves on the tasks the config words "Play N hands…", and those of "Win N hands…" when won.
+        internal void HandPlayed(Account a, bool won)
+        {
+            foreach (XElement t in tasks.Where(t => Regex.IsMatch((string)t.Attribute("TaskDetail"), won ? @"^(Play|Win) \d+ hands" : @"^Play \d+ hands")))
+                AddTaskProgress(a, (int)t.Attribute("Id"), 1);
         }
 
         static List<TaskAward> Awards(XElement task)

@@ -43,6 +43,7 @@ namespace GameServer
         public long Sb, Bb;
         public int Scene;                 // the table scene the client shows: 1 aomen, 2 lasvegas
         public Action<Table> HandEnded;   // after a hand's result has played out
+        public Action<Account, bool> HandPlayed;   // for each seat in a hand at its result: whether it won
         public bool Playing { get; private set; }
 
         readonly List<int> deck = new List<int>(), board = new List<int>(), stacked;
@@ -353,6 +354,7 @@ namespace GameServer
                 }
                 ntf.players.Add(d);
                 Record(s, won[s], showdown && s.Live ? hands[s] : null);
+                HandPlayed?.Invoke(s.Account, won[s] > s.TotalBet);
             }
             Send(GameMsgID.MsgID_GameResultNtf, ntf);
             Await(GameStepForwardReq.Type.TypeGameResultNtf, () =>

@@ -29,12 +29,12 @@ namespace GameServer
         {
             ResourcesDir = resourcesDir;
             new AccountJobs(this);
-            var tables = new TableJobs(this);
+            mailRankTask = new MailRankTaskJobs(this);
+            var tables = new TableJobs(this, mailRankTask);
             new CustomTableJobs(this, tables);
             new BaccaratJobs(this, tables);
             var shop = new ShopJobs(this);
             new SngJobs(this, tables, shop);
-            mailRankTask = new MailRankTaskJobs(this);
             girlPrize = new GirlPrizeJobs(this, mailRankTask);
             Clubs = new ClubJobs(this);
         }

@@ -17,6 +17,7 @@ namespace GameServer
     {
         const int NotEnoughCoin = 7, Failed = 1, NoSuchRoom = 3;   // EmotionErr 7 has its own tip box; 1: failed
         readonly State st;
+        readonly MailRankTaskJobs tasks;
         readonly List<Table> tables = new List<Table>();
         int lastTableId;
 
@@ -26,9 +27,10 @@ namespace GameServer
         internal readonly Dictionary<int, Action<Session, EnterRoomReq, RoomInfo>> Entries = new Dictionary<int, Action<Session, EnterRoomReq, RoomInfo>>();
         internal readonly Dictionary<int, Action<Session>> Leaves = new Dictionary<int, Action<Session>>();
 
-        public TableJobs(Server server)
+        public TableJobs(Server server, MailRankTaskJobs tasks)
         {
             st = server.State;
+            this.tasks = tasks;
             // Beginner, intermediate and advanced rooms (EnumRoomType 1-3), three levels each: blinds and buy-in range.
             long[] blinds = { 10, 25, 50, 100, 250, 500, 1000, 2500, 5000 };
             for (int i = 0; i < blinds.Length; i++)
@@ -111,10 +113,10 @@ namespace GameServer
             SitDown(t, a, chips);
         }
 
-        // A table the server runs (its hands, and the buy-ins after them), in the scene the client shows it in.
+        // A table the server runs (its hands, the tasks they move on, and the buy-ins after them), in the scene the client shows it in.
         internal Table NewTable(RoomInfo room, int scene)
         {
-            var t = new Table(++lastTableId, room, st.StackedDeck) { HandEnded = HandEnded, Scene = scene };
+            var t = new Table(++lastTableId, room, st.StackedDeck) { HandEnded = HandEnded, HandPlayed = tasks.HandPlayed, Scene = scene };
             tables.Add(t);
             return t;
         }

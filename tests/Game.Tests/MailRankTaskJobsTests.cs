@@ -106,13 +106,29 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J50_TaskProgressFromTheServer_AFinishedTasksAwardIsTaken_ItsExpLevelsThePlayerUpWithTheEffect()
+        public void J50_HandsPlayedAtATableMoveTheTasks_AFinishedTasksAwardIsTaken_ItsExpLevelsThePlayerUp()
         {
             using (var game = new Harness())
             {
                 string me = game.EnterLobby();
-                game.Server.AddTaskProgress(me, 1, 5);
-                game.Server.AddTaskProgress(me, 2, 1);
+
+                // Five hands at a beginner table, checked or called to the river (four turns a hand): the first won with aces, the
+                // others lost to the bot's; then back to the lobby at the sixth.
+                game.Server.StackDeck(TableJobsTests.PlayerHoldsAces);
+                TableJobsTests.OpenRoomList(game);
+                string root = TableJobsTests.Sit(game, 0, TableJobsTests.Aomen, me);
+                for (int turn = 0; turn < 20; turn++)
+                {
+                    game.RunUntil(() => game.Shows(root + "CoverButton"), 40, "the player's turn");
+                    game.Click(root + (game.Shows(root + "FollowButton") ? "FollowButton" : "CheckUpCardButton"));
+                    if (turn % 4 == 3) game.Server.StackDeck(TableJobsTests.BotHoldsAces);
+                }
+                game.RunUntil(() => game.Shows(root + "CoverButton"), 40, "the player's turn");
+                game.Click(root + "ExitRoomButton");
+                game.Click(Alert + "OkButton");
+                game.RunUntil(() => game.Shows(Pop + "game_venue_panel/ExitButton"), 10, "the room list");
+                game.Run(Harness.Dt);
+                game.Click(Pop + "game_venue_panel/ExitButton");
                 Until(game, () => game.Label(Main + "TaskBtn/num_sprite/num_label") == "1", "the finished task's mark");
                 game.Click(Main + "TaskBtn");
                 Until(game, () => Labels(Tasks, "InfoLabel").Length == 2, "the tasks");
@@ -122,7 +138,7 @@ namespace Game.Tests
                 game.Click(Tasks + "/task_award_item(Clone)/ReceiveAwardButton");
                 Until(game, () => game.Label(Main + "LevelLabel") == "2", "the level-up");
                 Assert.True(game.Shows("GlobalScene/global_scene_ui/LevelUp(Clone)"));
-                Assert.Equal("10.10万", game.Label(Main + "CoinNumLabel"));
+                Assert.Equal("10.09万", game.Label(Main + "CoinNumLabel"));   // 20 won, 80 lost, 10 left in the sixth hand, 1000 awarded
                 Assert.Equal(new[] { "x1000", "x100" }, Labels(Pop + "task_panel/receive_award_panel/FristGridParent", "wupin_label"));
                 Assert.Equal(new[] { "Win 3 hands" }, Labels(Tasks, "InfoLabel"));
                 Assert.False(game.Shows(Main + "TaskBtn/num_sprite"));

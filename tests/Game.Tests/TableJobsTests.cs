@@ -13,14 +13,14 @@ namespace Game.Tests
     [Collection("Engine")]
     public class TableJobsTests
     {
-        const string Lobby = Harness.Lobby, Pop = Harness.LobbyPop, Select = Pop + "texaspoker_select_panel/", Venue = Pop + "game_venue_panel/",
+        internal const string Lobby = Harness.Lobby, Pop = Harness.LobbyPop, Select = Pop + "texaspoker_select_panel/", Venue = Pop + "game_venue_panel/",
             Alert = Harness.Alert, TopTip = Harness.TopTip,
             Aomen = "aomen/game_root/", LasVegas = "lasvegas/game_root/", Me = "SelfPlayerInfoSprite/";
         // Card ids: spades 1-13, hearts 14-26, clubs 27-39, diamonds 40-52, each from 2 to ace. Dealt in seat order (the
         // bot sits first): the bot's first card, the player's, the bot's second, the player's, then the board.
-        static readonly int[] PlayerHoldsAces = { 6, 13, 14, 26, 38, 47, 29, 23, 41 }, BotHoldsAces = { 13, 6, 26, 14, 38, 47, 29, 23, 41 };
+        internal static readonly int[] PlayerHoldsAces = { 6, 13, 14, 26, 38, 47, 29, 23, 41 }, BotHoldsAces = { 13, 6, 26, 14, 38, 47, 29, 23, 41 };
 
-        static void OpenRoomList(Harness game)
+        internal static void OpenRoomList(Harness game)
         {
             game.Click(Lobby + "TexaspokerSelectBtn");
             game.Run(Harness.Dt);
@@ -42,7 +42,7 @@ namespace Game.Tests
         }
 
         // Takes a room of the list and waits to be seated at its table; returns the table's root.
-        static string Sit(Harness game, int item, string root, string name)
+        internal static string Sit(Harness game, int item, string root, string name)
         {
             game.RunUntil(() => !string.IsNullOrEmpty(Blinds(game, item)), 5, "the room list");
             game.Click(Venue + "chuangguan_item_widget/" + item + "/item_button");
