@@ -302,7 +302,8 @@ namespace Player
         }
     }
 
-    // The task panel's row prefab, which it spawns for each task.
+    // The task panel's row prefab, which it spawns for each task, and its tab buttons: toggles of one group, each showing
+    // its scroll view, the panel's tab on at the start.
     public class TaskPanelLinks : MonoBehaviour
     {
         void Awake()
@@ -310,6 +311,16 @@ namespace Player
             var p = GetComponent<ManSceneTaskPanel>();
             DestroyImmediate(p.AwardItem);   // the blank the stand-in wired
             p.AwardItem = Resources.Load<GameObject>("Prefab/PopWidget/LobbyItem/task_award_item");
+            GameObject[] buttons = { p.EveryDayTaskButton, p.EveryWeekTaskButton, p.EspeciallyTaskButton },
+                views = { p.EverydayTaskScrollview, p.EveryWeekTaskScrollview, p.EspeciallyTaskScrollview };
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                var toggle = buttons[i].AddComponent<UIToggle>();
+                GameObject view = views[i];
+                toggle.group = GetHashCode();
+                toggle.startsActive = i == ManSceneTaskPanel.WhickPanel;
+                EventDelegate.Add(toggle.onChange, () => view.SetActive(toggle.value));
+            }
         }
     }
 

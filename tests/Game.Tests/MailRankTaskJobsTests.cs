@@ -106,11 +106,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J50_HandsPlayedAtATableMoveTheTasks_AFinishedTasksAwardIsTaken_ItsExpLevelsThePlayerUp()
+        public void J50_HandsPlayedAtATableMoveTheTasks_EachTabShowsItsOwn_AFinishedTasksAwardIsTaken_ItsExpLevelsThePlayerUp()
         {
             using (var game = new Harness())
             {
                 string me = game.EnterLobby();
+                game.Click(Main + "TaskBtn");
+                Until(game, () => Labels(Tasks, "InfoLabel").Length == 2, "the tasks");
+                game.Click(Pop + "task_panel/EveryWeekTaskButton");
+                Assert.Equal(new[] { "Play 50 hands this week" }, Labels(Pop + "task_panel/EveryWeekTaskScrollview/grid", "InfoLabel"));
+                Assert.Empty(Labels(Tasks, "InfoLabel"));
+                game.Click(Pop + "task_panel/EveryDayTaskButton");
+                game.Click(Pop + "task_panel/ExitButton");
 
                 // Five hands at a beginner table, checked or called to the river (four turns a hand): the first won with aces, the
                 // others lost to the bot's; then back to the lobby at the sixth.
