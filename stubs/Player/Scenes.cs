@@ -48,6 +48,7 @@ namespace Player
                 EngineHost.RegisterPrefab(rank, typeof(RankPanelLinks), typeof(RankPanel));
             EngineHost.RegisterPrefab("kefu_panel", typeof(CustomServicePanel));
             EngineHost.RegisterPrefab("baccarat_room", typeof(BaccaratRoom), typeof(BaccaratRoomLinks));
+            EngineHost.RegisterPrefab("change_panel", typeof(ChangePanel), typeof(ChangePanelLinks));
             EngineHost.RegisterPrefab("sng_result_Panel", typeof(SngResultPanel), typeof(SngResultLinks));
             // Prefabs holding items besides their script's fields: the links wake first, so that the panel finds the items.
             EngineHost.RegisterPrefab("girl_rank_panel", typeof(GirlRankLinks), typeof(GirlRankPanel));
@@ -582,6 +583,18 @@ namespace Player
             foreach (Component part in new Component[] { p.CancelButton.transform, p.ConfirmButton.transform, p.password })
                 part.transform.parent = p.InputPasswordRoot.transform;
             p.InputPasswordRoot.SetActive(false);
+        }
+    }
+
+    // change_panel: the prize's confirmation, hidden, holds its picture, name, price and buttons.
+    public class ChangePanelLinks : MonoBehaviour
+    {
+        void Awake()
+        {
+            var p = GetComponent<ChangePanel>();
+            foreach (Component part in new Component[] { p.item_img, p.Name, p.Price, p.ConfirmButton.transform, p.CancelButton.transform })
+                part.transform.parent = p.ConfirmWidget.transform;
+            p.ConfirmWidget.SetActive(false);
         }
     }
 

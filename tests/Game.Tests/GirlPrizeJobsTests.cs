@@ -87,8 +87,9 @@ namespace Game.Tests
                 game.Click(Address + "CloseBut");
 
                 game.Click(Change + "GiftGrid/ExchangeItem(Clone)/certificate_button");
-                Assert.Equal("Phone charger", game.Label(Change + "Name"));
-                game.Click(Change + "ConfirmButton");
+                Assert.Equal("Phone charger", game.Label(Change + "ConfirmWidget/Name"));
+                game.Click(Change + "ConfirmWidget/ConfirmButton");
+                Assert.False(game.Shows(Change + "ConfirmWidget/ConfirmButton"));
                 game.RunUntil(() => game.Label(Address + "Name") == "Lily Brown", 5, "the address to send the prize to");
                 game.Click(Address + "ChangeBut");
                 game.RunUntil(() => game.Label(Alert + "MessageLabel") == "Exchange applied. We will contact you soon.", 5, "the exchange");
@@ -115,7 +116,7 @@ namespace Game.Tests
                 OpenPrizes(game);
                 game.Click(Change + "GiftGrid/ExchangeItem(Clone)/certificate_button");
                 Assert.Equal("Not enough tickets", game.Label(TopTip));
-                Assert.Equal("", game.Label(Change + "Name"));
+                Assert.False(game.Shows(Change + "ConfirmWidget/Name"));
 
                 game.Click(Change + "AddressBut");
                 game.RunUntil(() => game.Received<QueryContactInfoReq>().Length == 1, 5, "the address query");
