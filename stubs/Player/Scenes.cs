@@ -394,6 +394,12 @@ namespace Player
             widget.transform.parent = box.transform;
         }
 
+        // Puts the parts in the box that the code shows or hides.
+        public static void Nest(GameObject box, params Component[] parts)
+        {
+            foreach (Component part in parts) part.transform.parent = box.transform;
+        }
+
         // A pager under the tab whose pages hold perPage clones of the LobbyItem prefab.
         public static PageScrollView Pager(Component tab, string itemPrefab, int perPage)
         {
@@ -468,8 +474,7 @@ namespace Player
             var tiers = GetComponent<MemberRecommendWidget>();
             foreach (GameObject tier in new[] { tiers.zuan_button_1, tiers.zuan_button_2, tiers.zuan_button_3, tiers.zuan_button_4, tiers.zuan_button_5 })
                 tier.transform.Find("label").gameObject.AddComponent<UILabel>();
-            foreach (Component part in new Component[] { tiers.ConfirmBtn.transform, tiers.CancelBtn.transform, tiers.vip_sprite })
-                part.transform.parent = tiers.vip_tishi_widget.transform;
+            Prefabs.Nest(tiers.vip_tishi_widget, tiers.ConfirmBtn.transform, tiers.CancelBtn.transform, tiers.vip_sprite);
         }
     }
 
@@ -580,8 +585,7 @@ namespace Player
             var p = GetComponent<BaccaratRoom>();
             Transform row = p.RoomRoot.transform.Find("0");
             Held.Children(row, "player_count/green_grid", 10).ToList();
-            foreach (Component part in new Component[] { p.CancelButton.transform, p.ConfirmButton.transform, p.password })
-                part.transform.parent = p.InputPasswordRoot.transform;
+            Prefabs.Nest(p.InputPasswordRoot, p.CancelButton.transform, p.ConfirmButton.transform, p.password);
             p.InputPasswordRoot.SetActive(false);
         }
     }
@@ -592,8 +596,7 @@ namespace Player
         void Awake()
         {
             var p = GetComponent<ChangePanel>();
-            foreach (Component part in new Component[] { p.item_img, p.Name, p.Price, p.ConfirmButton.transform, p.CancelButton.transform })
-                part.transform.parent = p.ConfirmWidget.transform;
+            Prefabs.Nest(p.ConfirmWidget, p.item_img, p.Name, p.Price, p.ConfirmButton.transform, p.CancelButton.transform);
             p.ConfirmWidget.SetActive(false);
         }
     }
@@ -613,10 +616,10 @@ namespace Player
             foreach (List<Vector3> points in new[] { scene.SelfGoldStart, scene.PlayerGoldStart, scene.SettlePlayerPosition, scene.SettleHostPosition, scene.SettleOtherPosition })
                 points.AddRange(Enumerable.Repeat(Vector3.zero, 5));
             scene.ResultNotice.AddRange(new[] { "Banker wins", "Tie", "Player wins" });
-            Nest(scene.BaccaratPlayerRoot, scene.PlayerGrid, scene.OnlinePlayers, scene.BaccaratPlayerCloseButton.transform, scene.BaccaratPlayerCloseButton2.transform);
-            Nest(scene.ApplyHostRoot, scene.ApplyPlayerRoot, scene.ApplyButton.transform, scene.ApplyHostCloseButton.transform, scene.BankerRule.transform);
-            Nest(scene.SetGoldRoot, scene.GoldSlider, scene.PlayerOwnGold, scene.PlayerSetGold, scene.SetGoldConfirm.transform, scene.ClostGoldPanelButton.transform);
-            Nest(scene.BackerRuleRoot, scene.BankerRuleExit.transform);
+            Prefabs.Nest(scene.BaccaratPlayerRoot, scene.PlayerGrid, scene.OnlinePlayers, scene.BaccaratPlayerCloseButton.transform, scene.BaccaratPlayerCloseButton2.transform);
+            Prefabs.Nest(scene.ApplyHostRoot, scene.ApplyPlayerRoot, scene.ApplyButton.transform, scene.ApplyHostCloseButton.transform, scene.BankerRule.transform);
+            Prefabs.Nest(scene.SetGoldRoot, scene.GoldSlider, scene.PlayerOwnGold, scene.PlayerSetGold, scene.SetGoldConfirm.transform, scene.ClostGoldPanelButton.transform);
+            Prefabs.Nest(scene.BackerRuleRoot, scene.BankerRuleExit.transform);
             foreach (GameObject hidden in new[] { scene.TrendPanelRoot, scene.BaccaratPlayerRoot, scene.ApplyHostRoot, scene.SetGoldRoot, scene.BackerRuleRoot,
                          scene.PlayerObj, scene.ApplyPlayer, scene.ShowGoldObj, scene.WaitStartTimeAnimation.gameObject, scene.PlayerPoint.gameObject, scene.GuestPoint.gameObject })
                 hidden.SetActive(false);
@@ -624,7 +627,7 @@ namespace Player
             var trend = new GameObject("trend").AddComponent<BaccaratTrend>();
             trend.transform.parent = transform;
             Transform big = trend.transform.Find("root");
-            Nest(big.gameObject, trend.IconRoot, trend.IconCircleRoot, trend.PlayerNum, trend.GuestNum, trend.DrawNum, trend.PlayerPair, trend.GuestPair, trend.CloseButton.transform,
+            Prefabs.Nest(big.gameObject, trend.IconRoot, trend.IconCircleRoot, trend.PlayerNum, trend.GuestNum, trend.DrawNum, trend.PlayerPair, trend.GuestPair, trend.CloseButton.transform,
                 trend.TrendSelectButton.transform, trend.TrendRuleSelectButton.transform, trend.TrendRoot.transform, trend.RulerRoot.transform);
             big.gameObject.SetActive(false);
             foreach (GameObject icon in new[] { trend.PlayerIcon, trend.GuestIcon, trend.DrawIcon })
@@ -638,13 +641,8 @@ namespace Player
             var result = new GameObject("result_panel").AddComponent<BaccaratResultPanel>();
             result.transform.parent = transform;
             Held.Children(result.PlayerList, "", 5).ToList();
-            Nest(result.root, result.CloseButton.transform, result.Player, result.Hoster, result.PlayerList);
+            Prefabs.Nest(result.root, result.CloseButton.transform, result.Player, result.Hoster, result.PlayerList);
             result.root.SetActive(false);
-        }
-
-        static void Nest(GameObject box, params Component[] parts)
-        {
-            foreach (Component part in parts) part.transform.parent = box.transform;
         }
     }
 }
