@@ -249,8 +249,8 @@ namespace Player
         void Awake()
         {
             var p = GetComponent<CreateRolePanel>();
-            p.NameInput.transform.parent = p.SuijiNameButton.transform.parent = p.SureButton.transform.parent = p.create_widget.transform;
-            p.SureButton1.transform.parent = p.create_widget1.transform;
+            Prefabs.Nest(p.create_widget, p.NameInput, p.SuijiNameButton.transform, p.SureButton.transform);
+            Prefabs.Nest(p.create_widget1, p.SureButton1.transform);
             transform.Find("3d_role_point_boy/Boy").gameObject.AddComponent<RoleEquipment>();
             transform.Find("3d_role_point_girl/Girl").gameObject.AddComponent<RoleEquipment>();
         }
