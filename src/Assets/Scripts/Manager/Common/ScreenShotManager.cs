@@ -31,6 +31,7 @@ namespace Assets.Scripts.Manager.Common
             mTexture.Apply();
             byte[] bytes = mTexture.EncodeToPNG();
             File.WriteAllBytes(mFileName, bytes);
+            GameObject.Destroy(mTexture);
             yield return null;
 
             //destory
@@ -64,6 +65,7 @@ namespace Assets.Scripts.Manager.Common
             //最后将这些纹理数据，成一个png图片文件  
             byte[] bytes = mTexture.EncodeToPNG();
             File.WriteAllBytes(mFileName, bytes);
+            GameObject.Destroy(mTexture);
         }
     }
 }
