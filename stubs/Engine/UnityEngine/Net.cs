@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 namespace UnityEngine
 {
     // file:// reads the file; http(s):// goes to 127.0.0.1:$GAME_HTTP_PORT (default 18080) with the URL's path and query.
-    public sealed class WWW : CustomYieldInstruction
+    public sealed class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient http = new HttpClient();
         readonly Task<byte[]> task;
@@ -42,6 +42,7 @@ namespace UnityEngine
         public string text { get { return Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); } }
         public Texture2D texture { get { return bytes.Length > 0 ? new Texture2D() : null; } }
         public AssetBundle assetBundle { get { return bytes.Length > 0 ? new AssetBundle { data = bytes } : null; } }
+        public void Dispose() { }
     }
 
     public class AssetBundle : Object

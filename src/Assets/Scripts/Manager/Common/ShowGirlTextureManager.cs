@@ -61,6 +61,7 @@ namespace Assets.Scripts.Manager.Common
             {
                 texture2d = www.texture;
             }
+            www.Dispose();
         }
 
         /// <summary>
@@ -116,6 +117,7 @@ namespace Assets.Scripts.Manager.Common
 
                     Resources.UnloadUnusedAssets();
                 }
+                www.Dispose();
             }
         }
     }
