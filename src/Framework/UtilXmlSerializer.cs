@@ -3,6 +3,7 @@
  */
 using System;
 using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
 using Framework.OSAbstract;
 using UnityEngine;
@@ -45,6 +46,18 @@ namespace Framework
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("读取{0}失败\n {1}", path, e));
                 return default(T);
             }
+        }
+
+        /// <summary>
+        /// 从node起的第一个元素节点, 跳过注释等非元素节点; 没有时返回null
+        /// </summary>
+        public static XmlElement NextElement(XmlNode node)
+        {
+            while (node != null && !(node is XmlElement))
+            {
+                node = node.NextSibling;
+            }
+            return (XmlElement)node;
         }
 
         public void SerializerXmlToFile<T>(string fileName, T obj)

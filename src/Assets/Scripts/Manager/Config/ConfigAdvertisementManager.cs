@@ -50,7 +50,7 @@ namespace Assets.Scripts.Manager.Config
         private void GetXmlList(XmlDocument xmlDoc)
         {
             AdvertisementDataList = new List<Datas.ConfigDatas.AdvertisementData>();
-            XmlElement xmlRoot = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement xmlRoot = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (xmlRoot != null)
             {
                 var advertisementData = new AdvertisementData();
@@ -58,7 +58,7 @@ namespace Assets.Scripts.Manager.Config
                 advertisementData.ServerResID = xmlRoot.GetAttribute("ServerResID");
                 advertisementData.Description = xmlRoot.GetAttribute("Description");
                 AdvertisementDataList.Add(advertisementData);
-                xmlRoot = (XmlElement)xmlRoot.NextSibling;
+                xmlRoot = UtilXmlSerializer.NextElement(xmlRoot.NextSibling);
 
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取广告配置 ID={0}, ServerResID={1}, Description={2} "
                     , advertisementData.ID, advertisementData.ServerResID, advertisementData.Description));
