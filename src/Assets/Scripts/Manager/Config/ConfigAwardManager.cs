@@ -49,7 +49,7 @@ namespace Assets.Scripts.Manager.Config
         private void GetXmlList(XmlDocument xmlDoc)
         {
             AwardPlayerList = new List<AwardPlayer>();
-            XmlElement xmlRoot = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement xmlRoot = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (xmlRoot != null)
             {
                 AwardPlayer AwardPlayer = new AwardPlayer();
@@ -58,7 +58,7 @@ namespace Assets.Scripts.Manager.Config
                 AwardPlayer.PlayerName = xmlRoot.GetAttribute("PlayerName");
 
                 AwardPlayerList.Add(AwardPlayer);
-                xmlRoot = (XmlElement)xmlRoot.NextSibling;
+                xmlRoot = UtilXmlSerializer.NextElement(xmlRoot.NextSibling);
 
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取AwardPlayer配置 Issue={0},PlayerName={1} "
                      , AwardPlayer.Issue, AwardPlayer.PlayerName));
