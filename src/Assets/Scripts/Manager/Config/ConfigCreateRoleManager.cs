@@ -34,6 +34,8 @@ namespace Assets.Scripts.Manager.Config
 
         public void LoadServerXmlWithText(string xmlText)
         {
+            var oldList = CreateRoleDataBaseList;
+            var oldMap = CreateRoleDataMap;
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -41,11 +43,14 @@ namespace Assets.Scripts.Manager.Config
                 xmlDoc.LoadXml(xmlText);
 
                 this.GetXmlList(xmlDoc);
+                CreateRoleDataMap = new Dictionary<int, CreateRoleData>();
                 LoadCreateRoleDataToMap();
                 UtilXmlSerializer.Instance.SerializerXmlToFile(LocalConfigXml, CreateRoleDataBaseList);
             }
             catch (Exception ex)
             {
+                CreateRoleDataBaseList = oldList;
+                CreateRoleDataMap = oldMap;
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器创建人物赠送配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
                 return;
             }
@@ -83,7 +88,7 @@ namespace Assets.Scripts.Manager.Config
                 createRole.ID = CreateRoleDataBaseList[i].ID;
                 createRole.DressUp = CreateRoleDataBaseList[i].DressUp;
 
-                var dressArr = createRole.DressUp.Split(';');
+                var dressArr = createRole.DressUp.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int j = 0; j < dressArr.Length; j++)
                 {
                     createRole.DressUpList.Add(int.Parse(dressArr[j]));
