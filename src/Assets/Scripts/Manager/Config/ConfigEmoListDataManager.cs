@@ -26,6 +26,7 @@ namespace Assets.Scripts.Manager.Config
 
         public void LoadServerXmlWithText(string xmlText)
         {
+            List<EmoListData> oldList = EmoListDataList;
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -37,6 +38,7 @@ namespace Assets.Scripts.Manager.Config
             }
             catch (Exception ex)
             {
+                EmoListDataList = oldList;
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器emolist配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
                 return;
             }
