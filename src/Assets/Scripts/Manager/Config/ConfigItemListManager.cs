@@ -36,6 +36,7 @@ namespace Assets.Scripts.Manager.Config
 
         public void LoadServerXmlWithText(string xmlText)
         {
+            List<ItemListData> oldList = mItemDataList;
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -48,6 +49,8 @@ namespace Assets.Scripts.Manager.Config
             }
             catch (System.Exception ex)
             {
+                mItemDataList = oldList;
+                LoadDataToMap();
                 Singleton<CSysLog>.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器itemlist配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
             }
         }
@@ -97,6 +100,7 @@ namespace Assets.Scripts.Manager.Config
 
         void LoadDataToMap()
         {
+            mItemDataMap.Clear();
             for (int i = 0; i < mItemDataList.Count; i++)
             {
                 if (mItemDataMap.ContainsKey(mItemDataList[i].ID))
@@ -122,6 +126,10 @@ namespace Assets.Scripts.Manager.Config
             UIAtlas t = null;
             GameObject go = null;
             ItemListData itemdata = GetItem(itemid);
+            if (null == itemdata)
+            {
+                return t;
+            }
             if (itemdata.AtalsServerResID == "400001")
             {
                 go = Resources.Load("Item/iconatlas") as GameObject;
@@ -131,6 +139,10 @@ namespace Assets.Scripts.Manager.Config
                 go = Resources.Load("Item/propatlas") as GameObject;
             }
 
+            if (null == go)
+            {
+                return t;
+            }
             t = go.transform.GetComponent<UIAtlas>();
             return t;
         }
