@@ -92,9 +92,11 @@ namespace Assets.Scripts.Manager.Config
                 }
                 else
                 {
+                    Destroy(TextureMap[itemData.PicName]);
                     TextureMap[itemData.PicName] = www.texture;
                 }
             }
+            www.Dispose();
         }
 
 
@@ -161,6 +163,7 @@ namespace Assets.Scripts.Manager.Config
 				               0, 0, true);
 			byte[] imagebytes = tex.EncodeToPNG();
 			tex.Compress(false);
+			Destroy(tex);
 			string url = Application.persistentDataPath + "/" + picName;
 			File.WriteAllBytes(url, imagebytes);
 
