@@ -33,7 +33,7 @@ namespace Assets.Scripts.Manager.Config
         }
         private void GetPokerDataList(XmlDocument xmlDoc)
         {
-            XmlElement root = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement root = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (root != null)
             {
                 int id = int.Parse(root.GetAttribute("Id"));
@@ -43,7 +43,7 @@ namespace Assets.Scripts.Manager.Config
                 data.PokerName = root.GetAttribute("PokerName");
 
                 mPokerDataList.Add(id, data);
-                root = (XmlElement)root.NextSibling;
+                root = UtilXmlSerializer.NextElement(root.NextSibling);
             }
         }
 
