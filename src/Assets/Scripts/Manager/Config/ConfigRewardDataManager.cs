@@ -33,6 +33,7 @@ namespace Assets.Scripts.Manager.Config
         /// <param name="xmlText"></param>
         public void LoadServerXmlWithText(string xmlText)
         {
+            List<RankRewardData> oldList = RankRewardDataList;
             try
             {
                 XmlDocument xd = new XmlDocument();
@@ -45,6 +46,8 @@ namespace Assets.Scripts.Manager.Config
             catch (Exception ex)
             {
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器emolist配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
+                RankRewardDataList = oldList;
+                LoadItemToMap();
             }
         }
 
