@@ -38,6 +38,7 @@ namespace Assets.Scripts.Manager.Config
         /// <param name="xmlText"></param>
         public void LoadServerXmlWithText(string xmlText)
         {
+            List<LoginServerData> backupList = new List<LoginServerData>(mServerList);
             try
             {
                 XmlDocument xd = new XmlDocument();
@@ -49,6 +50,7 @@ namespace Assets.Scripts.Manager.Config
             }
             catch (Exception ex)
             {
+                mServerList = backupList;
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器任务配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
             }
         }
