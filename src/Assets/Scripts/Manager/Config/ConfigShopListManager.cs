@@ -105,13 +105,13 @@ namespace Assets.Scripts.Manager.Config
                 if (arrCountStr.Length < iValidityCount)
                 {
                     CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("获取ShopList配置失败 ShopId={0}, CoinCount字段个数不正确[{1}]", data.ShopItemId, arrCountStr.Length));
-                    return;
+                    continue;
                 }
                 string[] arrGoldStr = strGold.Split(';');
                 if (arrGoldStr.Length < iValidityCount)
                 {
                     CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("获取ShopList配置失败 ShopId={0}, GetGold字段个数不正确[{1}]", data.ShopItemId, arrGoldStr.Length));
-                    return;
+                    continue;
                 }
                 for (int index = 0; index < iValidityCount; index++)
                 {
