@@ -45,6 +45,8 @@ namespace Assets.Scripts.Manager.Config
         /// <param name="xmlText"></param>
         public void LoadServerXmlWithText(string xmlText)
         {
+            List<TaskListData> oldTaskDataList = TaskDataList;
+            Dictionary<int, List<AwardData>> oldAwardDataMap = AwardDataMap;
             try
             {
                 XmlDocument xd = new XmlDocument();
@@ -56,6 +58,8 @@ namespace Assets.Scripts.Manager.Config
             }
             catch (Exception ex)
             {
+                TaskDataList = oldTaskDataList;
+                AwardDataMap = oldAwardDataMap;
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器任务配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
             }
         }
