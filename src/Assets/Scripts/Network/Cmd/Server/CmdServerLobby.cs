@@ -770,7 +770,7 @@ namespace Assets.Scripts.Network.Cmd.Server
             {
                 for (int i = 0; i < queryVipInfoAck.allvip.Count; i++)
                 {
-                    sbRecvMsg.AppendFormat("allvip[{0}], vipdata: vip={1}, leftviptime={2}, endtime={3},  ", i, queryVipInfoAck.vipdata.vip, queryVipInfoAck.vipdata.leftviptime, queryVipInfoAck.vipdata.endtime);
+                    sbRecvMsg.AppendFormat("allvip[{0}], vipdata: vip={1}, leftviptime={2}, endtime={3},  ", i, queryVipInfoAck.allvip[i].vip, queryVipInfoAck.allvip[i].leftviptime, queryVipInfoAck.allvip[i].endtime);
                 }
             }
             CSysLog.Instance.Write(SysLogLevel.DEBUG, sbRecvMsg.ToString());
@@ -800,7 +800,7 @@ namespace Assets.Scripts.Network.Cmd.Server
                 {
                     for (int i = 0; i < buyVipAck.vipinfo.allvip.Count; i++)
                     {
-                        sbRecvMsg.AppendFormat("allvip[{0}], vipdata: vip={1}, leftviptime={2}, endtime={3}, discount={4} ", i, buyVipAck.vipinfo.vipdata.vip, buyVipAck.vipinfo.vipdata.leftviptime, buyVipAck.vipinfo.vipdata.endtime, buyVipAck.vipinfo.vipdata.discount);
+                        sbRecvMsg.AppendFormat("allvip[{0}], vipdata: vip={1}, leftviptime={2}, endtime={3}, discount={4} ", i, buyVipAck.vipinfo.allvip[i].vip, buyVipAck.vipinfo.allvip[i].leftviptime, buyVipAck.vipinfo.allvip[i].endtime, buyVipAck.vipinfo.allvip[i].discount);
                     }
                 }
             }
@@ -866,8 +866,11 @@ namespace Assets.Scripts.Network.Cmd.Server
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("{0} 反序列化响应消息失败", sbRecvMsg));
                 return;
             }
-            sbRecvMsg.AppendFormat("邮件mailhead: ID={0}, from={1}, title={2}, time={3}, isRead={4}  \r\n", mailAck.mail.header.ID, mailAck.mail.header.from, mailAck.mail.header.title, mailAck.mail.header.time, mailAck.mail.header.isRead);
-            sbRecvMsg.AppendFormat("邮件内容: content={0} \r\n", mailAck.mail.content);
+            if (mailAck.mail != null)
+            {
+                sbRecvMsg.AppendFormat("邮件mailhead: ID={0}, from={1}, title={2}, time={3}, isRead={4}  \r\n", mailAck.mail.header.ID, mailAck.mail.header.from, mailAck.mail.header.title, mailAck.mail.header.time, mailAck.mail.header.isRead);
+                sbRecvMsg.AppendFormat("邮件内容: content={0} \r\n", mailAck.mail.content);
+            }
             if (mailAck.mail != null && mailAck.mail.attachments != null)
             {
                 sbRecvMsg.AppendFormat("邮件附件: coins={0}, ticket={1}, diamond={2}, isdraw={3} \r\n", mailAck.mail.attachments.coins, mailAck.mail.attachments.ticket, mailAck.mail.attachments.diamond, mailAck.mail.attachments.isdraw);
