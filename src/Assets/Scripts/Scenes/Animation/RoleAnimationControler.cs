@@ -353,7 +353,7 @@ namespace Assets.Scripts.Scenes.Animation
             lj.transform.localPosition = Vector3.zero;
             lj.transform.localEulerAngles = Vector3.zero;
             lj.transform.localScale = Vector3.one; ;
-            obj.SetActive(true);
+            lj.SetActive(true);
         }
 
         public void PhoneAnimationEventsOver()
@@ -374,7 +374,7 @@ namespace Assets.Scripts.Scenes.Animation
             lj.transform.localPosition = Vector3.zero;
             lj.transform.localEulerAngles = Vector3.zero;
             lj.transform.localScale = Vector3.one;
-            obj.SetActive(true);
+            lj.SetActive(true);
 
         }
         /// <summary>
@@ -398,7 +398,7 @@ namespace Assets.Scripts.Scenes.Animation
             lj.transform.localPosition = Vector3.zero;
             lj.transform.localEulerAngles = Vector3.zero;
             lj.transform.localScale = Vector3.one;
-            obj.SetActive(true);
+            lj.SetActive(true);
 
         }
         /// <summary>
@@ -421,7 +421,7 @@ namespace Assets.Scripts.Scenes.Animation
             lj.transform.localPosition = Vector3.zero;
             lj.transform.localEulerAngles = Vector3.zero;
             lj.transform.localScale = Vector3.one;
-            obj.SetActive(true);
+            lj.SetActive(true);
 
         }
         /// <summary>
