@@ -320,7 +320,7 @@ namespace Assets.Scripts.Scenes.Game.PopWidget
         public void SetUIInfo(common.UserInfo userinfo)
         {
             LeftLevelLabel.text = userinfo.gamedata.level.ToString();
-            SetVipSprite();
+            SetVipSprite(userinfo.vipdata.vip);
             LeftNameLabel.text = userinfo.displayname;
             RightNameLabel.text = userinfo.displayname;
             if (userinfo.ismale)
@@ -516,6 +516,10 @@ namespace Assets.Scripts.Scenes.Game.PopWidget
 
         private void SetVipSprite()
         {
+            if (!this.mDisplaySelfInfo)
+            {
+                return;
+            }
             int viplevel = Singleton<PlayerInfoManager>.Instance.UserInfo.vipdata.vip;
             SetVipSprite(viplevel);
         }
