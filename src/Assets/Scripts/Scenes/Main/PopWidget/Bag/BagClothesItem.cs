@@ -239,7 +239,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Bag
         public void Instance_EvtChangeBagWearItemSelectState(int wearpos, int itemId)
         {
             //不相等反选
-            if (wearpos == bagItemData.WearPos)
+            if (bagItemData != null && wearpos == bagItemData.WearPos)
             {
                 if (itemId != itemData.itemid)
                 {
@@ -252,8 +252,8 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Bag
             {
 
                 // 是套装里面的 则清除
-                if (bagItemData.WearPos == (int)EnumWearPosition.WEAR_POS_CLOTH_UP ||
-                    bagItemData.WearPos == (int)EnumWearPosition.WEAR_POS_CLOTH_DOWN)
+                if (bagItemData != null && (bagItemData.WearPos == (int)EnumWearPosition.WEAR_POS_CLOTH_UP ||
+                    bagItemData.WearPos == (int)EnumWearPosition.WEAR_POS_CLOTH_DOWN))
                 {
                     setSelectBackgroudActive(false);
                 }
@@ -269,7 +269,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Bag
                 wearpos == (int)EnumWearPosition.WEAR_POS_CLOTH_DOWN)
             {
                 // 是套装的  需要清除套装的
-                if (bagItemData.WearPos == (int)EnumWearPosition.WEAR_POS_SUIT)
+                if (bagItemData != null && bagItemData.WearPos == (int)EnumWearPosition.WEAR_POS_SUIT)
                 {
                     setSelectBackgroudActive(false);
                 }
