@@ -74,7 +74,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Bag
             GameObject widgetGameObject = PopPanelManager.AddPopWidgetToPopPanel(widgetPathName, "prop_use_panel", mMainSceneBagPanel.PopPanel);
             PropUsePanel propUsePanel = widgetGameObject.transform.GetComponent<PropUsePanel>();
             Datas.ConfigDatas.ItemListData tmpItemData = Singleton<ConfigItemListManager>.Instance.GetItem(itemData.itemid);
-            if (tmpItemData.SubType == 10)
+            if (tmpItemData == null || tmpItemData.SubType == 10)
             {
                 propUsePanel.Useable = false;
             }
@@ -92,7 +92,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Bag
             itemData = data;
 
             bagItemData = Singleton<ConfigItemListManager>.Instance.GetItem(itemData.itemid);
-            NameLabel.text = bagItemData.ItemName;
+            if (bagItemData != null) NameLabel.text = bagItemData.ItemName;
 
 
             Datas.ConfigDatas.ItemListData itemCfg = Singleton<ConfigItemListManager>.Instance.GetItem(itemData.itemid);
