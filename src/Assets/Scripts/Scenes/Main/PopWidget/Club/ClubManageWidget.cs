@@ -254,7 +254,8 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
                 return string.Format(tipBox.Message);
             });
 
-            this.DissmisWidget();
+            if (result == 0)
+                this.DissmisWidget();
         }
 
         void OnQuitClubAck(club.QuitClubAck ack)
