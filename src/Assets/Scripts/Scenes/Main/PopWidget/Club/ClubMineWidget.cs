@@ -371,15 +371,15 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Club
             {
                 Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.coin = item.coin;
             }
-            else if (item.exp > 0)
+            if (item.exp > 0)
             {
                 Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.gamedata.exp = item.exp;
             }
-            else if (item.diamond > 0)
+            if (item.diamond > 0)
             {
                 Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.diamond = item.diamond;
             }
-            else if (item.ticket > 0)
+            if (item.ticket > 0)
             {
                 Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.ticket = item.ticket;
             }
