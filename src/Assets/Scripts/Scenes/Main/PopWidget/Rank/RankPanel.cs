@@ -609,7 +609,8 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Rank
 
             if (req.items.Count > 0)
             {
-                FirstRankItemData = req.items[0];
+                if (req.beginpos == 1)
+                    FirstRankItemData = req.items[0];
                 RoleTexture.SetActive(true);
                 ShowLeftTopPanel(true);
             }
