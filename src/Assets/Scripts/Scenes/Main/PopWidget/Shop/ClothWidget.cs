@@ -173,7 +173,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 		{
 			if (rsp.type == (int)ItemTabType.ItemTabType_Cloth)
 			{
-				if (!mIsInitPageScrollView)
+				if (!mIsInitPageScrollView && rsp.subtype == (int)mItemTabSubType)
 				{
 					mPageDataManager.SetSeverDataCountInfo(rsp.total, 8);
 					mIsInitPageScrollView = true;
