@@ -62,7 +62,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
 		public void OpenChoicePanelDirect(bool isChoice = true)
 		{
-			mIsOpenChoiceDirect = true;
+			mIsOpenChoiceDirect = isChoice;
 		}
 		#endregion
 
