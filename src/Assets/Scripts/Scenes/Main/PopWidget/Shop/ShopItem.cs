@@ -97,7 +97,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
         void ProcessChangeItemSelectStatus(int itemid, short wearpos)
         {
             // 这是本对象变化的，所以本身不用处理
-            if (this.ItemId == itemid)
+            if (this.ItemId == itemid || this.ShopItemData == null)
             {
                 return;
             }
@@ -153,6 +153,10 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
         private void OnButtonClick(GameObject sender)
         {
+            if (ShopItemData == null)
+            {
+                return;
+            }
             var type = (EnumItemType)ShopItemData.Type;
             switch (type)
             {
@@ -267,6 +271,10 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
 
         private void OnMayButtonClick(GameObject sender)
         {
+            if (ShopItemData == null)
+            {
+                return;
+            }
             if (ShopItemData.Type == 2)
             {
                 List<int> ids = new List<int>();                       
