@@ -41,7 +41,7 @@ public class AudioSourceContr : MonoBehaviour
             AudioSources = gameObject.GetComponent<AudioSource>();
         }
 
-        if (gameObject.GetComponent<AudioListener>() == null)
+        if (FindObjectOfType<AudioListener>() == null)
         {
             gameObject.AddComponent<AudioListener>();
         }

@@ -30,6 +30,15 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) { return Life.Clone(original); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Life.Clone(original); }
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            foreach (var r in EngineHost.roots.ToArray())
+            {
+                var found = r.GetComponentsInChildren<T>();
+                if (found.Length > 0) return found[0];
+            }
+            return null;
+        }
     }
 
     public class Component : Object
