@@ -178,6 +178,13 @@ public class BaccaratScene : MonoBehaviour
 	private int HostUserId=-99;
     private bool IsRunInBack;
 	BetObjecName LastBetName;
+    private class PendingBet
+    {
+        public BetObjecName Name;
+        public MultipleName Multiple;
+        public GameObject Obj;
+    }
+    private Queue<PendingBet> PendingBets = new Queue<PendingBet>();
 	private bool IsCanShowResult=false;
     private int HostVip;
     private bool IsExitButton;
@@ -204,33 +211,43 @@ public class BaccaratScene : MonoBehaviour
 
     public void DoBaccaratBetFuc(BettingAck rsp)
     {
+        BetObjecName betName = LastBetName;
+        MultipleName multiple = CurrentMultipleName;
+        GameObject multipleObj = CurrentMultipleObj;
+        if (PendingBets.Count > 0)
+        {
+            PendingBet pending = PendingBets.Dequeue();
+            betName = pending.Name;
+            multiple = pending.Multiple;
+            multipleObj = pending.Obj;
+        }
         if (rsp.result == 0)
         {
-            if (CurrentBet.ContainsKey(LastBetName))
+            if (CurrentBet.ContainsKey(betName))
             {
-                CurrentBet[LastBetName] += (int)CurrentMultipleName;
+                CurrentBet[betName] += (int)multiple;
             }
             else
             {
-                CurrentBet[LastBetName] = (int)CurrentMultipleName;
+                CurrentBet[betName] = (int)multiple;
             }
            
-            string currentSelfgold = getObjWithBetName(LastBetName).transform.FindChild("total").GetComponent<UILabel>().text;
+            string currentSelfgold = getObjWithBetName(betName).transform.FindChild("total").GetComponent<UILabel>().text;
             int setGold = 0;
             if(!string.IsNullOrEmpty(currentSelfgold))
             {
                 setGold = int.Parse(currentSelfgold);
             }
-            setGold += (int)CurrentMultipleName;
-            getObjWithBetName(LastBetName).transform.FindChild("total").GetComponent<UILabel>().text = setGold.ToString();
+            setGold += (int)multiple;
+            getObjWithBetName(betName).transform.FindChild("total").GetComponent<UILabel>().text = setGold.ToString();
             foreach(BettingCion cion in rsp.mybet)
             {
-                if ((int)cion.area == (int)LastBetName)
+                if ((int)cion.area == (int)betName)
                 {
-                    setBetNum(getObjWithBetName(LastBetName), cion.coin);
+                    setBetNum(getObjWithBetName(betName), cion.coin);
                 }
             }
-            PlayGoldAnimation(LastBetName, getObjWithBetName(LastBetName),CurrentMultipleObj.GetComponent<UISprite>().spriteName, CurrentMultipleObj.transform.FindChild("title").GetComponent<UISprite>().spriteName, true);
+            PlayGoldAnimation(betName, getObjWithBetName(betName),multipleObj.GetComponent<UISprite>().spriteName, multipleObj.transform.FindChild("title").GetComponent<UISprite>().spriteName, true);
 			PlayerInfoManager.Instance.UserInfo.currencydata.coin = rsp.coin;
             p_glod.text = PlayerInfoManager.Instance.UserInfo.currencydata.coin.ToString();
             refreshMaxBetCoin(rsp.maxbetcoin);
@@ -751,7 +768,7 @@ public class BaccaratScene : MonoBehaviour
             }
 			else if (obj.Equals(HeButton))
 			{
-                if ((int)CurrentMultipleName > MaxBettingCoin*8)
+                if ((int)CurrentMultipleName * 8 > MaxBettingCoin)
                 {
                     ShowNotice(906);
                     return;
@@ -760,7 +777,7 @@ public class BaccaratScene : MonoBehaviour
             }
 			else if (obj.Equals(XianDuiButton))
 			{
-                if ((int)CurrentMultipleName > MaxBettingCoin*11)
+                if ((int)CurrentMultipleName * 11 > MaxBettingCoin)
                 {
                     ShowNotice(906);
                     return;
@@ -769,7 +786,7 @@ public class BaccaratScene : MonoBehaviour
             }
 			else if (obj.Equals(ZhuangDuiButton))
 			{
-                if ((int)CurrentMultipleName > MaxBettingCoin*11)
+                if ((int)CurrentMultipleName * 11 > MaxBettingCoin)
                 {
                     ShowNotice(906);
                     return;
@@ -811,6 +828,7 @@ public class BaccaratScene : MonoBehaviour
     private void addBetAction(BetObjecName betName, GameObject obj)
     {
         SendMessageBet(betName, obj);
+        PendingBets.Enqueue(new PendingBet { Name = betName, Multiple = CurrentMultipleName, Obj = CurrentMultipleObj });
         LastBetName = betName;
     }
 
@@ -961,6 +979,7 @@ public class BaccaratScene : MonoBehaviour
         ZhuangDuiButton.transform.FindChild("total").GetComponent<UILabel>().text = string.Empty;
         ZhuangButton.transform.FindChild("total").GetComponent<UILabel>().text = string.Empty;
         CurrentBet.Clear();
+        PendingBets.Clear();
     }
 
     IEnumerator betting(float time)
@@ -1051,11 +1070,11 @@ public class BaccaratScene : MonoBehaviour
 		}
 		if(s)
 		{
-			HomeCardAnimation.transform.FindChild("pok1").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
+			HomeCardAnimation.transform.FindChild("pok2").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
 		}
 		if(t)
 		{
-			HomeCardAnimation.transform.FindChild("pok1").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
+			HomeCardAnimation.transform.FindChild("pok3").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
 		}
     }
 
@@ -1070,11 +1089,11 @@ public class BaccaratScene : MonoBehaviour
 		}
 		if(s)
 		{
-			GuestCardAnimation.transform.FindChild("pok1").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
+			GuestCardAnimation.transform.FindChild("pok2").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
 		}
 		if(t)
 		{
-			GuestCardAnimation.transform.FindChild("pok1").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
+			GuestCardAnimation.transform.FindChild("pok3").GetComponent<UITexture>().mainTexture=(Texture2D)Resources.Load("Textures/Poker/back2");
 		}
     }
 
