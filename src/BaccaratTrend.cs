@@ -220,7 +220,7 @@ public class BaccaratTrend : MonoBehaviour {
             isFirstGame = false;
         }
 
-        if (result == Result.Draw || result == lastResult)
+        else if (result == Result.Draw || result == lastResult)
         {
             UIHelper.GenerateObjToParent(IconCircleRoot, iconObj);
         }
