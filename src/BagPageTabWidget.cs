@@ -148,7 +148,7 @@ public class BagPageTabWidget : MonoBehaviour
         {
             count = nowContainCount + ItemCountPerPage;
         }
-        BagCommonManager.SendGetPackageRequestToServer(PageDataManagerControler.ServerDataCollectionTotalCount - count, count, ItemTabType, ItemTabSubType, PageTurningType.PageTurningType_Last);
+        BagCommonManager.SendGetPackageRequestToServer(Mathf.Max(0, PageDataManagerControler.ServerDataCollectionTotalCount - count), count, ItemTabType, ItemTabSubType, PageTurningType.PageTurningType_Last);
     }
 
     #endregion
