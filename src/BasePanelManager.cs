@@ -68,6 +68,8 @@ public abstract class BasePanelManager : MonoBehaviour
     }
     #endregion
 
+    private System.Collections.Generic.List<Texture> mDownloadedTextures = new System.Collections.Generic.List<Texture>();
+
     public void SetTextureUrl(UITexture texture,string picUrl)
     {
          StartCoroutine( SetTextureInfoByUrl(texture,picUrl));
@@ -75,11 +77,20 @@ public abstract class BasePanelManager : MonoBehaviour
 
     private System.Collections.IEnumerator SetTextureInfoByUrl(UITexture texture,string picUrl)
     {
-        WWW www = new WWW(picUrl);
-        yield return www;
-        if (string.IsNullOrEmpty(www.error))
+        using (WWW www = new WWW(picUrl))
         {
-            texture.mainTexture = www.texture;
+            yield return www;
+            if (string.IsNullOrEmpty(www.error))
+            {
+                Texture oldTexture = texture.mainTexture;
+                Texture newTexture = www.texture;
+                texture.mainTexture = newTexture;
+                if (oldTexture != null && oldTexture != newTexture && mDownloadedTextures.Remove(oldTexture))
+                {
+                    Destroy(oldTexture);
+                }
+                mDownloadedTextures.Add(newTexture);
+            }
         }
     }
 }
