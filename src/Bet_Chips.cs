@@ -182,6 +182,10 @@ public class Bet_Chips : MonoBehaviour
             }
         }
 
+        if (mCurrentMoney.Count == 0)
+        {
+            return;
+        }
         mGrunpMesh = CombineMesh(mCurrentMoney[0].transform.parent.parent.gameObject);
         mGrunpMesh.transform.localPosition += new Vector3(0, 0.5f,0);
         mGrunpMesh.transform.DOLocalMoveY(0, 1).SetEase(Ease.OutCubic);
@@ -225,7 +229,7 @@ public class Bet_Chips : MonoBehaviour
         Material mat = mfs[0].GetComponent<MeshRenderer>().material;
         while (i < mfs.Length)
         {
-            combine[i].mesh = mfs[i].mesh;
+            combine[i].mesh = mfs[i].sharedMesh;
             combine[i].transform = mTransformMatrix * mfs[i].transform.localToWorldMatrix;
             Destroy(mfs[i].gameObject);
             i++;

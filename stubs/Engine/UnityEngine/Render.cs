@@ -62,6 +62,7 @@ namespace UnityEngine
     {
         Mesh m;
         public Mesh mesh { get { return m ?? (m = new Mesh()); } set { m = value; } }
+        public Mesh sharedMesh { get { return m; } }
     }
 
     public struct CombineInstance
