@@ -108,7 +108,7 @@ public class ChangeAddressPanel : BasePanelManager {
         {
             return;
         }
-        if (CheckValueIsNull(Email))
+        if (CheckValueIsNull(Email) || CheckEmailFormat())
         {
             return;
         }
@@ -164,7 +164,7 @@ public class ChangeAddressPanel : BasePanelManager {
         {
             return;
         }
-        if (CheckValueIsNull(Email)) 
+        if (CheckValueIsNull(Email) || CheckEmailFormat()) 
         {
             return;
         }
