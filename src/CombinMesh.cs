@@ -19,14 +19,21 @@ public class CombinMesh : MonoBehaviour
         Material mat = mfs[0].GetComponent<MeshRenderer>().material;
         while (i < mfs.Length)
         {
-            combine[i].mesh = mfs[i].mesh;
+            combine[i].mesh = mfs[i].sharedMesh;
             combine[i].transform = mTransformMatrix * mfs[i].transform.localToWorldMatrix;
-            Destroy(mfs[i].gameObject);
+            if (mfs[i].gameObject != g)
+                Destroy(mfs[i].gameObject);
             i++;
         }
-        g.AddComponent<MeshFilter>().mesh = new Mesh();
+        MeshFilter rootFilter = g.GetComponent<MeshFilter>();
+        if (rootFilter == null)
+            rootFilter = g.AddComponent<MeshFilter>();
+        rootFilter.mesh = new Mesh();
         //合并
         g.GetComponent<MeshFilter>().mesh.CombineMeshes(combine, true);
-        g.AddComponent<MeshRenderer>().material = mat;
+        MeshRenderer rootRenderer = g.GetComponent<MeshRenderer>();
+        if (rootRenderer == null)
+            rootRenderer = g.AddComponent<MeshRenderer>();
+        rootRenderer.material = mat;
     }
 }
