@@ -516,7 +516,7 @@ public class CommonFuncManager : Singleton<CommonFuncManager>
     public string DecodeBase64(string source)
     {
         byte[] bytes = Convert.FromBase64String(source);
-        return Encoding.Default.GetString(bytes);
+        return Encoding.UTF8.GetString(bytes);
     }
 
     public string EncodeMD5(string source)
