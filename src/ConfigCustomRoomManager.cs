@@ -25,6 +25,7 @@ public class ConfigCustomRoomManager : Singleton<ConfigCustomRoomManager>
 
 	public void LoadServerXmlWithText(string xmlText)
 	{
+		List<CustomRoomData> previousList = CustomRoomDataList;
 		try
 		{
 			XmlDocument xmlDoc = new XmlDocument();
@@ -37,6 +38,7 @@ public class ConfigCustomRoomManager : Singleton<ConfigCustomRoomManager>
 		catch (Exception ex)
 		{
 			CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器自定义房间筹码配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
+			CustomRoomDataList = previousList;
 			return;
 		}
 
@@ -49,7 +51,7 @@ public class ConfigCustomRoomManager : Singleton<ConfigCustomRoomManager>
 	private void GetXmlList(XmlDocument xmlDoc)
 	{
 		CustomRoomDataList = new List<CustomRoomData>();
-		XmlElement xmlRoot = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+		XmlElement xmlRoot = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
 		while (xmlRoot != null)
 		{
 			var customRoomData = new CustomRoomData();
@@ -58,7 +60,7 @@ public class ConfigCustomRoomManager : Singleton<ConfigCustomRoomManager>
 			customRoomData.MaxChips = xmlRoot.GetAttribute("MaxChips");
 			customRoomData.MinChips = xmlRoot.GetAttribute("MinChips");
 			CustomRoomDataList.Add(customRoomData);
-			xmlRoot = (XmlElement)xmlRoot.NextSibling;
+			xmlRoot = UtilXmlSerializer.NextElement(xmlRoot.NextSibling);
 
 			CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取活动配置 ID={0}, Blinds={1}, MaxChips={2}, MinChips={3} "
 				, customRoomData.ID, customRoomData.Blinds, customRoomData.MaxChips, customRoomData.MinChips));
