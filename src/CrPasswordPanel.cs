@@ -49,7 +49,7 @@ public class CrPasswordPanel : MonoBehaviour {
     }
 
     void OnConfirmButtonClick(GameObject go) {
-        if (PasswordLabel.text == null) {
+        if (string.IsNullOrEmpty(PasswordLabel.text)) {
             WrongTipLabel.SetActive(true);
             return;
         } else {
