@@ -38,6 +38,10 @@ public class CrRoomSettingPanel : MonoBehaviour
         get;
         set;
     }
+    void OnEnable()
+    {
+        AddEvents();
+    }
     void OnDisable()
     {
         RemoveEvents();
@@ -51,7 +55,6 @@ public class CrRoomSettingPanel : MonoBehaviour
         PasswordLimitTipsLabel.text = ConfigTxtManager.Instance.getTxtById(410);
         PasswdInput.value = PlayerInfoManager.Instance.CustomTableInfo.password;
         RefreshUserSitInfo();
-        AddEvents();
     }
 
     private table.SitDownNtf seatInfo = GameInfoManager.Instance.GamePlayersInTable;
