@@ -358,7 +358,7 @@ public class CreateRolePanel : MonoBehaviour
         else
         {
             var actor = this.mGril.GetComponent<RoleEquipment>();
-            actor.ChangeEquipment(EnumRoleSex.Boy, (EnumWearPosition)item.WearPos, ConfigEquipmentManager.Instance.GetById(itemId));
+            actor.ChangeEquipment(EnumRoleSex.Girl, (EnumWearPosition)item.WearPos, ConfigEquipmentManager.Instance.GetById(itemId));
         }
     }
 
