@@ -39,7 +39,7 @@ public class Ct : MonoBehaviour
               RoleEquip.ChangeEquipment(EnumRoleSex.Girl, EnumWearPosition.WEAR_POS_CLOTH_DOWN, Framework.Singleton<ConfigEquipmentManager>.Instance.GetById(mClothDownIndex));
               if (mClothDownIndex == 8)
               {
-                  mClothDownIndex = 5;
+                  mClothDownIndex = 4;
               }
               break;
           case "btn_cloth_hair":
@@ -47,7 +47,7 @@ public class Ct : MonoBehaviour
               RoleEquip.ChangeEquipment(EnumRoleSex.Girl, EnumWearPosition.WEAR_POS_HAIR, Framework.Singleton<ConfigEquipmentManager>.Instance.GetById(mHairIndex));
               if (mHairIndex == 12)
               {
-                  mHairIndex = 9;
+                  mHairIndex = 8;
               }
               break;
           case "btn_cloth_suit":
