@@ -65,6 +65,7 @@ public class Deal_System : MonoBehaviour {
 			//销毁玩家手里的所有对象.
 			GameObject.DestroyImmediate (item);
 		}
+		a.Clear ();
 		//自身失效
 		this.gameObject.SetActive (false);
 	}
