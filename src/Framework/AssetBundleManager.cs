@@ -200,6 +200,8 @@ namespace Framework
                         OSAbstract.CSysLog.Instance.Write(OSAbstract.SysLogLevel.ERR, string.Format("获取AssetBundleGameObject失败,error={0}", www.error.ToString()));
 
                     }
+
+                    www.Dispose();
                 }
             }
 
