@@ -24,7 +24,7 @@ namespace Framework.OSAbstract{
         public override bool TakeEvent(CMsgBase msg) {
             foreach (CComponentState cs in mList) {
                 if (!cs.ActiveSubState.TakeEvent(msg)) {
-                    if (this != Parent.ActiveSubState) {
+                    if (Parent != null && this != Parent.ActiveSubState) {
                         return false;
                     }
                 }
