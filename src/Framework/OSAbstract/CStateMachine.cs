@@ -15,7 +15,7 @@ namespace Framework.OSAbstract{
         /// 构造函数
         /// </summary>
         public CStateMachine()
-            : this(null, mDefaultThread) { 
+            : this(null, new CThread("DefaultStateMachineThread")) { 
         }
 
         /// <summary>
