@@ -118,7 +118,7 @@ namespace Framework.OSAbstract
                     msg.SubType == 1)
                 {
                     CThreadTrace.Instance.Remove();
-                    break;
+                    return;
                 }
 
                 if (mHandleMessage == null)
@@ -135,6 +135,7 @@ namespace Framework.OSAbstract
                     mHandleMessage(msg);
                 }
             }
+            CThreadTrace.Instance.Remove();
         }
     }
 }
