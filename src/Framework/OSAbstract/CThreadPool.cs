@@ -110,6 +110,7 @@ namespace Framework.OSAbstract
         private void CreateThread()
         {
             Thread thread = new Thread(WorkerThreadMain);
+            thread.IsBackground = true;
             thread.Start();
         }
 
@@ -214,14 +215,22 @@ namespace Framework.OSAbstract
                 {
                     //修改繁忙状态
                     mThreads.ModifyThreadBusyStatus(id, true);
-                    if (job.CallBack != null)
+                    try
                     {
-                        //执行工作项
-                        job.CallBack(job.Data);
+                        if (job.CallBack != null)
+                        {
+                            //执行工作项
+                            job.CallBack(job.Data);
+                        }
                     }
-
-                    //执行完毕修改工作状态
-                    mThreads.ModifyThreadBusyStatus(id, false);
+                    catch (Exception)
+                    {
+                    }
+                    finally
+                    {
+                        //执行完毕修改工作状态
+                        mThreads.ModifyThreadBusyStatus(id, false);
+                    }
                 }
                 else
                 {
