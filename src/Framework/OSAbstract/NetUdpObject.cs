@@ -105,6 +105,10 @@ namespace Framework.OSAbstract{
                 }
             } catch (Exception e) {
                 Debug.LogError(e.ToString());
+                if (Sock != null) {
+                    Sock.Close();
+                    Sock = null;
+                }
             }
         }
 
@@ -160,7 +164,11 @@ namespace Framework.OSAbstract{
                 IPAddress remoteip = IPAddress.Parse(ip);
                 RemoteEndPoint = new IPEndPoint(remoteip, port);
             } 
-            Send(sendbuf, sendbuflen, RemoteEndPoint);            
+            try {
+                Send(sendbuf, sendbuflen, RemoteEndPoint);
+            } catch (Exception) {
+                return SocketErrorRet.SOCK_ERR;
+            }
             return SocketErrorRet.SOCK_OK;
         }
 
@@ -181,9 +189,11 @@ namespace Framework.OSAbstract{
             }
             catch (SocketException e) {
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("错误码: {0}, 描述: {1}", e.SocketErrorCode, e.Message));
+                throw;
             }
             catch (Exception e) {
                 CSysLog.Instance.Write(SysLogLevel.ERR, e.ToString());
+                throw;
             }
         }
 
@@ -296,9 +306,15 @@ namespace Framework.OSAbstract{
             } catch (SocketException e) {
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("错误码: {0}, 描述: {1}", e.SocketErrorCode, e.Message));
                 ReStart();
+                if (mIsReConnect) {
+                    RecvFromDataSize();
+                }
             } catch (Exception e) {
                 CSysLog.Instance.Write(SysLogLevel.ERR, e.ToString());
                 ReStart();
+                if (mIsReConnect) {
+                    RecvFromDataSize();
+                }
             }
         }
 
