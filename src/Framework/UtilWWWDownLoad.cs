@@ -106,8 +106,10 @@ namespace Framework {
 			} else {
 				DownLoadWithError = true;
 				DownLoadErrorInfo = GetDownLoadErrorMsg();
+				isDownLoading = false;
 				Singleton<CSysLog>.Instance.Write(SysLogLevel.DEBUG, string.Format("获取到服务器的资源文件配置信息出错,error:{0}", www.error.ToString()));
 			}
+			www.Dispose();
 		}
 
 		private IEnumerator DownLoadRes() {
@@ -135,6 +137,7 @@ namespace Framework {
 						GetServerXmlText(data);
 					}
 				}
+				www.Dispose();
 			}
             
 
@@ -211,6 +214,7 @@ namespace Framework {
 			} else {
 				Singleton<CSysLog>.Instance.Write(SysLogLevel.DEBUG, string.Format("获取到服务器的资源文件配置信息出错,error:{0}", www.error.ToString()));
 			}
+			www.Dispose();
 		}
 
 		private string GetDownLoadErrorMsg() {
