@@ -99,6 +99,8 @@ public class GameInfoManager : Singleton<GameInfoManager> {
             if (ntf.playerlist[i].seat == PlayerInfoManager.Instance.PlayerInfo.seat)
             {
                 PlayerInfoManager.Instance.PlayerInfo = ntf.playerlist[i];
+                int localSeat = ntf.playerlist[i].seat;
+                SitDownPlayersInTable.playerlist.RemoveAll(p => p.seat == localSeat);
                 SitDownPlayersInTable.playerlist.Add(ntf.playerlist[i]);
             }
             else if (!CheckSitDownNtfHasSamePlayer(ntf.playerlist[i]))
