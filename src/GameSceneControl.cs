@@ -732,14 +732,23 @@ public class GameSceneControl : MonoBehaviour {
         {
             float chipPercentage = kp.Value / (float)totalCoinNum;
             int chipNum = (int)(CenterBeginAnimationChipsNum * chipPercentage);
-            if (finalSeat == kp.Key)//判断是否是最终赢家，如果是最终赢家，只要发之前战产生筹码的总数就可以，这象会直接误差
+            if (finalSeat == kp.Key)//判断是否是最终赢家，如果是最终赢家，发其他赢家分完后剩下的筹码，吸收误差
             {
-                chipSeatNum.Add(kp.Key, CenterTotalChipsList.Count);
+                chipSeatNum.Add(kp.Key, 0);
             }
             else
             {
                 chipSeatNum.Add(kp.Key, chipNum);
             }
+        }
+        if (chipSeatNum.ContainsKey(finalSeat))
+        {
+            int otherChipNum = 0;
+            foreach (int num in chipSeatNum.Values)
+            {
+                otherChipNum += num;
+            }
+            chipSeatNum[finalSeat] = Mathf.Max(0, CenterTotalChipsList.Count - otherChipNum);
         }
 
 
@@ -772,7 +781,9 @@ public class GameSceneControl : MonoBehaviour {
             parentChips = CombineMesh(parentChips);
             if (null == parentChips.GetComponent<MeshRenderer>())
             {
-                return;
+                DeleteResultChipsParentGoList.Remove(parentChips);
+                UnityEngine.Object.DestroyImmediate(parentChips);
+                continue;
             }
             parentChips.GetComponent<MeshRenderer>().material.DOColor(new Color(1, 1, 1, 0.01f), 0.5f).SetEase(Ease.InQuart);
 
