@@ -92,6 +92,7 @@ public class GameSupplementWidget : MonoBehaviour
         long s = (mCurrentSupplementCoin % 10);
         s = s < 5 ? s : s - 10;
         mCurrentSupplementCoin -= s;
+        mCurrentSupplementCoin = System.Math.Max(mCurrentMinCoin, System.Math.Min(mCurrentMaxCoin, mCurrentSupplementCoin));
 
         mSupplementCoinLabel.text = CommonFuncManager.Instance.GetSimpleCoinString(mCurrentSupplementCoin);
     }
