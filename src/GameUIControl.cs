@@ -79,7 +79,7 @@ public class GameUIControl : MonoBehaviour {
             private long AddChipsNum;
             private long AddZhuNum;
             private long MaxChipsZhuRecord;//本地记录总共压注数,该数值只能比ntf消息中的bbchips大
-            private int mBackupMinute;
+            private int mBackupMinute = -1;
             private bool beginRecordMsg;// 有些消息从获取到具体执行有个延时操作.再此之前,如果一些消息到达,则统一放入队列,等之前的消息执行完了;再依次执行
             private bool hasInitPayerData;//一开始要等一秒进行所有玩家的初始化
             private float ChangeTableWaitTime;
@@ -841,7 +841,7 @@ public class GameUIControl : MonoBehaviour {
                         MsgBufferRecord.Add(dic);
                         Singleton<CSysLog>.Instance.Write(SysLogLevel.DEBUG, "新缓存了一条玩家离开的消息");
                     }
-                    else
+                    else if (null != removeGamePlayer)
                     {
                         GameSceneControl.SetPlayerHandPokerActive(removeGamePlayer.PlayerInfo.seat, false);
                         DeleteGamePlayerBySeatId(removeGamePlayer.PlayerInfo.seat);
