@@ -28,13 +28,14 @@ public class GirlPhotosPanel : BasePanelManager
     public GameObject PopPanel;
     
     private GameObject LastClickPhoto;
+    private Coroutine ShowPhotoCoroutine;
     private int CurrentMutiple = 1;
     
     #region unity event
     protected override void InitPanel()
     {
         InitPhotos();
-        StartCoroutine(TimeShowPhoto());
+        ShowPhotoCoroutine = StartCoroutine(TimeShowPhoto());
     }
 
     private IEnumerator TimeShowPhoto()
@@ -45,7 +46,7 @@ public class GirlPhotosPanel : BasePanelManager
         while (true)
         {
             yield return new WaitForSeconds(3f);
-            if(current == max-1)
+            if(current == max)
             {
                 current = 0;
             }
@@ -218,7 +219,8 @@ public class GirlPhotosPanel : BasePanelManager
 
     public void OnClickPhotoItem(GameObject obj)
     {
-        StopAllCoroutines();
+        if (ShowPhotoCoroutine != null)
+            StopCoroutine(ShowPhotoCoroutine);
         if(obj == LastClickPhoto){return;}
         if(LastClickPhoto != null)
             LastClickPhoto.GetComponent<UIPlayTween>().Play(false);

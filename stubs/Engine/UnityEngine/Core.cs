@@ -62,6 +62,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
         public void StopAllCoroutines() { EngineHost.coroutines.RemoveAll(c => ReferenceEquals(c.owner, this)); }
+        public void StopCoroutine(Coroutine routine) { EngineHost.coroutines.Remove(routine); }
         public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
