@@ -108,6 +108,7 @@ public class GirlRankPanel : BasePanelManager
         for (int i = 0; i < rsp.girls.Count; i++)
         {
             girlDataMap[rsp.girls[i].girl_id] = new GirlUIInfo(rsp.girls[i], GirlContainer.GetChild(i), i);
+            GirlContainer.GetChild(i).gameObject.name = rsp.girls[i].girl_id.ToString();
             GirlContainer.GetChild(i).gameObject.SetActive(true);
         }
         GirlContainer.GetComponent<UITable>().Reposition();
