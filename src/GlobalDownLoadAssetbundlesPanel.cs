@@ -79,7 +79,7 @@ public class GlobalDownLoadAssetbundlesPanel : MonoBehaviour
             int mNeedDownLoadTotal = MonoSingletonAsGameObject<UtilWWWDownLoad>.Instance.NeedTotalDownLoad;
             string mCurrentDownLoadFileName = MonoSingletonAsGameObject<UtilWWWDownLoad>.Instance.CurrentDownLoadFileName;
 
-            double mRateValue = (double)mCurrentDownLoad/(double)mNeedDownLoadTotal;
+            double mRateValue = mNeedDownLoadTotal == 0 ? 0.0 : (double)mCurrentDownLoad/(double)mNeedDownLoadTotal;
             mProgressBar.value = (float)mRateValue;
             string mShowInfo = string.Empty;
             if (Localization.language == "Chinese")
@@ -143,6 +143,7 @@ public class GlobalDownLoadAssetbundlesPanel : MonoBehaviour
 
             mLoginScene.CheckDownLoadResSuccess = true;
 
+            enabled = false;
             StartCoroutine(DownLoadComplete());
         }
 
@@ -153,6 +154,7 @@ public class GlobalDownLoadAssetbundlesPanel : MonoBehaviour
             string mErrorInfo = MonoSingletonAsGameObject<UtilWWWDownLoad>.Instance.DownLoadErrorInfo;
             mLabelDownLoadTips.text = mErrorInfo;
             mLoginScene.CheckDownLoadResSuccess = false;
+            enabled = false;
             StartCoroutine(DownLoadComplete());
         }
 
