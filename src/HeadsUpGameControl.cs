@@ -94,6 +94,7 @@ public class HeadsUpGameControl : MonoBehaviour
                     ShowGirlTextureManager.Instance.TextureRecordMap.Add(girlData.sitting_photo_url, www.texture);
                 }
             }
+            www.Dispose();
             GirlInfoTexture.gameObject.SetActive(true);
         }
 
