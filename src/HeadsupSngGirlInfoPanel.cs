@@ -49,7 +49,7 @@ public class HeadsupSngGirlInfoPanel : MonoBehaviour
     {
         //sng 的奖励赋值
         if (GameInfoManager.Instance.QueryHeadsUpInfoAckRecord.sng.ranks != null &&
-            GameInfoManager.Instance.QueryHeadsUpInfoAckRecord.sng.ranks.Count >= 3)
+            GameInfoManager.Instance.QueryHeadsUpInfoAckRecord.sng.ranks.Count >= 4)
         {
             RankAwardLabel3.text = string.Format(RankAwardLabel3.text, GameInfoManager.Instance.QueryHeadsUpInfoAckRecord.sng.ranks[1].coins);
             RankAwardLabel4.text = string.Format(RankAwardLabel4.text, GameInfoManager.Instance.QueryHeadsUpInfoAckRecord.sng.ranks[2].coins);
