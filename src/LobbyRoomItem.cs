@@ -86,7 +86,7 @@ public class LobbyRoomItem : MonoBehaviour
 	{
 		//点击按钮声音
 		MonoSingletonAsGameObject<SystemSoundManager>.Instance.PlaySoundEffect(503);
-		if (mLobbyPanel.GetDianjiTime() < 0)
+		if (mRoomInfo != null && mLobbyPanel.GetDianjiTime() < 0)
 		{
             lobby.EnterRoomReq req = new lobby.EnterRoomReq();
             req.roomlevel = RoomInfo.basedata.roomlevel;
