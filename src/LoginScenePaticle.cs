@@ -17,9 +17,9 @@ public class LoginScenePaticle : MonoBehaviour {
 
         if (UVPanGameObject != null)
         {
-		    mUVPanAnimator = gameObject.GetComponent<Animator>();
+		    mUVPanAnimator = UVPanGameObject.GetComponent<Animator>();
             mUVPanTimeDelta = UVPanTimeDelta;
-		    gameObject.GetComponent<MeshRenderer>().material.SetColor("_Color", HightColor);
+		    UVPanGameObject.GetComponent<MeshRenderer>().material.SetColor("_Color", HightColor);
         }
 	}
 	
