@@ -36,7 +36,9 @@ public class MailItem : MonoBehaviour {
         RemoveNetEvent();
     }
     void RemoveEvent(){
-        mMailPanel.OnMailItemChangeState-=SetSelectItem;
+        if(mMailPanel!=null){
+            mMailPanel.OnMailItemChangeState-=SetSelectItem;
+        }
     }
     void RemoveNetEvent(){
         NetworkAccessFacade.Instance.EvtMailAck -= Instance_EvtMailAck;
@@ -67,7 +69,7 @@ public class MailItem : MonoBehaviour {
         MailData=mailData;
         TitleLable.text=mailData.Title;
         SendNameLabel.text=mailData.UserName;
-        string timeStr=string.Format("{0}-{1}-{2} {3}:{4}",mailData.SendTime.Year,mailData.SendTime.Month,mailData.SendTime.Day,mailData.SendTime.Hour,mailData.SendTime.Minute);
+        string timeStr=string.Format("{0}-{1}-{2} {3}:{4:D2}",mailData.SendTime.Year,mailData.SendTime.Month,mailData.SendTime.Day,mailData.SendTime.Hour,mailData.SendTime.Minute);
         SendTimeLabel.text=timeStr;
         NewIcon.SetActive(mailData.IsNew);
     }
