@@ -382,7 +382,7 @@ public class NetMsgManager : Singleton<NetMsgManager>
         {
             Singleton<GameInfoManager>.Instance.UpdateSitDownPlayerLeaveTableNtf(ntf);
         }
-        if (ntf.displayname != Singleton<PlayerInfoManager>.Instance.PlayerInfo.displayname)
+        if (ntf.displayname != Singleton<PlayerInfoManager>.Instance.PlayerInfo.displayname && Singleton<GameInfoManager>.Instance.GamePlayersInTable != null)
         {
             for (int i = 0; i < Singleton<GameInfoManager>.Instance.GamePlayersInTable.playerlist.Count; i++ )
             {
@@ -757,6 +757,7 @@ public class NetMsgManager : Singleton<NetMsgManager>
             Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.coin = rsp.successdata.currencydata.coin;
             Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.diamond = rsp.successdata.currencydata.diamond;
             Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.ticket = rsp.successdata.currencydata.ticket;
+            Singleton<EventBindingManager>.Instance.DoGlobalUserInfoChanged();
         }
     }
     public void Instance_EvtHeadsUpResultNtf(HeadsUpResultNtf ntf)
