@@ -62,8 +62,8 @@ public class PageDataManager<T> : IDisposable
     /// </summary>
     private int NowQueryPageIndex;
     /// <summary>
-    /// View and page index that found no records and wait for the server reply; AddData replays
-    /// them once, then clears them.
+    /// View and page index that found no records and wait for the server reply; AddData clears
+    /// them, then replays them once.
     /// </summary>
     private PageControl mNextPageControl;
     private int mNextPageIndex;
@@ -151,6 +151,8 @@ public class PageDataManager<T> : IDisposable
         this.ServerDataCountPerPage = 0;
         this.ClientMaxPageIndex = 0;
         this.NowQueryPageIndex = PageDataManager<T>.QueryStartPageIndexToServer;
+        this.mNextPageControl = null;
+        this.mNextPageIndex = 0;
     }
     /// <summary>
     /// 设置服务器数据列表的总数和每页查询的数量
@@ -185,9 +187,11 @@ public class PageDataManager<T> : IDisposable
             {
                 // Retries the page that found no records now that more are loaded; if its slice is
                 // still empty it parks again and queries again.
-                OnRefreshPageCallBackFromPageScrollView(mNextPageControl, mNextPageIndex);
+                PageControl parkedPageControl = mNextPageControl;
+                int parkedPageIndex = mNextPageIndex;
                 mNextPageControl = null;
                 mNextPageIndex = 0;
+                OnRefreshPageCallBackFromPageScrollView(parkedPageControl, parkedPageIndex);
             }
         }
         else
@@ -409,9 +413,10 @@ public class PageDataManager<T> : IDisposable
 
     /// <summary>
     /// Replaces the loaded records with a batch from one end of the server list; dataList must not
-    /// be null. For a last-page jump, 95 records at 20 per server page give NowQueryPageIndex =
-    /// ceil(4.75) = 5. A 20-record batch covers 1 server page, so the next query asks for server
-    /// page 4. For a first-page jump it counts forward from 0 instead.
+    /// be null. For a last-page jump, 95 records at 20 per server page come as the 35-record batch
+    /// [60, 95), which covers 2 server pages, so NowQueryPageIndex = ceil(4.75) - 2 = 3, the batch's
+    /// first server page; stepping back by those 2 pages, the next query asks for server page 1.
+    /// For a first-page jump it counts forward from 0 instead.
     /// </summary>
     public void JumpingPage(List<T> dataList, bool isFirstPage)
     {
@@ -431,7 +436,7 @@ public class PageDataManager<T> : IDisposable
         }
         else
         {
-            this.NowQueryPageIndex = (int)Mathf.Ceil((float)(this.ServerDataCollectionTotalCount * 1f / ServerDataCountPerPage));
+            this.NowQueryPageIndex = (int)Mathf.Ceil((float)(this.ServerDataCollectionTotalCount * 1f / ServerDataCountPerPage)) - QueryPageCount;
             this.JumpToEnding(dataList);
         }
 
