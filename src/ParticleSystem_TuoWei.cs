@@ -46,7 +46,7 @@ public class ParticleSystem_TuoWei : MonoBehaviour {
 	/// <param name="ps">Ps.</param>
 	private void AnimationOver(ParticleSystem ps){
         //DoTween库 关闭销毁
-        DG.Tweening.DOTween.Clear (true);
+        ps.transform.DOKill ();
 		//发射器停止播放器粒子发射
 		ps.Stop();
 	}

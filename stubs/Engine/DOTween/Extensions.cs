@@ -127,6 +127,11 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
+        public static int DOKill(this Component target)
+        {
+            return DOTween.Kill(target);
+        }
+
         public static void Kill(this Tween t, bool complete = false)
         {
             if (t.killed) return;

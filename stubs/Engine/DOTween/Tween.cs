@@ -48,7 +48,7 @@ namespace DG.Tweening
 
     public class Tweener : Tween
     {
-        readonly UnityEngine.Object mTarget;
+        internal readonly UnityEngine.Object mTarget;
         readonly float mDuration;
         readonly Func<Action<float>> mSetup;
         Action<float> mApply;
@@ -142,6 +142,14 @@ namespace DG.Tweening
         internal static void Remove(Tween t)
         {
             running.Remove(t);
+        }
+
+        internal static int Kill(UnityEngine.Object target)
+        {
+            int n = 0;
+            foreach (Tween t in running)
+                if (t is Tweener w && ReferenceEquals(w.mTarget, target) && !t.killed) { t.killed = true; n++; }
+            return n;
         }
 
         static void Update()
