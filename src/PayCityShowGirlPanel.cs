@@ -87,7 +87,7 @@ public class PayCityShowGirlPanel : MonoBehaviour
 
     private void ShowCurrentGirlInfo()
     {
-        if (MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList != null)
+        if (MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList != null && MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList.Count > 0)
         {
             GirlTexture.mainTexture = null;
 
@@ -115,6 +115,10 @@ public class PayCityShowGirlPanel : MonoBehaviour
         if (rsp.result == 0)
         {
             MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList = rsp.girls;
+            if (rsp.girls != null && (CurrentGirlIndex < 0 || CurrentGirlIndex >= rsp.girls.Count))
+            {
+                CurrentGirlIndex = 0;
+            }
             ShowCurrentGirlInfo();
         }
     }
@@ -123,7 +127,10 @@ public class PayCityShowGirlPanel : MonoBehaviour
     {
         if (rsp.result == 0 && rsp.videoes != null)
         {
-            GirlVideoCountLabel.text = string.Format("{0}/{1}", rsp.unlock_video_count, rsp.videoes.Count);
+            if (rsp.girl_id == MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList[CurrentGirlIndex].girl_id)
+            {
+                GirlVideoCountLabel.text = string.Format("{0}/{1}", rsp.unlock_video_count, rsp.videoes.Count);
+            }
             for (int i = 0; i < rsp.videoes.Count; i++)
             {
                 if (rsp.girl_id == MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList[CurrentGirlIndex].girl_id)
