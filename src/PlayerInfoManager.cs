@@ -253,6 +253,18 @@ public class PlayerInfoManager : Singleton<PlayerInfoManager>
         bool IsClearMap1 = true;
         bool IsClearMap2 = true;
         bool IsClearMap3 = true;
+        if (rsp.type == lobby.TaskType.TaskType_EveryDay)
+        {
+            EveryDayTaskMap.Clear();
+        }
+        else if (rsp.type == lobby.TaskType.TaskType_EveryWeek)
+        {
+            EveryWeekTaskMap.Clear();
+        }
+        else if (rsp.type == lobby.TaskType.TaskType_Special)
+        {
+            EspeciallyTaskMap.Clear();
+        }
         for (int i = 0; i < rsp.tasks.Count; i++)
         {
             if (rsp.type == lobby.TaskType.TaskType_EveryDay)
