@@ -176,7 +176,7 @@ public class ReceiveAwardPanel : MonoBehaviour
 
     public void InitAwardItemListData(List<Assets.Scripts.Datas.GameDatas.AwardData> awardDataList)
     {
-        int count= awardDataList.Count;
+        int count= awardDataList != null ? awardDataList.Count : 0;
 
         if (awardDataList != null)
         {
