@@ -221,9 +221,9 @@ public class RegisterPanel : MonoBehaviour
         }
         else if (rsp.result==1) //帐号名长度不符合要求
         {
-            PasswdNotTheSameLanel.SetActive(true);
+            AccountIsUsingLabel.SetActive(true);
 
-            PasswdNotTheSameLanel.transform.GetComponent<UILabel>().text = ConfigTxtManager.Instance.getTxtById(501);
+            AccountIsUsingLabel.transform.GetComponent<UILabel>().text = ConfigTxtManager.Instance.getTxtById(501);
         }
         else if (rsp.result==2) //此账号已注册
         {
