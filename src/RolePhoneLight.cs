@@ -17,6 +17,15 @@ public class RolePhoneLight : MonoBehaviour
         mRoleAnimationControler.OnAnimationCallBack += AnimationMeth;
     }
 
+    private void OnEnable()
+    {
+        if (RootObj == null) return;
+
+        RoleAnimationControler mRoleAnimationControler = RootObj.GetComponent<RoleAnimationControler>();
+
+        mRoleAnimationControler.OnAnimationCallBack += AnimationMeth;
+    }
+
     private void AnimationMeth()
     {
         MyLight.DOIntensity(0.2f, 0.1f).OnComplete(() =>
