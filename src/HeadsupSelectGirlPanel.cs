@@ -145,7 +145,7 @@ public class HeadsupSelectGirlPanel : MonoBehaviour
 
     void ShowCurrentGirlInfo()
     {
-        if (MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList != null)
+        if (MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList != null && MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList.Count > 0)
         {
             GirlInfoTexture.mainTexture = null;
             lobby.QueryShowGirlIDAck.GirlData girlData = MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList[CurrentGirlIndex];
@@ -166,7 +166,7 @@ public class HeadsupSelectGirlPanel : MonoBehaviour
 
     void OnQueryShowGirlVideoAck(lobby.QueryShowGirlVideoAck rsp)
     {
-        if (rsp.result == 0)
+        if (rsp.result == 0 && rsp.girl_id == MonoSingletonAsGameObject<ShowGirlTextureManager>.Instance.GirlList[CurrentGirlIndex].girl_id)
         {
             VideoCountLabel.text = string.Format("{0}/{1}", rsp.unlock_video_count, rsp.videoes.Count);
         }
