@@ -125,7 +125,8 @@ public class SngResultPanel : MonoBehaviour
             else if (SNGRankInfo.rank == 5)
             {
                 FifthSprite.SetActive(true);
-                challengeBtnLabel.text = string.Format("{0}", Singleton<GameInfoManager>.Instance.QueryHeadsUpInfoAckRecord.sng.ranks[3].coins);
+                if (Singleton<GameInfoManager>.Instance.QueryHeadsUpInfoAckRecord.sng.ranks.Count >= 4)
+                    challengeBtnLabel.text = string.Format("{0}", Singleton<GameInfoManager>.Instance.QueryHeadsUpInfoAckRecord.sng.ranks[3].coins);
             }
             else if (SNGRankInfo.rank == 6)
             {
