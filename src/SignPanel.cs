@@ -165,15 +165,15 @@ public class SignPanel:MonoBehaviour
         {
             Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.coin += rsp.signaward.awardcoin;
         }
-        else if (rsp.signaward.awardexps > 0)
+        if (rsp.signaward.awardexps > 0)
         {
             Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.gamedata.exp += rsp.signaward.awardexps;
         }
-        else if (rsp.signaward.awardiamond>0)
+        if (rsp.signaward.awardiamond>0)
         {
             Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.diamond += rsp.signaward.awardiamond;
         }
-        else if (rsp.signaward.awardticket > 0)
+        if (rsp.signaward.awardticket > 0)
         {
             Framework.Singleton<PlayerInfoManager>.Instance.UserInfo.currencydata.ticket += rsp.signaward.awardticket;
         }
