@@ -286,7 +286,7 @@ public class BagClothesWidget : MonoBehaviour
     {
         Singleton<Framework.OSAbstract.CSysLog>.Instance.Write(Framework.OSAbstract.SysLogLevel.DEBUG,
             "Instance_GetPackageItemListRsp==" + rsp.type);
-        if (rsp.result == 0 && rsp.type == (int)itemType)
+        if (rsp.result == 0 && rsp.type == (int)itemType && rsp.subtype == (int)itemSubType)
         {
             if (!mIsInitPageScrollView)
             {
