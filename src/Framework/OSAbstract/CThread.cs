@@ -86,6 +86,7 @@ namespace Framework.OSAbstract
         {
             mThread = new Thread(Run);
             mThread.Name = ThreadName;
+            mThread.IsBackground = true;
             mThread.Start();
         }
 
