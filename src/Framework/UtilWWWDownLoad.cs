@@ -81,7 +81,7 @@ namespace Framework {
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.XmlResolver = null;
 				xmlDoc.LoadXml(assetbundleConfigStr);
-				XmlElement ChildNode = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+				XmlElement ChildNode = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
 				while (ChildNode != null) {
 					AssetBundleData data = new AssetBundleData();
 					data.ID = ChildNode.GetAttribute("ID");
@@ -99,7 +99,7 @@ namespace Framework {
 						mNeedDownFiles.Add(data);
 					}
 
-					ChildNode = (XmlElement)ChildNode.NextSibling;
+					ChildNode = UtilXmlSerializer.NextElement(ChildNode.NextSibling);
 				}
 
 				StartCoroutine(DownLoadRes());

@@ -54,7 +54,7 @@ namespace Assets.Scripts.Manager.Config
         private void GetXmlList(XmlDocument xmlDoc)
         {
             ActivityDataList = new List<Datas.ConfigDatas.ActivityData>();
-            XmlElement xmlRoot = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement xmlRoot = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (xmlRoot != null)
             {
                 ActivityData activityData = new ActivityData();
@@ -65,7 +65,7 @@ namespace Assets.Scripts.Manager.Config
                 activityData.Openning = xmlRoot.GetAttribute("Openning");
                 activityData.Jump = xmlRoot.GetAttribute("Jump");
                 ActivityDataList.Add(activityData);
-                xmlRoot = (XmlElement)xmlRoot.NextSibling;
+                xmlRoot = UtilXmlSerializer.NextElement(xmlRoot.NextSibling);
 
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取活动配置 ID={0}, ActivityName={1}, ServerResID={2}, BigItemServerResID={3} "
                     , activityData.ID, activityData.ActivityName, activityData.ServerResID, activityData.BigItemServerResID));

@@ -53,7 +53,7 @@ namespace Assets.Scripts.Manager.Config
         /// <param name="xmlDoc"></param>
         private void GetXmlList(XmlDocument xmlDoc)
         {
-            XmlElement xmlRoot = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement xmlRoot = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (xmlRoot != null)
             {
                 AnnouncementInfo = xmlRoot.GetAttribute("Info");
@@ -66,7 +66,7 @@ namespace Assets.Scripts.Manager.Config
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取公告配置: AnnouncementInfo={0}, ID={1}"
                             , AnnouncementInfo, AnnouncementID));
 
-                xmlRoot = (XmlElement)xmlRoot.NextSibling;
+                xmlRoot = UtilXmlSerializer.NextElement(xmlRoot.NextSibling);
             }
         }
 

@@ -64,14 +64,14 @@ namespace Assets.Scripts.Manager.Config
         private void GetXmlList(XmlDocument xmlDoc)
         {
             CreateRoleDataBaseList = new List<CreateRoleDataBase>();
-            XmlElement xmlRoot = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement xmlRoot = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (xmlRoot != null)
             {
                 CreateRoleDataBase createRoleCondo = new CreateRoleDataBase();
                 createRoleCondo.ID = int.Parse(xmlRoot.GetAttribute("Id"));
                 createRoleCondo.DressUp = xmlRoot.GetAttribute("DressUp");
                 CreateRoleDataBaseList.Add(createRoleCondo);
-                xmlRoot = (XmlElement)xmlRoot.NextSibling;
+                xmlRoot = UtilXmlSerializer.NextElement(xmlRoot.NextSibling);
 
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取createrole配置 ID={0}, DressUp={1} "
                     , createRoleCondo.ID, createRoleCondo.DressUp));

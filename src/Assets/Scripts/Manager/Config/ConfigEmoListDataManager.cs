@@ -52,7 +52,7 @@ namespace Assets.Scripts.Manager.Config
         private void GetXmlList(XmlDocument xmlDoc)
         {
             EmoListDataList = new List<EmoListData>();
-            XmlElement xmlRoot = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement xmlRoot = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (xmlRoot != null)
             {
                 EmoListData emoListData = new EmoListData();
@@ -66,7 +66,7 @@ namespace Assets.Scripts.Manager.Config
                 emoListData.Effect = xmlRoot.GetAttribute("Effect");
 
                 EmoListDataList.Add(emoListData);
-                xmlRoot = (XmlElement)xmlRoot.NextSibling;
+                xmlRoot = UtilXmlSerializer.NextElement(xmlRoot.NextSibling);
 
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取emolist配置 ID={0}, Type={1}, Name={2}, Icon={3} "
                     , emoListData.ID, emoListData.Type, emoListData.Name, emoListData.Icon));

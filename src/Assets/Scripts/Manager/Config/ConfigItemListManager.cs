@@ -58,7 +58,7 @@ namespace Assets.Scripts.Manager.Config
         void GetXmlList(XmlDocument xmlDoc)
         {
             mItemDataList = new List<ItemListData>();
-            XmlElement root = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement root = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (root != null)
             {
                 ItemListData data = new ItemListData();
@@ -76,7 +76,7 @@ namespace Assets.Scripts.Manager.Config
                 data.VipLevel = short.Parse(root.GetAttribute("VipLevel"));
                 data.Description = root.GetAttribute("Description");
                 mItemDataList.Add(data);
-                root = (XmlElement)root.NextSibling;
+                root = UtilXmlSerializer.NextElement(root.NextSibling);
                 Singleton<CSysLog>.Instance.Write(SysLogLevel.DEBUG, string.Format("获取ItemList配置 ID={0}, Description={1}, MeshServerResID={2}",
                     data.ID, data.Description, data.MeshServerResID));
             }

@@ -55,7 +55,7 @@ namespace Assets.Scripts.Manager.Config
         }
         private void GetPlayerActionList(XmlDocument xmlDoc)
         {
-            XmlElement root = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement root = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (root != null)
             {
                 string strFirstName = root.GetAttribute("FirstName");
@@ -64,7 +64,7 @@ namespace Assets.Scripts.Manager.Config
                 FirstManNameList.Add(strFirstName.Split(';')[0]);
                 FirstWoManNameList.Add(strFirstName.Split(';')[1]);
                 LastNameList.Add(strLastName);
-                root = (XmlElement)root.NextSibling;
+                root = UtilXmlSerializer.NextElement(root.NextSibling);
             }
         }
 

@@ -32,7 +32,7 @@ namespace Assets.Scripts.Manager.Config
         }
         private void GetPlayerActionList(XmlDocument xmlDoc)
         {
-            XmlElement root = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement root = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (root != null)
             {
                 PlayerActionData data = new PlayerActionData();
@@ -40,7 +40,7 @@ namespace Assets.Scripts.Manager.Config
                 data.ActionName = root.GetAttribute("ActionName");
 
                 mPlayerActionList.Add(data);
-                root = (XmlElement)root.NextSibling;
+                root = UtilXmlSerializer.NextElement(root.NextSibling);
             }
         }
 

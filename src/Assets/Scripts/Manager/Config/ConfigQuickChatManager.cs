@@ -51,7 +51,7 @@ namespace Assets.Scripts.Manager.Config
         void GetXmlList(XmlDocument xmlDoc)
         {
             QuickChatList = new List<QuickChatData>();
-            XmlElement root = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement root = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (root != null)
             {
                 QuickChatData data = new QuickChatData();
@@ -62,7 +62,7 @@ namespace Assets.Scripts.Manager.Config
                 data.SoundIDFemale = int.Parse(root.GetAttribute("SoundIDFemale"));
                 data.SoudIDMale = int.Parse(root.GetAttribute("SoudIDMale"));
                 QuickChatList.Add(data);
-                root = (XmlElement)root.NextSibling;
+                root = UtilXmlSerializer.NextElement(root.NextSibling);
 
                 Singleton<CSysLog>.Instance.Write(SysLogLevel.DEBUG, string.Format("获取QuickChatData配置 ID={0}, ChatInfo={1}, ActionIDFemale={2}, ActionIDMale={3} ",
                     data.ID, data.ChatInfo, data.ActionIDFemale, data.ActionIDMale));

@@ -43,7 +43,7 @@ namespace Assets.Scripts.Manager.Config
         void GetXmlList(XmlDocument xmlDoc)
         {
             RechargeDataList = new List<RechargeData>();
-            XmlElement root = (XmlElement)xmlDoc.DocumentElement.FirstChild;
+            XmlElement root = UtilXmlSerializer.NextElement(xmlDoc.DocumentElement.FirstChild);
             while (root != null)
             {
                 RechargeData data = new RechargeData();
@@ -52,7 +52,7 @@ namespace Assets.Scripts.Manager.Config
                 data.RMB = root.GetAttribute("RMB");
                 data.TYPE = root.GetAttribute("Type");
                 RechargeDataList.Add(data);
-                root = (XmlElement)root.NextSibling;
+                root = UtilXmlSerializer.NextElement(root.NextSibling);
                 
                 Singleton<CSysLog>.Instance.Write(SysLogLevel.DEBUG, string.Format("获取充值配置 ID={0}, Diamonds={1}, RMB={2} ",
                     data.ID, data.Diamonds, data.RMB));

@@ -57,7 +57,7 @@ namespace Assets.Scripts.Manager.Config
 
             XmlElement rootNode = xmlDoc.DocumentElement;
 
-            XmlElement xn = (XmlElement)rootNode.FirstChild;
+            XmlElement xn = UtilXmlSerializer.NextElement(rootNode.FirstChild);
             while (xn != null)
             {
                 RankRewardData data = new RankRewardData();
@@ -69,7 +69,7 @@ namespace Assets.Scripts.Manager.Config
                 data.Exp = Int64.Parse(xn.GetAttribute("Exp"));
 
                 RankRewardDataList.Add(data);
-                xn = (XmlElement)xn.NextSibling;
+                xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取rewardData配置 Rank={0}, Item={1}, Coin={2}, Ticket={3}, Diamond={4}, Exp={5} ", data.Rank, data.Item, data.Coin, data.Ticket, data.Diamond, data.Exp));
             }
         }

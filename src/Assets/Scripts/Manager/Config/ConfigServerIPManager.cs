@@ -61,7 +61,7 @@ namespace Assets.Scripts.Manager.Config
 
             XmlElement rootNode = xmlDoc.DocumentElement;
 
-            XmlElement xn = (XmlElement)rootNode.FirstChild;
+            XmlElement xn = UtilXmlSerializer.NextElement(rootNode.FirstChild);
             while (xn != null)
             {
                 LoginServerData data = new LoginServerData();
@@ -73,7 +73,7 @@ namespace Assets.Scripts.Manager.Config
                 data.Default = int.Parse(xn.GetAttribute("Default"));
 
                 mServerList.Add(data);
-                xn = (XmlElement)xn.NextSibling;
+                xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取登录服务器地址 id={0}, ip={1}, port={2}, name={3}, Valid={4}, Default={5}", data.Id, data.IP, data.Port, data.Name, data.Valid, data.Default));
             }
         }

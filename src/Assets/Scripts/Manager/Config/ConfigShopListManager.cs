@@ -65,7 +65,7 @@ namespace Assets.Scripts.Manager.Config
 
             XmlElement rootNode = xmlDoc.DocumentElement;
 
-            XmlElement xn = (XmlElement)rootNode.FirstChild;
+            XmlElement xn = UtilXmlSerializer.NextElement(rootNode.FirstChild);
             while (xn != null)
             {
                 ShopListDataBase data = new ShopListDataBase();
@@ -78,7 +78,7 @@ namespace Assets.Scripts.Manager.Config
                 data.SellingTime = xn.GetAttribute("SellingTime");
 
                 ShopItemDataBaseList.Add(data);
-                xn = (XmlElement)xn.NextSibling;
+                xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取shoplist配置 ShopItemId={0}, StuffId={1}, SellingTime={2}", data.ShopItemId, data.StuffId, data.SellingTime));
             }
         }

@@ -60,7 +60,7 @@ namespace Assets.Scripts.Manager.Config
 
             XmlElement rootNode = xmlDoc.DocumentElement;
 
-            XmlElement xn = (XmlElement)rootNode.FirstChild;
+            XmlElement xn = UtilXmlSerializer.NextElement(rootNode.FirstChild);
             while (xn != null)
             {
                 SignData data = new SignData();
@@ -69,7 +69,7 @@ namespace Assets.Scripts.Manager.Config
                 data.Reward = xn.GetAttribute("Reward");
 
                 SignDataList.Add(data);
-                xn = (XmlElement)xn.NextSibling;
+                xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取签到配置 ID={0}, Sign={1}, Reward={2}, ", data.ID, data.Sign, data.Reward));
             }
         }

@@ -31,7 +31,7 @@ namespace Assets.Scripts.Manager.Config
 
                 XmlElement rootNode = xd.DocumentElement;
 
-                XmlElement xn = (XmlElement)rootNode.FirstChild;
+                XmlElement xn = UtilXmlSerializer.NextElement(rootNode.FirstChild);
                 while (xn != null)
                 {
                     SoundData data = new SoundData();
@@ -39,7 +39,7 @@ namespace Assets.Scripts.Manager.Config
                     data.ResName = xn.GetAttribute("ResName");
                     SoundDataList.Add(data);
 
-                    xn = (XmlElement)xn.NextSibling;
+                    xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 }
 
             }

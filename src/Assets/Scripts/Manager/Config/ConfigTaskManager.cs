@@ -69,7 +69,7 @@ namespace Assets.Scripts.Manager.Config
             TaskDataList = new List<TaskListData>();
             XmlElement rootNode = xmlDoc.DocumentElement;
 
-            XmlElement xn = (XmlElement)rootNode.FirstChild;
+            XmlElement xn = UtilXmlSerializer.NextElement(rootNode.FirstChild);
             while (xn != null)
             {
                 TaskListData data = new TaskListData();
@@ -80,7 +80,7 @@ namespace Assets.Scripts.Manager.Config
                 data.Reward = xn.GetAttribute("Reward");
 
                 TaskDataList.Add(data);
-                xn = (XmlElement)xn.NextSibling;
+                xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 CSysLog.Instance.Write(SysLogLevel.DEBUG, string.Format("获取任务配置 ID={0}, TaskType={1}, TaskDetail={2}, Goal={3}, Reward={4} ", data.ID, data.TaskType, data.TaskDetail, data.Goal, data.Reward));
             }
         }

@@ -33,7 +33,7 @@ namespace Assets.Scripts.Manager.Config
                 xd.XmlResolver = null;
                 xd.LoadXml(xmlText);
                 TipBoxDataList = new List<TipBoxData>();
-                XmlElement xn = (XmlElement)xd.DocumentElement.FirstChild;
+                XmlElement xn = UtilXmlSerializer.NextElement(xd.DocumentElement.FirstChild);
                 while (xn != null)
                 {
                     TipBoxData data = new TipBoxData();
@@ -43,7 +43,7 @@ namespace Assets.Scripts.Manager.Config
                     data.TipId = int.Parse(xn.GetAttribute("TipId"));
                     data.TipCode = int.Parse(xn.GetAttribute("TipCode"));
                     TipBoxDataList.Add(data);
-                    xn = (XmlElement)xn.NextSibling;
+                    xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 }
                 LoadDataToMap();
                 Singleton<UtilXmlSerializer>.Instance.SerializerXmlToFile(LocalConfigXml, TipBoxDataList);

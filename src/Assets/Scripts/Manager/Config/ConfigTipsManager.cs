@@ -30,14 +30,14 @@ namespace Assets.Scripts.Manager.Config
                 xd.XmlResolver = null;
                 xd.LoadXml(xmlText);
                 TipsDataList = new List<TipsData>();
-                XmlElement xn = (XmlElement)xd.DocumentElement.FirstChild;
+                XmlElement xn = UtilXmlSerializer.NextElement(xd.DocumentElement.FirstChild);
                 while (xn != null)
                 {
                     TipsData data = new TipsData();
                     data.Id = int.Parse(xn.GetAttribute("Id"));
                     data.Message = xn.GetAttribute("Message");
                     TipsDataList.Add(data);
-                    xn = (XmlElement)xn.NextSibling;
+                    xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 }
                 Singleton<UtilXmlSerializer>.Instance.SerializerXmlToFile(LocalConfigXml, TipsDataList);
             }

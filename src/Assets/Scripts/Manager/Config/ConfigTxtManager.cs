@@ -32,14 +32,14 @@ namespace Assets.Scripts.Manager.Config
                 xd.XmlResolver = null;
                 xd.LoadXml(xmlText);
                 TxtDataList = new List<TxtData>();
-                XmlElement xn = (XmlElement)xd.DocumentElement.FirstChild;
+                XmlElement xn = UtilXmlSerializer.NextElement(xd.DocumentElement.FirstChild);
                 while (xn != null)
                 {
                     TxtData data = new TxtData();
                     data.Id = int.Parse(xn.GetAttribute("Id"));
                     data.Txt = xn.GetAttribute("Txt");
                     TxtDataList.Add(data);
-                    xn = (XmlElement)xn.NextSibling;
+                    xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 }
                 LoadDataToMap();
                 Singleton<UtilXmlSerializer>.Instance.SerializerXmlToFile(LocalConfigXml, TxtDataList);

@@ -30,7 +30,7 @@ namespace Assets.Scripts.Manager.Config
                 xd.XmlResolver = null;
                 xd.LoadXml(xmlText);
                 mVIPPowersDataList = new List<VIPPowersData>();
-                XmlElement xn = (XmlElement)xd.DocumentElement.FirstChild;
+                XmlElement xn = UtilXmlSerializer.NextElement(xd.DocumentElement.FirstChild);
                 while (xn != null)
                 {
                     VIPPowersData data = new VIPPowersData();
@@ -41,7 +41,7 @@ namespace Assets.Scripts.Manager.Config
                     data.Platinum = xn.GetAttribute("Platinum");
                     data.VIP = xn.GetAttribute("VIP");
                     mVIPPowersDataList.Add(data);
-                    xn = (XmlElement)xn.NextSibling;
+                    xn = UtilXmlSerializer.NextElement(xn.NextSibling);
                 }
                 Singleton<UtilXmlSerializer>.Instance.SerializerXmlToFile(LocalConfigXml, mVIPPowersDataList);
             }

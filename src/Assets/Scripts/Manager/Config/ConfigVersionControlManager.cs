@@ -38,7 +38,7 @@ namespace Assets.Scripts.Manager.Config
                 XmlDocument xd = new XmlDocument();
                 xd.XmlResolver = null;
                 xd.LoadXml(xmlText);
-                XmlElement xn = (XmlElement)xd.DocumentElement.FirstChild;
+                XmlElement xn = UtilXmlSerializer.NextElement(xd.DocumentElement.FirstChild);
                 VersionInfo info = new VersionInfo();
                 info.VersionName = xn.GetAttribute("VersionName");
                 info.VersionInt = int.Parse(xn.GetAttribute("VersionInt")).ToString();
