@@ -32,6 +32,7 @@ namespace Assets.Scripts.Manager.Config
 
         public void LoadServerXmlWithText(string xmlText)
         {
+            List<QuickChatData> oldList = QuickChatList;
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -43,6 +44,7 @@ namespace Assets.Scripts.Manager.Config
             }
             catch (System.Exception ex)
             {
+                QuickChatList = oldList;
                 Singleton<CSysLog>.Instance.Write(SysLogLevel.ERR,
                     string.Format("加载服务器quickChatList配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
             }

@@ -39,6 +39,8 @@ namespace Assets.Scripts.Manager.Config
         /// <param name="xmlText"></param>
         public void LoadServerXmlWithText(string xmlText)
         {
+            List<SignData> oldSignDataList = SignDataList;
+            Dictionary<int, List<AwardData>> oldAwardDataMap = AwardDataMap;
             try
             {
                 XmlDocument xd = new XmlDocument();
@@ -50,6 +52,8 @@ namespace Assets.Scripts.Manager.Config
             }
             catch (Exception ex)
             {
+                SignDataList = oldSignDataList;
+                AwardDataMap = oldAwardDataMap;
                 CSysLog.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器签到配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
             }
         }
