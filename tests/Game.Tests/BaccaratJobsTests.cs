@@ -153,6 +153,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J25_TwoBetsMadeBeforeTheirAnswersAreEachCreditedToTheirOwnArea()
+        {
+            using (var game = new Harness())
+            {
+                game.EnterLobby();
+                game.Click(Lobby + "BaccaratButton");
+                RoomList(game);
+                EnterRoom(game);
+                Betting(game);
+                game.Click(Scene + "Zhu1000Button");
+                game.Click(Scene + "XianButton");
+                game.Click(Scene + "ZhuangButton");
+                game.RunUntil(() => game.Label(Scene + "p_glod") == "98000", 5, "both bets");
+                Assert.Equal(("1000", "1000"), (game.Label(Scene + "XianButton/total"), game.Label(Scene + "ZhuangButton/total")));
+            }
+        }
+
+        [Fact]
         public void J26_TheOnlineListShowsWhoIsInTheRoom_TheBankerQueueTakesAndDropsThePlayer_LeavingReturnsToTheRooms()
         {
             using (var game = new Harness())

@@ -268,6 +268,9 @@ namespace Game.Tests
                 Assert.Equal("You are at a table. Leave it and join this one?", game.Label(Alert + "MessageLabel"));
                 game.Click(Alert + "OkButton");
                 game.Run(Harness.Dt);
+                // Confirming with no password shows the tip and sends nothing.
+                game.Click(Pop + "cr_password_panel/ConfirmButton");
+                Assert.True(game.Shows(Pop + "cr_password_panel/WrongTipLabel"));
                 game.Type(Pop + "cr_password_panel/PasswordLabel", "9753");
                 game.Click(Pop + "cr_password_panel/ConfirmButton");
                 Seated(game, name);

@@ -79,6 +79,11 @@ namespace Game.Tests
                 game.Click(Change + "AddressBut");
                 string[] contact = { "Lily Brown", "13800001111", "lily01", "1 Main Street", "lily@example.com" };
                 for (int i = 0; i < contact.Length; i++) game.Type(Address + ContactFields[i], contact[i]);
+                // An email without "@" shows the format tip and is not saved.
+                game.Type(Address + "Email", "lily.example.com");
+                game.Click(Address + "SaveBut");
+                Assert.True(game.Shows(Address + "formate"));
+                game.Type(Address + "Email", contact[4]);
                 game.Click(Address + "SaveBut");
                 game.RunUntil(() => game.Label(TopTip) == "Address saved" && !game.Shows(Address), 5, "the address saved");
                 game.Click(Change + "AddressBut");

@@ -120,5 +120,16 @@ namespace Game.Tests
 
             Assert.Equal("wrong password", txt.getTxtById(507));
         }
+
+        [Fact]
+        public void ItemConfigFromTheServerReplacesTheLoadedItemsAndSkipsComments()
+        {
+            var items = Singleton<ConfigItemListManager>.Instance;
+            const string Item = "<Item ID=\"9001\" AtalsServerResID=\"400002\" ItemName=\"{0}\" Type=\"2\" SubType=\"1\" Flag=\"0\" WearPos=\"0\" WearPosDirection=\"0\" VipLevel=\"0\"/>";
+            items.LoadServerXmlWithText("<ItemList>" + string.Format(Item, "Coin bag") + "</ItemList>");
+            items.LoadServerXmlWithText("<ItemList><!-- renamed -->" + string.Format(Item, "Gold bag") + "</ItemList>");
+
+            Assert.Equal("Gold bag", items.GetItem(9001).ItemName);
+        }
     }
 }
