@@ -99,7 +99,7 @@ namespace Assets.Scripts.Scenes.Main.PopWidget.Shop
             {
                 count = remainder + ItemCountPerPage;
             }
-            ShopCommon.SendNetMsg(ItemTabType, ItemTabSubType, PageTurningType.PageTurningType_Last, Mathf.Max(0, (int)(PageDataManagerControler.ServerDataCollectionTotalCount - count)), count);
+            ShopCommon.SendNetMsg(ItemTabType, ItemTabSubType, PageTurningType.PageTurningType_Last, Mathf.Max(0, PageDataManagerControler.ServerDataCollectionTotalCount - count), count);
         }
         #endregion
     }
