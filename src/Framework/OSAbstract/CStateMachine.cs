@@ -7,11 +7,6 @@ namespace Framework.OSAbstract{
     public class CStateMachine {
 
         /// <summary>
-        /// 默认线程
-        /// </summary>
-        private static CThread mDefaultThread = new CThread("DefaultStateMachineThread");
-
-        /// <summary>
         /// 构造函数
         /// </summary>
         public CStateMachine()
