@@ -250,9 +250,6 @@ public class PlayerInfoManager : Singleton<PlayerInfoManager>
     /// </summary>
     public void UpdateUserTaskMap(lobby.QueryTaskInfoAck rsp)
     {
-        bool IsClearMap1 = true;
-        bool IsClearMap2 = true;
-        bool IsClearMap3 = true;
         if (rsp.type == lobby.TaskType.TaskType_EveryDay)
         {
             EveryDayTaskMap.Clear();
@@ -269,11 +266,6 @@ public class PlayerInfoManager : Singleton<PlayerInfoManager>
         {
             if (rsp.type == lobby.TaskType.TaskType_EveryDay)
             {
-                if (IsClearMap1)
-                {
-                    EveryDayTaskMap.Clear();
-                    IsClearMap1 = false;
-                }
                 if (!EveryDayTaskMap.ContainsKey(rsp.tasks[i].taskid))
                 {
                     EveryDayTaskMap.Add(rsp.tasks[i].taskid, rsp.tasks[i]);
@@ -285,11 +277,6 @@ public class PlayerInfoManager : Singleton<PlayerInfoManager>
             }
             else if (rsp.type == lobby.TaskType.TaskType_EveryWeek)
             {
-                if (IsClearMap2)
-                {
-                    EveryWeekTaskMap.Clear();
-                    IsClearMap2 = false;
-                }
                 if (!EveryWeekTaskMap.ContainsKey(rsp.tasks[i].taskid))
                 {
                     EveryWeekTaskMap.Add(rsp.tasks[i].taskid, rsp.tasks[i]);
@@ -301,11 +288,6 @@ public class PlayerInfoManager : Singleton<PlayerInfoManager>
             }
             else if (rsp.type == lobby.TaskType.TaskType_Special)
             {
-                if (IsClearMap3)
-                {
-                    EspeciallyTaskMap.Clear();
-                    IsClearMap3 = false;
-                }
                 if (!EspeciallyTaskMap.ContainsKey(rsp.tasks[i].taskid))
                 {
                     EspeciallyTaskMap.Add(rsp.tasks[i].taskid, rsp.tasks[i]);
