@@ -50,7 +50,6 @@ namespace Assets.Scripts.Manager.Config
             catch (System.Exception ex)
             {
                 mItemDataList = oldList;
-                LoadDataToMap();
                 Singleton<CSysLog>.Instance.Write(SysLogLevel.ERR, string.Format("加载服务器itemlist配置xmlText=[{0}]出错! err={1}", xmlText, ex.ToString()));
             }
         }
