@@ -32,10 +32,10 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Life.Clone(original); }
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (var r in EngineHost.roots.ToArray())
+            foreach (var r in EngineHost.roots)
             {
-                var found = r.GetComponentsInChildren<T>();
-                if (found.Length > 0) return found[0];
+                var found = r.GetComponentInChildren<T>();
+                if (found != null) return found;
             }
             return null;
         }
