@@ -211,6 +211,10 @@ public class CrCreateRoomPanel : MonoBehaviour {
             BlindsMaxChipsIndex = ConfigCustomRoomManager.Instance.CustomRoomDataList.Count ;
         }
 
+        if (MinChipsIndex >= GetMinChipsByID(BlindsMaxChipsIndex).Length) {
+            MinChipsIndex = 0;
+        }
+
         BlindsMaxChipsLabel.text = this.GetBlindsByID(BlindsMaxChipsIndex);
         MinChipsLabel.text = this.GetChipsString(GetMinChipsByID(BlindsMaxChipsIndex)[MinChipsIndex]);
     }
@@ -219,6 +223,10 @@ public class CrCreateRoomPanel : MonoBehaviour {
         BlindsMaxChipsIndex++;
         if (BlindsMaxChipsIndex > ConfigCustomRoomManager.Instance.CustomRoomDataList.Count) {
             BlindsMaxChipsIndex = 1;
+        }
+
+        if (MinChipsIndex >= GetMinChipsByID(BlindsMaxChipsIndex).Length) {
+            MinChipsIndex = 0;
         }
 
         BlindsMaxChipsLabel.text = this.GetBlindsByID(BlindsMaxChipsIndex);

@@ -141,6 +141,13 @@ namespace Game.Tests
                 Assert.Equal((name, "50/100(2万)"), (game.Label(CreatePanel + "RoomNameLabel"), game.Label(CreatePanel + "BlindsMaxChipsLabel")));
                 game.Type(CreatePanel + "RoomNameLabel", "High rollers");
                 game.Type(CreatePanel + "RoomPasswdLabel", "2468");
+                // With the config's second blinds offering a single minimum, the first blinds' third minimum falls back to it.
+                ConfigCustomRoomManager.Instance.GetCustomRoomDataByID("2").MinChips = "4000";
+                game.Click(CreatePanel + "RightSelectMinChipsButton");
+                game.Click(CreatePanel + "RightSelectMinChipsButton");
+                game.Click(CreatePanel + "RightSelectBlindsMaxChipsButton");
+                Assert.Equal(("100/200(4万)", "4000"), (game.Label(CreatePanel + "BlindsMaxChipsLabel"), game.Label(CreatePanel + "MinChipsLabel")));
+                game.Click(CreatePanel + "LeftSelectBlindsMaxChipsButton");
                 // Back from the first blinds to the last of the config, its second minimum, three seats.
                 game.Click(CreatePanel + "LeftSelectBlindsMaxChipsButton");
                 Assert.Equal("500/1000(20万)", game.Label(CreatePanel + "BlindsMaxChipsLabel"));
