@@ -57,7 +57,7 @@ public class CreateRolePanel : MonoBehaviour
             var meshServerResId = item.MeshServerResID;
             meshResIdList.Add(meshServerResId);
         }
-        if (MonoSingletonAsGameObject<AssetBundleManager>.Instance.AssetBundleGameObjectMap.Count < meshResIdList.Count)
+        if (!meshResIdList.TrueForAll(MonoSingletonAsGameObject<AssetBundleManager>.Instance.AssetBundleGameObjectMap.ContainsKey))
         {
             for (int i = 0; i < meshResIdList.Count; i++)
             {
@@ -131,7 +131,7 @@ public class CreateRolePanel : MonoBehaviour
     {
         if (hasSetCloth == false)
         {
-            if (MonoSingletonAsGameObject<AssetBundleManager>.Instance.AssetBundleGameObjectMap.Count >= meshResIdList.Count)
+            if (meshResIdList.TrueForAll(MonoSingletonAsGameObject<AssetBundleManager>.Instance.AssetBundleGameObjectMap.ContainsKey))
             {
                 hasSetCloth = true;
                 SetRoleCloth();

@@ -194,7 +194,7 @@ public class GlobalDownLoadAssetbundlesPanel : MonoBehaviour
             string materia = array.MeshServerResID;
             CreateRoleMateria.Add(materia);
         }
-        if (MonoSingletonAsGameObject<AssetBundleManager>.Instance.AssetBundleGameObjectMap.Count<CreateRoleMateria.Count)
+        if (!CreateRoleMateria.TrueForAll(MonoSingletonAsGameObject<AssetBundleManager>.Instance.AssetBundleGameObjectMap.ContainsKey))
         {
             for (int i = 0; i < CreateRoleMateria.Count; i++)
             {
